@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Data;
-using MessageBoxManager;
 using EvmeNia.Common.CompoundControls;
 
 namespace EvmeNia.CompoundControls

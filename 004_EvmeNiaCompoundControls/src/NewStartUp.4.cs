@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using EvmeNia.Common.CompoundControls;
 using EvmeNia.Common;
-using EvmeNia.Common.DbMgr;
-using EvmeNia.SystemLogic.Classes;
 
 namespace EvmeNia.CompoundControls
 {

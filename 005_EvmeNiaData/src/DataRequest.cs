@@ -29,6 +29,16 @@ namespace EvmeNia.Data
             m_Union = union;
         }
 
+        public DataRequest(string[] tableNames, string[] tables, string[][] columnNames, string[][] groupings, string[][] filters, string[][] orders)
+            : this(tableNames, tables, columnNames, groupings, filters, orders, false)
+        {
+        }
+
+        public DataRequest(string[] tableNames, string[] tables, string[][] columnNames, string[][] groupings, string[][] filters)
+            : this(tableNames, tables, columnNames, groupings, filters, null, false)
+        {
+        }
+
         #endregion
 
         #region Properties

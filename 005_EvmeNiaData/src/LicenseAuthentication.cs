@@ -377,15 +377,15 @@ namespace EvmeNia.Data
                 try
                 {
                     m_DataHandler.Save(resultSet, null, new string[] { "ID" });
-                    iActionStatus = CommonUtilities.ModeActionStatus.Success;
+                    iActionStatus = CommonUtilities.ModeActionStatus.SavedSuccessfully;
                 }
                 catch (Exception exc)
                 {
                     CommonUtilities.WriteLog(exc);
-                    iActionStatus = CommonUtilities.ModeActionStatus.Fail;
+                    iActionStatus = CommonUtilities.ModeActionStatus.SaveFailed;
                 }
 
-                if (iActionStatus == CommonUtilities.ModeActionStatus.Success || iActionStatus == CommonUtilities.ModeActionStatus.WarningOccurred)
+                if (iActionStatus == CommonUtilities.ModeActionStatus.SavedSuccessfully || iActionStatus == CommonUtilities.ModeActionStatus.WarningOccurred)
                 {
                     Registry.LocalMachine.DeleteSubKey(REGISTRY_SETTINGS_FOLDER);
                     Registry.LocalMachine.DeleteSubKey(@"Software\EvmeNia");

@@ -15,7 +15,7 @@ using System.Web;
 
 namespace EvmeNia.CompoundControls
 {
-    class DisableActivatebutton
+    public class DisableActivatebutton
     {
         private string DbLicence;
         private string FileLicense;

@@ -123,7 +123,7 @@ namespace EvmeNia.Forms
             //Help
             EvmeNiaHelpProvider.HelpNamespace = string.Format("{0}\\Help\\overview.htm", startUpPath);
 
-            EvmeNia.Common.CompoundControls.BaseControl uiControl = m_ControlFactory.GetControl(EvmeNia.Common.Utilities.UIControlFactory.ControlType.StartUp, EvmeNia.Common.Utilities.CommonUtilities.Mode.Read);
+            EvmeNia.Common.CompoundControls.BaseControl uiControl = m_ControlFactory.GetControl(EvmeNia.Common.Utilities.UIControlFactory.ControlType.StartUpUI, EvmeNia.Common.Utilities.CommonUtilities.Mode.Read);
             this.ShowControl(uiControl);
             uiControl = null;           
         }
@@ -429,6 +429,7 @@ namespace EvmeNia.Forms
         {
             switch (e.FirstParamenter)
             {
+                case EvmeNia.Common.Utilities.UIControlFactory.ActionType.Close:
                 case EvmeNia.Common.Utilities.UIControlFactory.ActionType.EvmeNiaExit:
                     if (m_UIControls.Count == 1)
                         UnloadControl(1);

@@ -1376,7 +1376,7 @@ namespace EvmeNia.Common.CompoundControls
         static BaseControl()
         {
             string strDataFilePath = string.Format(@"{0}\evmenia.mdb", ApplicationStartUpPath);
-            m_DataHandler = DataHandler.GetDataHandler(DataHandler.DataBaseTechnology.MSAccess, strDataFilePath, null, "<database-password>");
+            m_DataHandler = DataHandler.GetDataHandler(DataHandler.DataBaseTechnology.Access, strDataFilePath, null, "<database-password>");
             strDataFilePath = null;
         }
         /// <summary>

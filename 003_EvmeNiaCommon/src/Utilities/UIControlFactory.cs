@@ -26,7 +26,11 @@ namespace EvmeNia.Common.Utilities
             OpenMenu,
             CloseMenu,
             Reset,
-            Delete
+            Delete,
+            EvmeNiaExit,
+            AudibleSelect,
+            AudibleConfirmSelect,
+            AudibleUnSelect
         }
 
         /// <summary>

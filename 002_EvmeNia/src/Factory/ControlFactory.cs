@@ -1,0 +1,29 @@
+using EvmeNia.Common.CompoundControls;
+using EvmeNia.Common.Utilities;
+using EvmeNia.CompoundControls;
+
+namespace EvmeNia.Factory
+{
+    /// <summary>
+    /// Builds the screen for each kind the menu and the screens ask for, then sets the mode it is
+    /// opened in. Kinds with no screen give null, which the main window ignores.
+    /// </summary>
+    public class ControlFactory : UIControlFactory
+    {
+        public override BaseControl GetControl(ControlType controlType, CommonUtilities.Mode mode)
+        {
+            BaseControl control = null;
+            switch (controlType)
+            {
+                case ControlType.StartUpUI:
+                    control = new NewStartUp(controlType);
+                    break;
+            }
+            if (control != null)
+            {
+                control.InformationMode = mode;
+            }
+            return control;
+        }
+    }
+}
