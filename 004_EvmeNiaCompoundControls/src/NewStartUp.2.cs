@@ -155,7 +155,7 @@ namespace EvmeNia.CompoundControls
             RegistryKey rk = Registry.CurrentUser.CreateSubKey("Software\\EvmeNia\\Version");
             VersionNum = (string)rk.GetValue("version");
             lblVersionNumber.Text = "Version  " + VersionNum;
-            EvmeNia.Common.Commonmethinvoke.DisableActivatebutton db = new EvmeNia.Common.Commonmethinvoke.DisableActivatebutton();
+            DisableActivatebutton db = new DisableActivatebutton();
             db.meth(pctActivate,lblActivate,pctExit,lblExit);
             EvmeNiaHelpProvider.HelpNamespace = string.Format("{0}\\Help\\overview.htm", Journey.GetStartUpPath1()); ;
 
@@ -252,7 +252,7 @@ namespace EvmeNia.CompoundControls
         /// <summary>
         /// Gets the startup path.
         /// </summary>
-        public string GetStartUpPath()
+        public static string GetStartUpPath()
         {
             // The strStartupPath needs to change to the parent
             // directory, so assuming this is running from the /bin thats
@@ -481,7 +481,7 @@ namespace EvmeNia.CompoundControls
         {
             ClearFields();
             
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.Transaction, CommonUtilities.Mode.Add);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.QuickInputScreen, CommonUtilities.Mode.New);
             
         }
 
@@ -489,7 +489,7 @@ namespace EvmeNia.CompoundControls
         {
             ClearFields();
             
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.RecallJourney, CommonUtilities.Mode.Add);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.RecallMemorisedTransactions, CommonUtilities.Mode.New);
         }
        
         private void pctAddContact_Click(object sender, EventArgs e)
@@ -498,7 +498,7 @@ namespace EvmeNia.CompoundControls
 
             // Raise a ChangeControlType Event to open the Edit Contact control
             // with an Add mode upon it
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.Edit, CommonUtilities.Mode.Add);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.OtherContact, CommonUtilities.Mode.New);
 
         }
 
@@ -508,7 +508,7 @@ namespace EvmeNia.CompoundControls
 
             // Raise a ChangeControlType Event to open the Edit Contact control
             // in amend mode
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.Edit, CommonUtilities.Mode.Amend);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.OtherContact, CommonUtilities.Mode.Edit);
 
         }
 
@@ -516,7 +516,7 @@ namespace EvmeNia.CompoundControls
         {
             ClearFields();
             
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.Transaction, CommonUtilities.Mode.Add);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.QuickInputScreen, CommonUtilities.Mode.New);
 
         }
 

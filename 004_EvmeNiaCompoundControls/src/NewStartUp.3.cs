@@ -650,5 +650,15 @@ namespace EvmeNia.CompoundControls
             addvalues = new String[] { "'Invoice Name'", "1", "'STATEMENT'", "1" };
             insertRow("COMMON_ITEMS", add_field, addvalues);
         }
+
+        /// <summary>
+        /// Brings a restored backup of an earlier version up to the installed one: the activation
+        /// key read before the copy goes back in, and the installed version number is stored.
+        /// </summary>
+        public void Apply_PatchesforLatest()
+        {
+            key_patches();
+            UpdateTableforversion("Version", new String[] { "Version_Number" }, new String[] { VersionNum });
+        }
     }
 }

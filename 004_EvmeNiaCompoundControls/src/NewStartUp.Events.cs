@@ -311,26 +311,26 @@ namespace EvmeNia.CompoundControls
         private void pctAccountant_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.AccountantBalances, CommonUtilities.Mode.View);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.SubmittoAcc, CommonUtilities.Mode.Read);
         }
 
         private void pctAccMgt_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.AccountantManagement, CommonUtilities.Mode.View);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.SubmittoAccountant, CommonUtilities.Mode.Read);
         }
 
 
         private void pctAddAccountant_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.Accountant, CommonUtilities.Mode.View);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.AddanAccountant, CommonUtilities.Mode.New);
         }
 
         private void pctAmendAccountant_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.Accountant, CommonUtilities.Mode.Edit);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.AddanAccountant, CommonUtilities.Mode.Edit);
         }
 
         private void pctCategories_Click(object sender, EventArgs e)
@@ -342,7 +342,7 @@ namespace EvmeNia.CompoundControls
         private void pctDriverReports_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.DriverReports, CommonUtilities.Mode.View);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.DailyReport, CommonUtilities.Mode.Read);
         }
         #endregion Control Events
 

@@ -22,109 +22,109 @@ namespace EvmeNia.CompoundControls
             // The fields are cleared before the screen-change event is raised, so the start-up
             // screen holds no input from a previous visit.
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.RECEIVE_PAYMENT_SCREEN, CommonUtilities.Mode.ADD);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.ReceivePayments, CommonUtilities.Mode.New);
         }
 
         private void pctViewPayments_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.VIEW_PAYMENT_SCREEN, CommonUtilities.Mode.VIEWALL);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.ViewPayments, CommonUtilities.Mode.Read);
         }
 
         private void pctAddExpenses_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.ADD_EXPENSE_SCREEN, CommonUtilities.Mode.ADD);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.Expenses, CommonUtilities.Mode.New);
         }
 
         private void pctPayBills_Click(object sender, EventArgs e)
         {
             ClearFields();
             // Pay Bills opens the invoices list, not a separate bills screen.
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.VIEW_INVOICES_SCREEN, CommonUtilities.Mode.VIEWALL);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.PayBills, CommonUtilities.Mode.Read);
         }
 
         private void pctViewExpenses_Click(object sender, EventArgs e)
         {
 
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.VIEW_EXPENSES_SCREEN, CommonUtilities.Mode.VIEWALL);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.ViewExpenses, CommonUtilities.Mode.Read);
         }
 
         private void pctClientReport_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.CLIENT_REPORTS, CommonUtilities.Mode.VIEWALL);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.ClientReport, CommonUtilities.Mode.Read);
         }
 
         private void pctIncomeExpensesList_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.INCOME_EXPENSES_LIST_SCREEN, CommonUtilities.Mode.VIEWALL);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.IncomeAndExpensesList, CommonUtilities.Mode.Read);
         }
 
         private void pctIncomeExpensesSummary_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.INCOME_EXPENSES_SUMMARY_SCREEN, CommonUtilities.Mode.VIEWALL);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.IncomeAndExpensesSummary, CommonUtilities.Mode.Read);
         }
 
         private void pctPrintMonthlyStatements_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.MONTHLY_STATEMENTS_SCREEN, CommonUtilities.Mode.VIEWALL);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.PrintMonthlyStatements, CommonUtilities.Mode.Read);
         }
 
         private void pctAddClient_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.ADD_CLIENT_SCREEN, CommonUtilities.Mode.ADD);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.ClientContact, CommonUtilities.Mode.New);
         }
 
         private void pctAddSupplier_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.ADD_SUPPLIER_SCREEN, CommonUtilities.Mode.ADD);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.SupplierContact, CommonUtilities.Mode.New);
         }
 
         private void pctAddDriver_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.ADD_DRIVER_SCREEN, CommonUtilities.Mode.ADD);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.DriverContact, CommonUtilities.Mode.New);
         }
 
         private void pctBusinessDetails_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.BUSINESS_DETAILS_SCREEN, CommonUtilities.Mode.VIEWALL);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.BusinessDetails, CommonUtilities.Mode.Read);
         }
 
         private void pctAmendClient_Click(object sender, EventArgs e)
         {
             ClearFields();
-            // Amend reuses the add-client screen type. Only the VIEWALL mode tells it apart from
+            // Amend reuses the add-client screen type. Only the Read mode tells it apart from
             // Add Client.
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.ADD_CLIENT_SCREEN, CommonUtilities.Mode.VIEWALL);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.ClientContact, CommonUtilities.Mode.Read);
         }
 
         private void pctAmendSupplier_Click(object sender, EventArgs e)
         {
             ClearFields();
-            // Amend Supplier opens the add-supplier screen in VIEWALL mode.
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.ADD_SUPPLIER_SCREEN, CommonUtilities.Mode.VIEWALL);
+            // Amend Supplier opens the add-supplier screen in Read mode.
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.SupplierContact, CommonUtilities.Mode.Read);
         }
 
         private void pctAmendDriver_Click(object sender, EventArgs e)
         {
             ClearFields();
-            // Amend Driver opens the add-driver screen in VIEWALL mode.
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.ADD_DRIVER_SCREEN, CommonUtilities.Mode.VIEWALL);
+            // Amend Driver opens the add-driver screen in Read mode.
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.DriverContact, CommonUtilities.Mode.Read);
         }
 
         private void pctApplicationSettings_Click(object sender, EventArgs e)
         {
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.APPLICATION_SETTINGS_SCREEN, CommonUtilities.Mode.VIEWALL);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.ApplicationSetting, CommonUtilities.Mode.Read);
         }
 
 
