@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using EvmeNia.Common.Utilities;
-using EvmeNia.Common.Utilities.Forms;
 using EvmeNia.Data;
 using EvmeNia.Common.CompoundControls;
 using System.Reflection;
@@ -139,11 +138,11 @@ namespace EvmeNia.CompoundControls
         #endregion
         #region Protected Members(Properties)
         /// <summary>
-        /// The action type is fixed to Edit, and assignments are ignored.
+        /// The action type is fixed to None, and assignments are ignored.
         /// </summary>
         protected override UIControlFactory.ActionType ActionType
         {
-            get { return UIControlFactory.ActionType.Edit; }
+            get { return UIControlFactory.ActionType.None; }
             set { }
         }
         #endregion
@@ -175,7 +174,7 @@ namespace EvmeNia.CompoundControls
 
         #region Protected Members(Methods)
         /// <summary>
-        /// For both Add and Edit, the pick lists are reloaded before the saved values, in that
+        /// For both New and Edit, the pick lists are reloaded before the saved values, in that
         /// order.
         /// </summary>
         protected override void OnChangeInformationMode(EvmeNia.Common.Utilities.CommonUtilities.Mode mode)
@@ -183,7 +182,7 @@ namespace EvmeNia.CompoundControls
             base.OnChangeInformationMode(mode);
             switch (mode)
             {
-                case CommonUtilities.Mode.Add:
+                case CommonUtilities.Mode.New:
                 case CommonUtilities.Mode.Edit:
                     lblDetailsName.Text = application_settings;
                     this.ClearFields();
@@ -197,11 +196,11 @@ namespace EvmeNia.CompoundControls
         /// Saves every table except the last with "ID" as the key column, so for n tables there are
         /// n-1 keys. The save only runs when m_DataTableIndex is at least tables.Length - 1. Any
         /// exception from Save is logged and turned into a failed status instead of being rethrown.
-        /// With no save attempted, the status stays Unspecified.
+        /// With no save attempted, the status stays None.
         /// </summary>
         protected override EvmeNia.Common.Utilities.CommonUtilities.ModeActionStatus OnSaveDetails(System.Data.DataTable[] tables)
         {
-            EvmeNia.Common.Utilities.CommonUtilities.ModeActionStatus modeActionStatus = EvmeNia.Common.Utilities.CommonUtilities.ModeActionStatus.Unspecified;
+            EvmeNia.Common.Utilities.CommonUtilities.ModeActionStatus modeActionStatus = EvmeNia.Common.Utilities.CommonUtilities.ModeActionStatus.None;
             System.Exception sqlException = null;
             if (tables != null && tables.Length > 0 && m_DataTableIndex > 0 && tables.Length - 1 <= m_DataTableIndex)
             {
@@ -226,14 +225,14 @@ namespace EvmeNia.CompoundControls
                 }
                 if (sqlException == null)
                 {
-                    if (this.InformationMode == EvmeNia.Common.Utilities.CommonUtilities.Mode.Add)
+                    if (this.InformationMode == EvmeNia.Common.Utilities.CommonUtilities.Mode.New)
                     {
-                        modeActionStatus = EvmeNia.Common.Utilities.CommonUtilities.ModeActionStatus.AddSuccessful;
+                        modeActionStatus = EvmeNia.Common.Utilities.CommonUtilities.ModeActionStatus.SavedSuccessfully;
                     }
                     else
                         if (this.InformationMode == EvmeNia.Common.Utilities.CommonUtilities.Mode.Edit)
                         {
-                            modeActionStatus = EvmeNia.Common.Utilities.CommonUtilities.ModeActionStatus.EditSuccessful;
+                            modeActionStatus = EvmeNia.Common.Utilities.CommonUtilities.ModeActionStatus.ModifiedSuccessfully;
                         }
                     // Runs only after a successful save.
                     RestApplicationSettings();
@@ -241,14 +240,14 @@ namespace EvmeNia.CompoundControls
                 else
                 {
                     CommonUtilities.WriteLog(sqlException);
-                    if (this.InformationMode == EvmeNia.Common.Utilities.CommonUtilities.Mode.Add)
+                    if (this.InformationMode == EvmeNia.Common.Utilities.CommonUtilities.Mode.New)
                     {
-                        modeActionStatus = EvmeNia.Common.Utilities.CommonUtilities.ModeActionStatus.AddFailed;
+                        modeActionStatus = EvmeNia.Common.Utilities.CommonUtilities.ModeActionStatus.SaveFailed;
                     }
                     else
                         if (this.InformationMode == EvmeNia.Common.Utilities.CommonUtilities.Mode.Edit)
                         {
-                            modeActionStatus = EvmeNia.Common.Utilities.CommonUtilities.ModeActionStatus.EditFailed;
+                            modeActionStatus = EvmeNia.Common.Utilities.CommonUtilities.ModeActionStatus.ModificationFailed;
                         }
                 }
                 primaryKeys = null;
@@ -448,7 +447,7 @@ namespace EvmeNia.CompoundControls
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            this.OnDoActionType(UIControlFactory.ActionType.Delete);
+            this.OnDoActionType(UIControlFactory.ActionType.Close);
         }
 
         private void Value_TextChanged(object sender, EventArgs e)
@@ -467,7 +466,7 @@ namespace EvmeNia.CompoundControls
         private void btnSaveAndClose_Click(object sender, EventArgs e)
         {
             status = 1;
-            this.OnDoActionType(UIControlFactory.ActionType.New);
+            this.OnDoActionType(UIControlFactory.ActionType.SaveAndClose);
         }
 
         private void CheckBoxOptions_CheckedChanged(object sender, EventArgs e)

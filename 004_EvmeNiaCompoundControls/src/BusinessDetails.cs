@@ -170,18 +170,18 @@ namespace EvmeNia.CompoundControls
 
         #region Action Type
         /// <summary>
-        /// This screen always reports itself as a Details action. A value assigned from outside is
-        /// replaced with Details.
+        /// This screen always reports itself as no action. A value assigned from outside is
+        /// replaced with None.
         /// </summary>
         protected override UIControlFactory.ActionType ActionType
         {
             get
             {
-                return UIControlFactory.ActionType.Details;
+                return UIControlFactory.ActionType.None;
             }
             set
             {
-                base.ActionType = UIControlFactory.ActionType.Details;
+                base.ActionType = UIControlFactory.ActionType.None;
             }
         }
         #endregion Action Type
@@ -211,7 +211,7 @@ namespace EvmeNia.CompoundControls
 
         #region Event Overrides
         /// <summary>
-        /// Insert and Edit both clear the fields and reload from the store. Other modes keep what
+        /// New and Edit both clear the fields and reload from the store. Other modes keep what
         /// is on screen.
         /// </summary>
         protected override void OnChangeInformationMode(CommonUtilities.Mode mode)
@@ -220,7 +220,7 @@ namespace EvmeNia.CompoundControls
 
             switch (mode)
             {
-                case CommonUtilities.Mode.Insert:
+                case CommonUtilities.Mode.New:
                 case CommonUtilities.Mode.Edit:
                     this.lblDetailsName.Text = BusinessDetails1;
                     ClearFields();
@@ -232,13 +232,13 @@ namespace EvmeNia.CompoundControls
         /// <summary>
         /// Saves every loaded settings table in one call. A save only runs when tables arrived and
         /// m_DataTableIndex is positive and at least tables.Length - 1, which SetDataBinding
-        /// guarantees by setting it to exactly that. The result depends on the mode: Insert gives a
-        /// Continue status and Edit gives a Close status. Any other mode leaves No_Action even
+        /// guarantees by setting it to exactly that. The result depends on the mode: New gives
+        /// SavedSuccessfully and Edit gives ModifiedSuccessfully. Any other mode leaves None even
         /// after a successful save.
         /// </summary>
         protected override CommonUtilities.ModeActionStatus OnSaveDetails(DataTable[] tables)
         {
-            CommonUtilities.ModeActionStatus returnStatus = CommonUtilities.ModeActionStatus.No_Action;
+            CommonUtilities.ModeActionStatus returnStatus = CommonUtilities.ModeActionStatus.None;
 
             Exception exception = null;
 
@@ -269,13 +269,13 @@ namespace EvmeNia.CompoundControls
 
                 if (exception == null)
                 {
-                    if (this.InformationMode == CommonUtilities.Mode.Insert)
+                    if (this.InformationMode == CommonUtilities.Mode.New)
                     {
-                        returnStatus = CommonUtilities.ModeActionStatus.Save_OK_Continue;
+                        returnStatus = CommonUtilities.ModeActionStatus.SavedSuccessfully;
                     }
                     else if (this.InformationMode == CommonUtilities.Mode.Edit)
                     {
-                        returnStatus = CommonUtilities.ModeActionStatus.Save_OK_Close;
+                        returnStatus = CommonUtilities.ModeActionStatus.ModifiedSuccessfully;
                     }
 
                     // This runs only after a successful save, so the application settings are not
@@ -285,13 +285,13 @@ namespace EvmeNia.CompoundControls
                 else
                 {
                     CommonUtilities.WriteLog(exception);
-                    if (this.InformationMode == CommonUtilities.Mode.Insert)
+                    if (this.InformationMode == CommonUtilities.Mode.New)
                     {
-                        returnStatus = CommonUtilities.ModeActionStatus.Save_Error_Continue;
+                        returnStatus = CommonUtilities.ModeActionStatus.SaveFailed;
                     }
                     else if (this.InformationMode == CommonUtilities.Mode.Edit)
                     {
-                        returnStatus = CommonUtilities.ModeActionStatus.Save_Error_Close;
+                        returnStatus = CommonUtilities.ModeActionStatus.ModificationFailed;
                     }
                 }
                 keys = null;
@@ -650,12 +650,12 @@ namespace EvmeNia.CompoundControls
         #region Button Events
         private void btnClose_Click(object sender, EventArgs e)
         {
-            this.OnDoActionType(UIControlFactory.ActionType.Cancel);
+            this.OnDoActionType(UIControlFactory.ActionType.Close);
         }
 
         private void btnSaveAndClose_Click(object sender, EventArgs e)
         {
-            this.OnDoActionType(UIControlFactory.ActionType.SaveItem);
+            this.OnDoActionType(UIControlFactory.ActionType.SaveAndClose);
         }
         #endregion Button Events
 

@@ -18,6 +18,12 @@ namespace EvmeNia.Factory
                 case ControlType.StartUpUI:
                     control = new NewStartUp(controlType);
                     break;
+                case ControlType.BusinessDetails:
+                    control = new BusinessDetails(controlType);
+                    break;
+                case ControlType.ApplicationSetting:
+                    control = new ApplicationSettings(controlType);
+                    break;
             }
             if (control != null)
             {

@@ -140,7 +140,7 @@ namespace EvmeNia.Forms
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 EvmeNia.CompoundControls.TipScreenDialog objTipScreen = new EvmeNia.CompoundControls.TipScreenDialog();
-                if (objTipScreen.TipFlag == "False")
+                if (objTipScreen.TipFlag == "True")
                 {
                     objTipScreen.ShowDialog();
                     objTipScreen.Refresh();

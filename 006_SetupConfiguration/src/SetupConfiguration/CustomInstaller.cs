@@ -61,12 +61,12 @@ namespace SetupConfiguration
 		/// </summary>
 		public void CustomInstaller_Committed(object sender, InstallEventArgs e)
 		{
-			string installDir = this.installDir;
+			string installDir = this.installDir ?? System.IO.Path.GetDirectoryName(Context.Parameters["assemblypath"]) + System.IO.Path.DirectorySeparatorChar;
 
 			//CurrentUserの値
 			Microsoft.Win32.RegistryKey currentUserEvmeNiaEvmeNia = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\EvmeNia\\EvmeNia");
 			currentUserEvmeNiaEvmeNia.SetValue("InstallFolder", installDir);
-			string currentUserEvmeNiaVersionName = "Version";
+			string currentUserEvmeNiaVersionName = "version";
 			Microsoft.Win32.RegistryKey currentUserEvmeNiaVersion = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\EvmeNia\\Version");
 			currentUserEvmeNiaVersion.SetValue(currentUserEvmeNiaVersionName, "1.8");
 
