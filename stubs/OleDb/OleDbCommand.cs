@@ -19,18 +19,13 @@ namespace System.Data.OleDb
         private OleDbConnection m_Connection;
         private OleDbTransaction m_Transaction;
 
-        public OleDbCommand()
-        {
-            CommandType = CommandType.Text;
-            CommandTimeout = 30;
-            UpdatedRowSource = UpdateRowSource.Both;
-        }
-
         public OleDbCommand(string cmdText, OleDbConnection connection)
-            : this()
         {
             m_CommandText = cmdText;
             m_Connection = connection;
+            CommandType = CommandType.Text;
+            CommandTimeout = 30;
+            UpdatedRowSource = UpdateRowSource.Both;
         }
 
         public OleDbCommand(string cmdText, OleDbConnection connection, OleDbTransaction transaction)
@@ -97,7 +92,7 @@ namespace System.Data.OleDb
 
         protected override DbParameter CreateDbParameter()
         {
-            return new OleDbParameter();
+            return new OleDbParameter(null, (object)null);
         }
 
         public override int ExecuteNonQuery()

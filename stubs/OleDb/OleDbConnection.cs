@@ -19,11 +19,6 @@ namespace System.Data.OleDb
         private string m_ConnectionString;
         private SqliteConnection m_Connection;
 
-        public OleDbConnection()
-            : this(null)
-        {
-        }
-
         public OleDbConnection(string connectionString)
         {
             m_ConnectionString = connectionString;

@@ -7,10 +7,6 @@ namespace System.Data.OleDb
 {
     public sealed class OleDbDataAdapter : DbDataAdapter
     {
-        public OleDbDataAdapter()
-        {
-        }
-
         public OleDbDataAdapter(OleDbCommand selectCommand)
         {
             SelectCommand = selectCommand;

@@ -18,23 +18,17 @@ namespace System.Data.OleDb
 
     public sealed class OleDbParameter : DbParameter
     {
-        public OleDbParameter()
+        public OleDbParameter(string name, object value)
         {
+            ParameterName = name;
+            Value = value;
             Direction = ParameterDirection.Input;
             SourceVersion = DataRowVersion.Current;
         }
 
-        public OleDbParameter(string name, object value)
-            : this()
-        {
-            ParameterName = name;
-            Value = value;
-        }
-
         public OleDbParameter(string name, OleDbType dataType)
-            : this()
+            : this(name, (object)null)
         {
-            ParameterName = name;
             OleDbType = dataType;
         }
 
