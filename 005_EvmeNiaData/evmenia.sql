@@ -215,7 +215,7 @@ INSERT INTO COMMON_ITEMS (ID, NAME, ITEM_TYPE_HEADER_ID, ITEM_VALUE, SYSTEM_SETT
     (34, 'Sound-On Close', 1, 'False', 1),
     (35, 'Sound-On Menus', 1, 'False', 1),
     (36, 'Invoice Name', 1, 'STATEMENT', 1),
-    (37, 'TipFlag', 1, 'False', 1),
+    (37, 'TipFlag', 1, 'True', 1),
     (38, 'Trail Version', 1, 'True', 1),
     (39, 'Currency Symbol', 1, '£', 1),
     (40, 'Currency Symbol', 1, '$', 1),
