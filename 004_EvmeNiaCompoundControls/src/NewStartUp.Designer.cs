@@ -40,6 +40,7 @@ namespace EvmeNia.CompoundControls
         {
             try
             {
+                lblDetailsName.Text = m_ResourceManager.GetString("lblDetailsName");
                 lblJourneys.Text = Journeys = m_ResourceManager.GetString("Journeys");
                 lblIncome.Text = Income = m_ResourceManager.GetString("Income");
                 lblExpenses.Text = Expenses = m_ResourceManager.GetString("Expenses");
