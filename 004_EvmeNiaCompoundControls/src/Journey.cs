@@ -9,13 +9,11 @@ using System.Reflection;
 using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
-using mshtml;
 using EvmeNia.Common;
 using EvmeNia.Common.CompoundControls;
 using EvmeNia.Common.EventArguments;
 using EvmeNia.Common.Utilities;
 using EvmeNia.Data;
-using EvmeNia.SimpleControls.Properties;
 
 namespace EvmeNia.CompoundControls
 {
@@ -311,7 +309,7 @@ namespace EvmeNia.CompoundControls
       base.OnChangeInformationMode(mode);
       switch (mode)
       {
-        case CommonUtilities.Mode.Add:
+        case CommonUtilities.Mode.New:
           this.lblDetailsName.Text = this.m_ResourceManager.GetString("addjourney");
           // A new journey starts from an empty journey table and fresh lists.
           this.ClearFields();
@@ -319,7 +317,7 @@ namespace EvmeNia.CompoundControls
           this.SetToControlType(this.add);
           this.GetDetails(new int?());
           break;
-        case CommonUtilities.Mode.Update:
+        case CommonUtilities.Mode.Edit:
           this.lblDetailsName.Text = this.m_ResourceManager.GetString("amendjourney");
           this.SetToEditMode();
           this.SetToControlType(this.edit);
@@ -333,7 +331,7 @@ namespace EvmeNia.CompoundControls
     protected override CommonUtilities.ModeActionStatus OnSaveDetails(
       DataTable[] tables)
     {
-      CommonUtilities.ModeActionStatus modeActionStatus = CommonUtilities.ModeActionStatus.Nil;
+      CommonUtilities.ModeActionStatus modeActionStatus = CommonUtilities.ModeActionStatus.None;
       // A save only runs when the journey table index is positive and covers the last table. Every
       // table after the first is given "ID" as its primary key column.
       if (tables != null && tables.Length > 0 && this.m_DataTableIndex > 0 && tables.Length - 1 <= this.m_DataTableIndex)
@@ -342,7 +340,7 @@ namespace EvmeNia.CompoundControls
         for (int index = 0; index < tables.Length - 1; ++index)
           primaryKeyColumnNames[index] = "ID";
         Exception error = (Exception) null;
-        // Any failure is logged and turned into SavingFailed or UpdationFailed for the current
+        // Any failure is logged and turned into SaveFailed or ModificationFailed for the current
         // mode, instead of being thrown to the caller.
         try
         {
@@ -358,18 +356,18 @@ namespace EvmeNia.CompoundControls
         }
         if (error == null)
         {
-          if (this.InformationMode == CommonUtilities.Mode.Add)
-            modeActionStatus = CommonUtilities.ModeActionStatus.Saved;
-          else if (this.InformationMode == CommonUtilities.Mode.Update)
-            modeActionStatus = CommonUtilities.ModeActionStatus.Updated;
+          if (this.InformationMode == CommonUtilities.Mode.New)
+            modeActionStatus = CommonUtilities.ModeActionStatus.SavedSuccessfully;
+          else if (this.InformationMode == CommonUtilities.Mode.Edit)
+            modeActionStatus = CommonUtilities.ModeActionStatus.ModifiedSuccessfully;
         }
         else
         {
           CommonUtilities.WriteLog(error);
-          if (this.InformationMode == CommonUtilities.Mode.Add)
-            modeActionStatus = CommonUtilities.ModeActionStatus.SavingFailed;
-          else if (this.InformationMode == CommonUtilities.Mode.Update)
-            modeActionStatus = CommonUtilities.ModeActionStatus.UpdationFailed;
+          if (this.InformationMode == CommonUtilities.Mode.New)
+            modeActionStatus = CommonUtilities.ModeActionStatus.SaveFailed;
+          else if (this.InformationMode == CommonUtilities.Mode.Edit)
+            modeActionStatus = CommonUtilities.ModeActionStatus.ModificationFailed;
         }
       }
       return modeActionStatus;
@@ -656,9 +654,9 @@ namespace EvmeNia.CompoundControls
         this.cmbPaymentterms.Visible = true;
         this.lblinvoicedate.Visible = true;
       }
-      // The payment date fields appear only when adding a paid journey. In Update mode they stay
+      // The payment date fields appear only when adding a paid journey. In Edit mode they stay
       // hidden.
-      if (this.InformationMode == CommonUtilities.Mode.Add)
+      if (this.InformationMode == CommonUtilities.Mode.New)
         this.lblPaymentDate.Visible = this.lblRequiredPaymentDate.Visible = this.dtPaymentDate.Visible = this.chkInvoicePaid.Checked;
       else if (this.dtPaymentDate.Visible)
         this.lblPaymentDate.Visible = this.lblRequiredPaymentDate.Visible = this.dtPaymentDate.Visible = false;
@@ -667,17 +665,17 @@ namespace EvmeNia.CompoundControls
 
     private void btnAddClient_Click(object sender, EventArgs e)
     {
-      this.OnChangeControlTypeEvent(UIControlFactory.ControlType.Client, CommonUtilities.Mode.Add);
+      this.OnChangeControlTypeEvent(UIControlFactory.ControlType.ClientContact, CommonUtilities.Mode.New);
     }
 
     private void btnAddDriver_Click(object sender, EventArgs e)
     {
-      this.OnChangeControlTypeEvent(UIControlFactory.ControlType.Driver, CommonUtilities.Mode.Add);
+      this.OnChangeControlTypeEvent(UIControlFactory.ControlType.DriverContact, CommonUtilities.Mode.New);
     }
 
     private void btnAddContact_Click(object sender, EventArgs e)
     {
-      this.OnChangeControlTypeEvent(UIControlFactory.ControlType.Contact, CommonUtilities.Mode.Add);
+      this.OnChangeControlTypeEvent(UIControlFactory.ControlType.OtherContact, CommonUtilities.Mode.New);
     }
 
     private void ClientDriver_SelectionChanged(object sender, EventArgs e)
@@ -810,7 +808,7 @@ namespace EvmeNia.CompoundControls
 
     private void btnClear_Click(object sender, EventArgs e)
     {
-      this.OnDoActionType(UIControlFactory.ActionType.Clear);
+      this.OnDoActionType(UIControlFactory.ActionType.Reset);
     }
 
     private void btnSaveAndClose_Click(object sender, EventArgs e)
@@ -836,7 +834,7 @@ namespace EvmeNia.CompoundControls
       }
       else
         this.TotalPrice();
-      this.OnDoActionType(UIControlFactory.ActionType.SaveAndClear);
+      this.OnDoActionType(UIControlFactory.ActionType.SaveAndNew);
     }
 
     private void btnUpdate_Click(object sender, EventArgs e)
@@ -849,10 +847,10 @@ namespace EvmeNia.CompoundControls
       }
       else
         this.TotalPrice();
-      CommonUtilities.ModeActionStatus modeActionStatus = this.OnDoActionType(UIControlFactory.ActionType.Save);
+      CommonUtilities.ModeActionStatus modeActionStatus = this.OnDoActionType(UIControlFactory.ActionType.Amend);
       // After a successful update of the single journey row, that row is sent to listening
       // controls.
-      if (modeActionStatus == CommonUtilities.ModeActionStatus.Updated && this.InformationMode == CommonUtilities.Mode.Update && (this.m_Tables != null && this.m_Tables.Length > 0 && (this.m_DataTableIndex > 0 && this.m_DataTableIndex < this.m_Tables.Length)) && this.m_Tables[this.m_DataTableIndex].Rows.Count == 1)
+      if (modeActionStatus == CommonUtilities.ModeActionStatus.ModifiedSuccessfully && this.InformationMode == CommonUtilities.Mode.Edit && (this.m_Tables != null && this.m_Tables.Length > 0 && (this.m_DataTableIndex > 0 && this.m_DataTableIndex < this.m_Tables.Length)) && this.m_Tables[this.m_DataTableIndex].Rows.Count == 1)
         this.OnSendInformationEvent(this.ControlType, false, this.m_Tables[this.m_DataTableIndex].Rows[0], (DataTable[]) null);
       // The control stays open when validation failed.
       if (this.error_journey_status != 0)
@@ -882,9 +880,9 @@ namespace EvmeNia.CompoundControls
         return;
       DataTable table = this.m_Tables[this.m_DataTableIndex];
       DataRow row;
-      // In Add mode the journey table may hold one row from an earlier load or attempt. That row
+      // In New mode the journey table may hold one row from an earlier load or attempt. That row
       // is dropped and a fresh row added, so a save writes exactly one new journey.
-      if (this.InformationMode == CommonUtilities.Mode.Add)
+      if (this.InformationMode == CommonUtilities.Mode.New)
       {
         if (table.Rows.Count == 1)
         {
@@ -969,7 +967,7 @@ namespace EvmeNia.CompoundControls
       // advanced. For example, prefix "INV" and sequence 105 give "INV105" and leave the sequence
       // at 106. The sequence table is among the tables saved together, so the new number and the
       // advanced counter are stored in the same save.
-      if (this.InformationMode == CommonUtilities.Mode.Add && row["INVOICE_NUMBER"] == DBNull.Value)
+      if (this.InformationMode == CommonUtilities.Mode.New && row["INVOICE_NUMBER"] == DBNull.Value)
       {
         long num = Convert.ToInt64(this.m_Tables[2].Rows[0]["CURRENT_SEQUENCE"]);
         row["INVOICE_NUMBER"] = (object) string.Format("{0}{1}", (object) this.InvoicePrefix, (object) num);
@@ -987,29 +985,29 @@ namespace EvmeNia.CompoundControls
         switch (e.FirstParamenter)
         {
           // A newly added client is selected both as client and as invoice-to contact.
-          case UIControlFactory.ControlType.Client:
+          case UIControlFactory.ControlType.ClientContact:
             this.FillClientsList();
             this.FillInvoiceToContacts();
             this.cmbInvoiceTo.SelectedValue = this.cmbSelectClient.SelectedValue = e.SecondParamenter.Data["ID"];
             break;
-          case UIControlFactory.ControlType.Driver:
+          case UIControlFactory.ControlType.DriverContact:
             this.FillDriversList();
             this.cmbDriver.SelectedValue = e.SecondParamenter.Data["ID"];
             break;
-          case UIControlFactory.ControlType.Contact:
+          case UIControlFactory.ControlType.OtherContact:
             this.FillInvoiceToContacts();
             this.cmbInvoiceTo.SelectedValue = e.SecondParamenter.Data["ID"];
             break;
           // The modification flag is suspended while an existing journey loads, so filling the
           // fields does not mark the control changed.
-          case UIControlFactory.ControlType.JourneyList:
+          case UIControlFactory.ControlType.ViewJourney:
             this.ClearFields();
             this.SuspendModificationFlag();
             this.GetDetails(new int?(Convert.ToInt32(e.SecondParamenter.Data["ID"])));
             this.AttachEvents();
             this.ResumeModificationFlag();
             break;
-          case UIControlFactory.ControlType.RecallJourneys:
+          case UIControlFactory.ControlType.RecallMemorisedTransactions:
             this.ClearFields();
             this.SuspendModificationFlag();
             this.ResumeModificationFlag();
@@ -1023,7 +1021,7 @@ namespace EvmeNia.CompoundControls
             break;
         }
       }
-      else if (e.FirstParamenter == UIControlFactory.ControlType.ClientList)
+      else if (e.FirstParamenter == UIControlFactory.ControlType.ClientContact)
       {
         this.FillPassengersList(Convert.ToInt32(this.cmbSelectClient.SelectedValue), Convert.ToInt32(this.cmbDriver.SelectedValue));
         this.FillFromList(Convert.ToInt32(this.cmbSelectClient.SelectedValue), Convert.ToInt32(this.cmbDriver.SelectedValue), Convert.ToString(this.cmbPassengers.SelectedValue));
@@ -1060,7 +1058,7 @@ namespace EvmeNia.CompoundControls
           }
           finally
           {
-            if (dataRequest != null)
+            if ((object) dataRequest != null)
               dataRequest.Dispose();
           }
         }
@@ -1137,7 +1135,7 @@ namespace EvmeNia.CompoundControls
       }
       finally
       {
-        if (dataRequest != null)
+        if ((object) dataRequest != null)
           dataRequest.Dispose();
       }
     }
@@ -1181,7 +1179,7 @@ namespace EvmeNia.CompoundControls
       }
       finally
       {
-        if (dataRequest != null)
+        if ((object) dataRequest != null)
           dataRequest.Dispose();
       }
     }
@@ -1228,7 +1226,7 @@ namespace EvmeNia.CompoundControls
       }
       finally
       {
-        if (dataRequest != null)
+        if ((object) dataRequest != null)
           dataRequest.Dispose();
       }
     }
@@ -1262,7 +1260,7 @@ namespace EvmeNia.CompoundControls
       }
       finally
       {
-        if (dataRequest != null)
+        if ((object) dataRequest != null)
           dataRequest.Dispose();
       }
       this.cmbPassengers.SelectedIndex = this.cmbFrom.SelectedIndex = this.cmbTo.SelectedIndex = this.cmbPrice.SelectedIndex = -1;
@@ -1318,7 +1316,7 @@ namespace EvmeNia.CompoundControls
       }
       finally
       {
-        if (dataRequest != null)
+        if ((object) dataRequest != null)
           dataRequest.Dispose();
       }
       // A new departure list makes any destination and price choices stale.
@@ -1374,7 +1372,7 @@ namespace EvmeNia.CompoundControls
       }
       finally
       {
-        if (dataRequest != null)
+        if ((object) dataRequest != null)
           dataRequest.Dispose();
       }
       // A new destination list makes any price choice stale.
@@ -1423,7 +1421,7 @@ namespace EvmeNia.CompoundControls
       }
       finally
       {
-        if (dataRequest != null)
+        if ((object) dataRequest != null)
           dataRequest.Dispose();
       }
       this.cmbPrice.SelectedIndex = -1;
@@ -1464,7 +1462,7 @@ namespace EvmeNia.CompoundControls
         },
         new string[1]
         {
-          string.Format("ID = {0}", (object) Convert.ToInt32((object) BaseControl.SequenceNumberType.InvoiceNumber))
+          string.Format("ID = {0}", (object) Convert.ToInt32((object) BaseControl.SequenceNumberType.Invoice))
         },
         new string[1]
         {
@@ -1479,7 +1477,7 @@ namespace EvmeNia.CompoundControls
       }
       finally
       {
-        if (dataRequest != null)
+        if ((object) dataRequest != null)
           dataRequest.Dispose();
       }
     }
@@ -1711,7 +1709,7 @@ namespace EvmeNia.CompoundControls
     private void button1_Click(object sender, EventArgs e)
     {
       this.ClearFields();
-      this.OnChangeControlTypeEvent(UIControlFactory.ControlType.ClientBalanceAdjustment, CommonUtilities.Mode.Add);
+      this.OnChangeControlTypeEvent(UIControlFactory.ControlType.QuickInputScreen, CommonUtilities.Mode.New);
     }
 
     private void cmbPaymentterms_TextChanged(object sender, EventArgs e) => this.SetModified();
@@ -1898,12 +1896,12 @@ namespace EvmeNia.CompoundControls
 
     private void button2_Click(object sender, EventArgs e)
     {
-      this.OnChangeControlTypeEvent(UIControlFactory.ControlType.CreditForm, CommonUtilities.Mode.Add);
+      this.OnChangeControlTypeEvent(UIControlFactory.ControlType.None, CommonUtilities.Mode.New);
     }
 
     private void btnAmendDetails_Click(object sender, EventArgs e)
     {
-      this.OnChangeControlTypeEvent(UIControlFactory.ControlType.ClientList, CommonUtilities.Mode.Add);
+      this.OnChangeControlTypeEvent(UIControlFactory.ControlType.ClientContact, CommonUtilities.Mode.Read);
       this.FillPassengersList(Convert.ToInt32(this.cmbSelectClient.SelectedValue), Convert.ToInt32(this.cmbDriver.SelectedValue));
       this.FillFromList(Convert.ToInt32(this.cmbSelectClient.SelectedValue), Convert.ToInt32(this.cmbDriver.SelectedValue), Convert.ToString(this.cmbPassengers.SelectedValue));
       this.FillToList(Convert.ToInt32(this.cmbSelectClient.SelectedValue), Convert.ToInt32(this.cmbDriver.SelectedValue), Convert.ToString(this.cmbPassengers.SelectedValue), Convert.ToString(this.cmbFrom.SelectedValue));

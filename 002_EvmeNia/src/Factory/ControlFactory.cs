@@ -18,6 +18,18 @@ namespace EvmeNia.Factory
                 case ControlType.StartUpUI:
                     control = new NewStartUp(controlType);
                     break;
+                case ControlType.Journey:
+                    control = new Journey(controlType);
+                    break;
+                case ControlType.ClientContact:
+                case ControlType.SupplierContact:
+                case ControlType.DriverContact:
+                case ControlType.OtherContact:
+                    control = new ContactDetails(controlType);
+                    break;
+                case ControlType.RecallMemorisedTransactions:
+                    control = new RecallJourneys(controlType);
+                    break;
             }
             if (control != null)
             {
