@@ -30,6 +30,12 @@ namespace EvmeNia.Factory
                 case ControlType.RecallMemorisedTransactions:
                     control = new RecallJourneys(controlType);
                     break;
+                case ControlType.BusinessDetails:
+                    control = new BusinessDetails(controlType);
+                    break;
+                case ControlType.ApplicationSetting:
+                    control = new ApplicationSettings(controlType);
+                    break;
             }
             if (control != null)
             {
