@@ -288,7 +288,10 @@ namespace EvmeNia.CompoundControls
 
             if (tables[5].Rows.Count == 0)
             {
-                txtClientID.Text = ContactIDPrefix + Convert.ToString(tables[4].Rows[0]["CURRENT_SEQUENCE"]);
+                if (InformationMode == CommonUtilities.Mode.New)
+                {
+                    txtClientID.Text = ContactIDPrefix + Convert.ToString(tables[4].Rows[0]["CURRENT_SEQUENCE"]);
+                }
                 return;
             }
             DataRow row = tables[5].Rows[0];

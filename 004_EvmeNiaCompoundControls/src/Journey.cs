@@ -504,7 +504,7 @@ namespace EvmeNia.CompoundControls
       }
       // This rejects a price of "0.00" for a journey dated today or earlier. In "0.00" the
       // character at index 1 is '.', so the final test holds for that text.
-      if (this.dtJourneyDate.Value <= DateTime.Now.Date && this.cmbPrice.Text.Trim() == "0.00" && (flag && !char.IsNumber(this.cmbPrice.Text, 1)))
+      if (this.dtJourneyDate.Value.Date <= DateTime.Now.Date && this.cmbPrice.Text.Trim() == "0.00" && (flag && !char.IsNumber(this.cmbPrice.Text, 1)))
       {
         text = this.price;
         this.cmbPrice.Focus();
