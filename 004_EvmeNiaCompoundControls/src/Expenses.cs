@@ -310,8 +310,8 @@ namespace EvmeNia.CompoundControls
         }
 
         /// <summary>
-        /// Saves all tables in one call and maps the outcome to a status. New or Update on success;
-        /// NewError or UpdateError on failure, after the exception is logged. Returns None if the
+        /// Saves all tables in one call and maps the outcome to a status. SavedSuccessfully or
+        /// ModifiedSuccessfully on success; SaveFailed or ModificationFailed on failure, after the exception is logged. Returns None if the
         /// tables fail the guard, or if the mode is neither New nor Edit.
         /// </summary>
         protected override CommonUtilities.ModeActionStatus OnSaveDetails(DataTable[] tables)
@@ -346,11 +346,11 @@ namespace EvmeNia.CompoundControls
                 {
                     if (InformationMode == CommonUtilities.Mode.New)
                     {
-                        status = CommonUtilities.ModeActionStatus.New;
+                        status = CommonUtilities.ModeActionStatus.SavedSuccessfully;
                     }
                     else if (InformationMode == CommonUtilities.Mode.Edit)
                     {
-                        status = CommonUtilities.ModeActionStatus.Update;
+                        status = CommonUtilities.ModeActionStatus.ModifiedSuccessfully;
                     }
                 }
                 else
@@ -358,11 +358,11 @@ namespace EvmeNia.CompoundControls
                     CommonUtilities.WriteLog(exception);
                     if (InformationMode == CommonUtilities.Mode.New)
                     {
-                        status = CommonUtilities.ModeActionStatus.NewError;
+                        status = CommonUtilities.ModeActionStatus.SaveFailed;
                     }
                     else if (InformationMode == CommonUtilities.Mode.Edit)
                     {
-                        status = CommonUtilities.ModeActionStatus.UpdateError;
+                        status = CommonUtilities.ModeActionStatus.ModificationFailed;
                     }
                 }
                 readOnlyColumns = null;
@@ -720,7 +720,7 @@ namespace EvmeNia.CompoundControls
 
         private void btnAddSupplier_Click(object sender, EventArgs e)
         {
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.ContactForm, CommonUtilities.Mode.New);
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.SupplierContact, CommonUtilities.Mode.New);
         }
 
         /// <summary>
@@ -797,7 +797,7 @@ namespace EvmeNia.CompoundControls
 
         private void btnClear_Click(object sender, EventArgs e)
         {
-            this.OnDoActionType(UIControlFactory.ActionType.Cancel);
+            this.OnDoActionType(UIControlFactory.ActionType.Reset);
         }
 
         /// <summary>
@@ -806,15 +806,15 @@ namespace EvmeNia.CompoundControls
         /// </summary>
         private void btnSaveAndNew_Click(object sender, EventArgs e)
         {
-            OnDoActionType(UIControlFactory.ActionType.Save);
+            OnDoActionType(UIControlFactory.ActionType.SaveAndNew);
             rdNotPaid.Checked = true;
         }
 
         /// <summary>
         /// Saves an edited expense. A partially paid expense with an empty or "0.00" paid amount is
         /// stopped before saving. After a successful update, the expense row and a payment row are
-        /// sent to listeners. The control then closes on any result from New, Update, NewError or
-        /// UpdateError, errors included.
+        /// sent to listeners. The control then closes on any result from SavedSuccessfully,
+        /// ModifiedSuccessfully, SaveFailed or ModificationFailed, errors included.
         /// </summary>
         private void btnUpdate_Click(object sender, EventArgs e)
         {
@@ -832,9 +832,9 @@ namespace EvmeNia.CompoundControls
             DataRow oldRowValues = null;
             if (rdNotPaid.Checked && m_Tables.Length > 4 && m_Tables[4].Rows.Count > 0 && m_Tables[4].Rows[0]["PAYMENT_METHOD_ID"] != DBNull.Value)
                 oldRowValues = m_Tables[4].Rows[0];
-            CommonUtilities.ModeActionStatus updateStatus = OnDoActionType(UIControlFactory.ActionType.Update);
+            CommonUtilities.ModeActionStatus updateStatus = OnDoActionType(UIControlFactory.ActionType.Amend);
 
-            if (updateStatus == CommonUtilities.ModeActionStatus.Update && m_Tables != null && m_Tables.Length > 0 && m_DataTableIndex > 0 && m_DataTableIndex < m_Tables.Length)
+            if (updateStatus == CommonUtilities.ModeActionStatus.ModifiedSuccessfully && m_Tables != null && m_Tables.Length > 0 && m_DataTableIndex > 0 && m_DataTableIndex < m_Tables.Length)
             {
                 OnSendInformationEvent(this.ControlType, false, m_Tables[m_DataTableIndex].Rows[0], null);
 
@@ -851,10 +851,10 @@ namespace EvmeNia.CompoundControls
 
             switch (updateStatus)
             {
-                case CommonUtilities.ModeActionStatus.New:
-                case CommonUtilities.ModeActionStatus.Update:
-                case CommonUtilities.ModeActionStatus.NewError:
-                case CommonUtilities.ModeActionStatus.UpdateError:
+                case CommonUtilities.ModeActionStatus.SavedSuccessfully:
+                case CommonUtilities.ModeActionStatus.ModifiedSuccessfully:
+                case CommonUtilities.ModeActionStatus.SaveFailed:
+                case CommonUtilities.ModeActionStatus.ModificationFailed:
                     {
                         OnDoActionType(UIControlFactory.ActionType.Close);
                         break;
@@ -992,8 +992,8 @@ namespace EvmeNia.CompoundControls
         }
 
         /// <summary>
-        /// Handles information sent from other controls. From ContactForm, it refreshes the
-        /// supplier or category list and selects the newly created item. For Expenses, it loads the
+        /// Handles information sent from other controls. From SupplierContact, it refreshes the
+        /// supplier or category list and selects the newly created item. From ViewExpenses, it loads the
         /// sent expense into the form for editing.
         /// </summary>
         private void Expenses_OnReceiveInformation(object sender, UIChangeEventArgs<UIControlFactory.ControlType, CommonUtilities.InformationContainer> e)
@@ -1004,7 +1004,7 @@ namespace EvmeNia.CompoundControls
                 DataTable expensesTable = null;
                 switch (e.FirstParamenter)
                 {
-                    case UIControlFactory.ControlType.ContactForm:
+                    case UIControlFactory.ControlType.SupplierContact:
                         {
                             // Both checks run on the same row, because the sending form may send
                             // either a contact row or a category row.
@@ -1020,7 +1020,7 @@ namespace EvmeNia.CompoundControls
                             }
                             break;
                         }
-                    case UIControlFactory.ControlType.Expenses:
+                    case UIControlFactory.ControlType.ViewExpenses:
                         {
                             if (m_Tables != null && m_Tables.Length > 0 && m_DataTableIndex > 0 && m_DataTableIndex < m_Tables.Length)
                             {

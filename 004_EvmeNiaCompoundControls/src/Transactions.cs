@@ -61,7 +61,9 @@ namespace EvmeNia.CompoundControls
         public override CommonUtilities.Mode InformationMode
         {
             get { return m_InformationMode; }
-            set { base.InformationMode = m_InformationMode = value; }
+            // Pay Bills is opened from the menu to read the unpaid bills; it then settles them as
+            // an edit of those bills.
+            set { base.InformationMode = m_InformationMode = value == CommonUtilities.Mode.Read ? CommonUtilities.Mode.Edit : value; }
         }
         #endregion
         #region Protected
@@ -107,7 +109,7 @@ namespace EvmeNia.CompoundControls
                                 derivedTables = new DataTable[] { m_Tables[m_DataTableIndex] };
                                 derivedPrimaryKeys = new DataColumn[][] { new DataColumn[] { m_Tables[m_DataTableIndex].Columns["PAYMENT_METHOD_ID"] } };
                                 break;
-                            case UIControlFactory.ControlType.Transactions:
+                            case UIControlFactory.ControlType.PayBills:
                                 derivedTables = new DataTable[] { m_Tables[2] };
                                 derivedPrimaryKeys = new DataColumn[][] { new DataColumn[] { m_Tables[2].Columns["PAYMENT_METHOD_ID"] } };
                                 break;
@@ -161,7 +163,7 @@ namespace EvmeNia.CompoundControls
                     GetDetails();
                     ClearFields();
                     break;
-                case CommonUtilities.Mode.CreateNew:
+                case CommonUtilities.Mode.New:
                     GetDetails();
                     ClearFields();
                     break;
@@ -176,7 +178,7 @@ namespace EvmeNia.CompoundControls
                     AdjustToReceivePayments();
                     EvmeNiaHelpProvider.HelpNamespace = String.Format("{0}\\Help\\receive_payments.htm", Journey.GetStartUpPath1());
                     break;
-                case UIControlFactory.ControlType.Transactions:
+                case UIControlFactory.ControlType.PayBills:
                     AdjustToPayBills();
                     EvmeNiaHelpProvider.HelpNamespace = String.Format("{0}\\Help\\Pay_Bills.htm", Journey.GetStartUpPath1());
                     break;
@@ -188,10 +190,10 @@ namespace EvmeNia.CompoundControls
         /// </summary>
         protected override CommonUtilities.ModeActionStatus OnSaveDetails(DataTable[] tables)
         {
-            CommonUtilities.ModeActionStatus status = CommonUtilities.ModeActionStatus.NoAction;
+            CommonUtilities.ModeActionStatus status = CommonUtilities.ModeActionStatus.None;
             Exception exception = null;
             // Runs only when the tables follow the layout built by SetDataBinding, with the data
-            // slot last. Otherwise the status stays NoAction.
+            // slot last. Otherwise the status stays None.
             if (tables != null && tables.Length > 0 && m_DataTableIndex > 0 && tables.Length - 1 <= m_DataTableIndex)
             {
                 // One key property name, "ID", is passed for each table after the first. Slot 0
@@ -202,18 +204,18 @@ namespace EvmeNia.CompoundControls
                 try { DBConnectivity.Save(tables, Dependencies, propertyName); } catch (DataException de) { exception = de; } catch (Exception ex) { exception = ex; }
                 if (exception == null)
                 {
-                    if (InformationMode == CommonUtilities.Mode.CreateNew)
-                        status = CommonUtilities.ModeActionStatus.Saved;
+                    if (InformationMode == CommonUtilities.Mode.New)
+                        status = CommonUtilities.ModeActionStatus.SavedSuccessfully;
                     else if (InformationMode == CommonUtilities.Mode.Edit)
-                        status = CommonUtilities.ModeActionStatus.Updated;
+                        status = CommonUtilities.ModeActionStatus.ModifiedSuccessfully;
                 }
                 else
                 {
                     CommonUtilities.WriteLog(exception);
-                    if (InformationMode == CommonUtilities.Mode.CreateNew)
-                        status = CommonUtilities.ModeActionStatus.NotSaved;
+                    if (InformationMode == CommonUtilities.Mode.New)
+                        status = CommonUtilities.ModeActionStatus.SaveFailed;
                     else if (InformationMode == CommonUtilities.Mode.Edit)
-                        status = CommonUtilities.ModeActionStatus.NotUpdated;
+                        status = CommonUtilities.ModeActionStatus.ModificationFailed;
                 }
                 propertyName = null;
             }
@@ -234,7 +236,7 @@ namespace EvmeNia.CompoundControls
                     case UIControlFactory.ControlType.ReceivePayments:
                         m_Tables = new DataTable[3];
                         break;
-                    case UIControlFactory.ControlType.Transactions:
+                    case UIControlFactory.ControlType.PayBills:
                         m_Tables = new DataTable[4];
                         break;
                 }
@@ -289,7 +291,7 @@ namespace EvmeNia.CompoundControls
                 }
                 else if (base.ControlType == UIControlFactory.ControlType.ReceivePayments)
                     displayMessage = Nojournysavailable;
-                else if (base.ControlType == UIControlFactory.ControlType.Transactions)
+                else if (base.ControlType == UIControlFactory.ControlType.PayBills)
                     displayMessage = Nobillsavailable;
                 // The tick check is skipped when the grid is already empty, so that case shows the
                 // more specific "no items" message instead.
@@ -468,7 +470,7 @@ namespace EvmeNia.CompoundControls
                         case UIControlFactory.ControlType.ReceivePayments:
                             contactType = "Client";
                             break;
-                        case UIControlFactory.ControlType.Transactions:
+                        case UIControlFactory.ControlType.PayBills:
                             contactType = "Supplier";
                             break;
                     }
@@ -547,7 +549,7 @@ namespace EvmeNia.CompoundControls
             OnDoActionType(UIControlFactory.ActionType.Close);
         }
         private void btnSaveAndClose_Click(object sender, EventArgs e) { OnDoActionType(UIControlFactory.ActionType.SaveAndClose); }
-        private void btnClear_Click(object sender, EventArgs e) { OnDoActionType(UIControlFactory.ActionType.ClearFields); }
+        private void btnClear_Click(object sender, EventArgs e) { OnDoActionType(UIControlFactory.ActionType.Reset); }
         private void btnSaveAndNew_Click(object sender, EventArgs e) { OnDoActionType(UIControlFactory.ActionType.SaveAndNew); }
         /// <summary>
         /// Ticks or unticks every row and shifts the totals in one step. With the Tag at "0", the
@@ -712,7 +714,7 @@ namespace EvmeNia.CompoundControls
                             else if (e.Column.Name.Equals("PriceColumn", StringComparison.InvariantCultureIgnoreCase))
                                 settings.ReceivePaymentsAmountGridColumnWidth = e.Column.Width;
                             break;
-                        case UIControlFactory.ControlType.Transactions:
+                        case UIControlFactory.ControlType.PayBills:
                             if (e.Column.Name.Equals("DateColumn", StringComparison.InvariantCultureIgnoreCase))
                                 settings.PayBillsDateGridColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("PriceColumn", StringComparison.InvariantCultureIgnoreCase))
@@ -757,7 +759,7 @@ namespace EvmeNia.CompoundControls
                                 row["PAYMENT_FULLY_PAID"] = true;
                             }
                         }
-                        else if (base.ControlType == UIControlFactory.ControlType.Transactions)
+                        else if (base.ControlType == UIControlFactory.ControlType.PayBills)
                         {
                             String[] mainTableNames = null;
                             String[] joinClauses = null;
@@ -831,11 +833,11 @@ namespace EvmeNia.CompoundControls
             Settings settings = Settings.GetSettings();            
             if (settings != null)
             {
-                Nullable<Int32> gridColumnWidth = settings.GetGridColumnWidth(Settings.ReceivePaymentsGridColumns.DateColumnWidth);
+                Nullable<Int32> gridColumnWidth = settings.GetGridColumnWidth(Settings.ReceivePaymentsGridColumns.DateColumn);
                 if (gridColumnWidth.HasValue)
                     DateColumn.Width = gridColumnWidth.Value;
                 gridColumnWidth = null;
-                gridColumnWidth = settings.GetGridColumnWidth(Settings.ReceivePaymentsGridColumns.AmountColumnWidth);
+                gridColumnWidth = settings.GetGridColumnWidth(Settings.ReceivePaymentsGridColumns.AmountColumn);
                 if (gridColumnWidth.HasValue)
                     PriceColumn.Width = gridColumnWidth.Value;
                 gridColumnWidth = null;
@@ -878,15 +880,15 @@ namespace EvmeNia.CompoundControls
             Settings settings = Settings.GetSettings();            
             if (settings != null)
             {
-                Nullable<Int32> gridColumnWidth = settings.GetGridColumnWidth(Settings.PayBillsGridColumns.DateColumnWidth);
+                Nullable<Int32> gridColumnWidth = settings.GetGridColumnWidth(Settings.PayBillsGridColumns.DateColumn);
                 if (gridColumnWidth.HasValue)
                     DateColumn.Width = gridColumnWidth.Value;
                 gridColumnWidth = null;
-                gridColumnWidth = settings.GetGridColumnWidth(Settings.PayBillsGridColumns.InvoiceAmountColumnWidth);
+                gridColumnWidth = settings.GetGridColumnWidth(Settings.PayBillsGridColumns.InvoiceAmountColumn);
                 if (gridColumnWidth.HasValue)
                     PriceColumn.Width = gridColumnWidth.Value;
                 gridColumnWidth = null;
-                gridColumnWidth = settings.GetGridColumnWidth(Settings.PayBillsGridColumns.DueAmountColumnWidth);
+                gridColumnWidth = settings.GetGridColumnWidth(Settings.PayBillsGridColumns.AmountDueColumn);
                 if (gridColumnWidth.HasValue)
                     dgTransactions.Columns["DueColumn"].Width = gridColumnWidth.Value;
                 gridColumnWidth = null;
@@ -928,7 +930,7 @@ namespace EvmeNia.CompoundControls
                     }
                     dataTablesRequested = null;
                     break;
-                case UIControlFactory.ControlType.Transactions:
+                case UIControlFactory.ControlType.PayBills:
                     mainTableNames = new string[] { "CLIENT_CONTACTS", "PAYMENT_METHODS" };
                     joinClauses = new string[] { "CONTACTS AS C", "COMMON_ITEMS AS I INNER JOIN COMMON_ITEM_HEADER AS H ON I.ITEM_TYPE_HEADER_ID = H.ID" };
                     selectColumnNames = new string[][] { new string[] { "C.ID AS ID", "C.CLIENT_ID AS CLIENT_ID", "TRIM(IIF(ISNULL(C.LAST_NAME), '', C.LAST_NAME) + IIF(ISNULL(C.LAST_NAME + C.FIRST_NAME), '', ', ') + IIF(ISNULL(C.FIRST_NAME), '', C.FIRST_NAME) + IIF(ISNULL(C.COMPANY_NAME), '', ' (') + IIF(ISNULL(C.COMPANY_NAME), '', C.COMPANY_NAME) + IIF(ISNULL(C.COMPANY_NAME), '', ')')) AS FULL_NAME" }, new string[] { "I.ID", "I.NAME AS NAME", "I.ITEM_TYPE_HEADER_ID AS PARENT_ID", "I.ITEM_VALUE AS PAYMENT_METHOD", "I.SYSTEM_SETTING AS MODIFIABLE" } };
@@ -1025,7 +1027,7 @@ namespace EvmeNia.CompoundControls
                         break;
                         
                     }
-                case UIControlFactory.ControlType.Transactions:
+                case UIControlFactory.ControlType.PayBills:
                     mainTableNames = new string[] { "PAYBILL_TRANSACTIONS_TABLE", "TOTAL_EXPENDITURE_TABLE", "TOTAL_EXPENDITURE_PAID_TABLE","PAYMENTS_TABLE" };
                     // The bill list left-joins payments, so DUE_AMOUNT = amount payable − amount
                     // paid, with nulls read as 0.

@@ -18,6 +18,13 @@ namespace EvmeNia.Factory
                 case ControlType.StartUpUI:
                     control = new NewStartUp(controlType);
                     break;
+                case ControlType.Expenses:
+                    control = new Expenses(controlType);
+                    break;
+                case ControlType.ReceivePayments:
+                case ControlType.PayBills:
+                    control = new Transactions(controlType);
+                    break;
             }
             if (control != null)
             {
