@@ -25,6 +25,12 @@ namespace EvmeNia.Factory
                 case ControlType.PayBills:
                     control = new Transactions(controlType);
                     break;
+                case ControlType.BusinessDetails:
+                    control = new BusinessDetails(controlType);
+                    break;
+                case ControlType.ApplicationSetting:
+                    control = new ApplicationSettings(controlType);
+                    break;
             }
             if (control != null)
             {
