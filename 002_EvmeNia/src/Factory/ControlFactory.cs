@@ -30,6 +30,13 @@ namespace EvmeNia.Factory
                 case ControlType.RecallMemorisedTransactions:
                     control = new RecallJourneys(controlType);
                     break;
+                case ControlType.Expenses:
+                    control = new Expenses(controlType);
+                    break;
+                case ControlType.ReceivePayments:
+                case ControlType.PayBills:
+                    control = new Transactions(controlType);
+                    break;
                 case ControlType.BusinessDetails:
                     control = new BusinessDetails(controlType);
                     break;
