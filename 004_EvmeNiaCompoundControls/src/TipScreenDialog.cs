@@ -301,8 +301,8 @@ namespace EvmeNia.CompoundControls
 		}
 
 		/// <summary>
-		/// Load runs after the constructor has read the tips, so this only refreshes the captions
-		/// and SReports.
+		/// Load runs after the constructor has read the tips, so this refreshes the captions and
+		/// SReports, then puts the current tip back over the caption UpdateUI gave the tip label.
 		/// </summary>
 		private void TipScreenDialog_Load(object sender, EventArgs e)
 		{
@@ -327,7 +327,7 @@ namespace EvmeNia.CompoundControls
 					SReports = "Tips.txt";
 					break;
 			}
-			_tipFile = "\\" + SReports;
+			_tipFile = "\\" + SReports;			lblTip.Text = _currentTip;
 		}
 		string Language_Query = string.Empty;
 

@@ -1,4 +1,3 @@
-using System.Configuration.Install;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -14,9 +13,7 @@ namespace EvmeNia.Tests
         [Test]
         public void InstallRecordsTheFolderAndHandsTheBusinessDetailsToTheFirstStart()
         {
-            string program = Path.Combine(TestProgram.BuildFolder, "EvmeNia.exe");
             CustomInstaller installer = new CustomInstaller();
-            installer.Context = new InstallContext(null, new string[] { "/assemblypath=" + program });
             installer.CustomInstaller_Committed(installer, null);
             Assert.That(Registry.CurrentUser.OpenSubKey(@"Software\EvmeNia\EvmeNia").GetValue("InstallFolder"), Is.EqualTo(TestProgram.BuildFolder + Path.DirectorySeparatorChar));
             Assert.That(Registry.CurrentUser.OpenSubKey(@"Software\EvmeNia\Version").GetValue("version"), Is.EqualTo("1.8"));

@@ -61,7 +61,7 @@ namespace SetupConfiguration
 		/// </summary>
 		public void CustomInstaller_Committed(object sender, InstallEventArgs e)
 		{
-			string installDir = this.installDir ?? System.IO.Path.GetDirectoryName(Context.Parameters["assemblypath"]) + System.IO.Path.DirectorySeparatorChar;
+			string installDir = this.installDir ?? System.IO.Path.GetDirectoryName(GetType().Assembly.Location) + System.IO.Path.DirectorySeparatorChar;
 
 			//CurrentUserの値
 			Microsoft.Win32.RegistryKey currentUserEvmeNiaEvmeNia = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\EvmeNia\\EvmeNia");
