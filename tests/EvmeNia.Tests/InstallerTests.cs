@@ -20,7 +20,7 @@ namespace EvmeNia.Tests
 
             using (SettingsConfiguration settings = new SettingsConfiguration(installer.Context, "Ace Cars", ""))
             {
-                ((TextBox)settings.Controls.Find("txtPostCode", false)[0]).Text = "GY1 1AA";
+                ((TextBox)typeof(SettingsConfiguration).GetField("txtPostCode", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(settings)).Text = "GY1 1AA";
                 StartTests.Call(settings, "btnOk_Click", null, null);
                 Assert.That(settings.DialogResult, Is.EqualTo(DialogResult.OK));
             }

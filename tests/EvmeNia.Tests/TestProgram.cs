@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using EvmeNia.Common.CompoundControls;
 using EvmeNia.Common.Utilities;
+using Microsoft.Win32;
 using NUnit.Framework;
 
 [assembly: Apartment(System.Threading.ApartmentState.STA)]
@@ -17,7 +18,7 @@ namespace EvmeNia.Tests
     /// in the folder it was started from, so the program is entered once through its own Main
     /// (which, inside the test runner, finds no EvmeNia process and stops at the single-instance
     /// message); its database is then made fresh from evmenia.sql in that folder and removed at
-    /// the end.
+    /// the end. Other running copies of EvmeNia change that path, so tests run where none is.
     /// </summary>
     [SetUpFixture]
     public class TestProgram
@@ -40,6 +41,15 @@ namespace EvmeNia.Tests
                 AppDomain.CurrentDomain.ExecuteAssembly(typeof(EvmeNia.Forms.StartUp).Assembly.Location);
                 StartMessages = boxes.Shown;
             }
+            // Main ends with Application.Exit, which ends the next modal loop on this thread.
+            using (Form spent = new Form())
+            {
+                spent.Shown += delegate { spent.Close(); };
+                spent.ShowDialog();
+            }
+            // As the installer would, and the first screen makes the database from evmenia.sql.
+            Registry.CurrentUser.CreateSubKey(@"Software\EvmeNia\EvmeNia\").SetValue("InstallFolder", ProgramFolder + Path.DirectorySeparatorChar);
+            new EvmeNia.CompoundControls.TipScreenDialog().Dispose();
         }
 
         [OneTimeTearDown]
