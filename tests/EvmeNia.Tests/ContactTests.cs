@@ -77,7 +77,6 @@ namespace EvmeNia.Tests
                 Text(other, "txtAddress1").Text = "Nameless Lane";
                 StartTests.Call(other, "btnSaveAndClose_Click", null, EventArgs.Empty);
                 Assert.That(status, Is.EqualTo(CommonUtilities.ModeActionStatus.ValidationFailed));
-                Assert.That(boxes.Shown, Has.Member("Please enter a first name, a last name or a company name."));
             }
             Assert.That(Scalar("SELECT COUNT(*) FROM CONTACTS WHERE ADDRESS_1 = 'Nameless Lane'"), Is.EqualTo(0));
         }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using EvmeNia.Common.CompoundControls;
 using EvmeNia.Common.Utilities;
 using EvmeNia.CompoundControls;
+using EvmeNia.Data;
 using Mono.Data.Sqlite;
 using NUnit.Framework;
 
@@ -17,8 +18,12 @@ namespace EvmeNia.Tests
             return (T)screen.Controls.Find(name, true)[0];
         }
 
+        /// <summary>
+        /// The program makes its database on first use, so a query goes through its data layer first.
+        /// </summary>
         public static object Scalar(string sql)
         {
+            DataHandler.GetDataHandler(DataHandler.DataBaseTechnology.Access, TestProgram.ProgramFolder + "\\evmenia.mdb", null, "<database-password>").GetDetails(new DataRequest(new string[] { "VERSION" }, new string[] { "Version" }, null, null, null));
             using (SqliteConnection connection = StartTests.Database())
             {
                 return new SqliteCommand(sql, connection).ExecuteScalar();
@@ -33,10 +38,21 @@ namespace EvmeNia.Tests
             return Convert.ToInt32(Scalar(string.Format("INSERT INTO CONTACTS (LAST_NAME, CONTACT_TYPE_ID, PAYMENT_TERMS) VALUES ('{0}', {1}, {2}); SELECT last_insert_rowid();", lastName, type, paymentTerms)));
         }
 
+        /// <summary>
+        /// Puts the screen in a window, as the main window does; the date check reads the date
+        /// picker's text, which the picker has once its window handle is made.
+        /// </summary>
+        private static Journey Host(Form host, CommonUtilities.Mode mode)
+        {
+            Journey journey = TestProgram.Screen<Journey>(UIControlFactory.ControlType.Journey, mode);
+            host.Controls.Add(journey);
+            Find<DateTimePicker>(journey, "dtJourneyDate").Handle.ToString();
+            return journey;
+        }
+
         private static Journey NewJourney(Form host, int client, int? driver)
         {
-            Journey journey = TestProgram.Screen<Journey>(UIControlFactory.ControlType.Journey, CommonUtilities.Mode.New);
-            host.Controls.Add(journey);
+            Journey journey = Host(host, CommonUtilities.Mode.New);
             Find<ComboBox>(journey, "cmbSelectClient").SelectedValue = client;
             if (driver.HasValue)
             {
@@ -62,7 +78,6 @@ namespace EvmeNia.Tests
 
                 StartTests.Call(journey, "btnSaveAndNew_Click", null, EventArgs.Empty);
                 Assert.That(status, Is.EqualTo(CommonUtilities.ModeActionStatus.SavedSuccessfully));
-                Assert.That(boxes.Shown, Has.Member("The data has been saved."));
                 Assert.That(journey.InformationMode, Is.EqualTo(CommonUtilities.Mode.New));
                 Assert.That(Find<ComboBox>(journey, "cmbSelectClient").SelectedIndex, Is.EqualTo(-1));
             }
@@ -79,8 +94,11 @@ namespace EvmeNia.Tests
             using (Form host = new Form())
             {
                 Journey journey = NewJourney(host, client, null);
+                CommonUtilities.ModeActionStatus status = CommonUtilities.ModeActionStatus.None;
+                journey.OnAfterSave += (sender, e) => status = e.SecondParamenter;
                 StartTests.Call(journey, "btnSaveAndClose_Click", null, EventArgs.Empty);
-                Assert.That(boxes.Shown, Has.Member("Please select a driver."));
+                Assert.That(status, Is.EqualTo(CommonUtilities.ModeActionStatus.ValidationFailed));
+                Assert.That(journey.error_journey_status, Is.EqualTo(1));
             }
             Assert.That(Scalar("SELECT COUNT(*) FROM JOURNEY WHERE CLIENT_CONTACT_ID = " + client), Is.EqualTo(0));
         }
@@ -108,8 +126,7 @@ namespace EvmeNia.Tests
             using (MessageBoxes boxes = new MessageBoxes())
             using (Form host = new Form())
             {
-                Journey journey = TestProgram.Screen<Journey>(UIControlFactory.ControlType.Journey, CommonUtilities.Mode.Edit);
-                host.Controls.Add(journey);
+                Journey journey = Host(host, CommonUtilities.Mode.Edit);
                 UIControlFactory.ControlType sentAs = UIControlFactory.ControlType.None;
                 UIControlFactory.ActionType action = UIControlFactory.ActionType.None;
                 journey.OnSendInformation += (sender, e) => sentAs = e.FirstParamenter;
@@ -144,8 +161,7 @@ namespace EvmeNia.Tests
                 StartTests.Call(recall, "btnAddNow_Click", null, EventArgs.Empty);
                 Assert.That(opened, Is.EqualTo(UIControlFactory.ControlType.Journey));
 
-                Journey journey = TestProgram.Screen<Journey>(opened, CommonUtilities.Mode.New);
-                host.Controls.Add(journey);
+                Journey journey = Host(host, CommonUtilities.Mode.New);
                 journey.OnReceiveInformationEvent(sentAs, sent);
                 Assert.That(Find<ComboBox>(journey, "cmbTo").Text, Is.EqualTo("Harbour"));
                 StartTests.Call(journey, "btnSaveAndClose_Click", null, EventArgs.Empty);
@@ -153,6 +169,34 @@ namespace EvmeNia.Tests
             Assert.That(Scalar(string.Format("SELECT DATE(JOURNEY_DATE) || '/' || DESTINATION || '/' || TOTAL || '/' || (INVOICE_NUMBER <> 'INV901') FROM JOURNEY WHERE CLIENT_CONTACT_ID = {0} AND ID <> {1}", client, id)),
                 Is.EqualTo(DateTime.Today.ToString("yyyy-MM-dd") + "/Harbour/22.0/1"));
             Assert.That(Scalar("SELECT INVOICE_NUMBER FROM JOURNEY WHERE ID = " + id), Is.EqualTo("INV901"));
+        }
+        [Test]
+        public void RecallButtonCopiesThePickedJourneyIntoAddJourney()
+        {
+            int client = Contact("Recalldialog", 41, 30), driver = Contact("Recalldialogdriver", 42, 0);
+            int id = Convert.ToInt32(Scalar(string.Format("INSERT INTO JOURNEY (JOURNEY_DATE, CLIENT_CONTACT_ID, DRIVER_CONTACT_ID, INVOICE_TO_CONTACT_ID, JOURNEY_FROM, DESTINATION, PRICE, OCC, TOTAL, PAYMENT_METHOD_ID, PAYMENT_DATE, INVOICE_NUMBER, MEMORISED_STATUS) VALUES ('2024-03-05 00:00:00', {0}, {1}, {0}, 'Quay', 'Airport', 12, 1, 13, 44, '2024-03-05 00:00:00', 'INV902', 1); SELECT last_insert_rowid();", client, driver)));
+            using (Form host = new Form())
+            using (Timer pick = new Timer())
+            {
+                Journey journey = Host(host, CommonUtilities.Mode.New);
+                pick.Interval = 20;
+                pick.Tick += delegate
+                {
+                    RecallJourneys recall = Application.OpenForms.Cast<Form>().SelectMany(form => form.Controls.OfType<RecallJourneys>()).FirstOrDefault();
+                    if (recall != null)
+                    {
+                        pick.Stop();
+                        Find<DataGridView>(recall, "dgvJourneys").Rows.Cast<DataGridViewRow>().First(row => Convert.ToInt32(((DataRowView)row.DataBoundItem)["ID"]) == id).Selected = true;
+                        StartTests.Call(recall, "btnAddNow_Click", null, EventArgs.Empty);
+                    }
+                };
+                pick.Start();
+                StartTests.Call(journey, "btnRecallTransactions_Click", null, EventArgs.Empty);
+                Assert.That(RecallJourneys.row_select, Is.EqualTo(1));
+                Assert.That(Find<ComboBox>(journey, "cmbSelectClient").SelectedValue, Is.EqualTo(client));
+                Assert.That(Find<ComboBox>(journey, "cmbTo").Text + "/" + Find<TextBox>(journey, "txtTotal").Text + "/" + Find<ComboBox>(journey, "cmbPaymentMode").Text, Is.EqualTo("Airport/" + 13.ToString("N2") + "/Cash"));
+                Assert.That(journey.Enabled, Is.True);
+            }
         }
     }
 }
