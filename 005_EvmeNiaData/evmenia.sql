@@ -309,6 +309,15 @@ INSERT INTO COMMON_ITEMS (ID, NAME, ITEM_TYPE_HEADER_ID, ITEM_VALUE, SYSTEM_SETT
     (110, 'Print Monthly Statements Brought Forword Width', 10, '281', 1),
     (111, 'Print Monthly Statements Amount Due Width', 10, '197', 1);
 
+-- Contact titles (header 7), the contacts' TITLE_ID.
+INSERT INTO COMMON_ITEM_HEADER (ID, ITEM_ID) VALUES (7, 'TITLE');
+INSERT INTO COMMON_ITEMS (ID, NAME, ITEM_TYPE_HEADER_ID, ITEM_VALUE, SYSTEM_SETTING) VALUES
+    (112, 'Mr', 7, 'Mr', 0),
+    (113, 'Mrs', 7, 'Mrs', 0),
+    (114, 'Miss', 7, 'Miss', 0),
+    (115, 'Ms', 7, 'Ms', 0),
+    (116, 'Dr', 7, 'Dr', 0);
+
 INSERT INTO INVOICE_SEQUENCE (ID, CURRENT_SEQUENCE) VALUES
     (1, 1),
     (2, 1),
