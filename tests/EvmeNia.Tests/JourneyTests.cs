@@ -1,11 +1,13 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using EvmeNia.Common.CompoundControls;
 using EvmeNia.Common.Utilities;
 using EvmeNia.CompoundControls;
 using EvmeNia.Data;
+using Microsoft.Win32;
 using Mono.Data.Sqlite;
 using NUnit.Framework;
 
@@ -175,8 +177,14 @@ namespace EvmeNia.Tests
         {
             int client = Contact("Recalldialog", 41, 30), driver = Contact("Recalldialogdriver", 42, 0);
             int id = Convert.ToInt32(Scalar(string.Format("INSERT INTO JOURNEY (JOURNEY_DATE, CLIENT_CONTACT_ID, DRIVER_CONTACT_ID, INVOICE_TO_CONTACT_ID, JOURNEY_FROM, DESTINATION, PRICE, OCC, TOTAL, PAYMENT_METHOD_ID, PAYMENT_DATE, INVOICE_NUMBER, MEMORISED_STATUS) VALUES ('2024-03-05 00:00:00', {0}, {1}, {0}, 'Quay', 'Airport', 12, 1, 13, 44, '2024-03-05 00:00:00', 'INV902', 1); SELECT last_insert_rowid();", client, driver)));
+            // The recall window checks the licence in the database of the install folder when it
+            // shows; that is the test database while the test runs.
+            RegistryKey install = Registry.CurrentUser.CreateSubKey(@"Software\EvmeNia\EvmeNia\");
+            object folder = install.GetValue("InstallFolder");
+            install.SetValue("InstallFolder", TestProgram.ProgramFolder + Path.DirectorySeparatorChar);
             using (Form host = new Form())
             using (Timer pick = new Timer())
+            try
             {
                 Journey journey = Host(host, CommonUtilities.Mode.New);
                 pick.Interval = 20;
@@ -196,6 +204,17 @@ namespace EvmeNia.Tests
                 Assert.That(Find<ComboBox>(journey, "cmbSelectClient").SelectedValue, Is.EqualTo(client));
                 Assert.That(Find<ComboBox>(journey, "cmbTo").Text + "/" + Find<TextBox>(journey, "txtTotal").Text + "/" + Find<ComboBox>(journey, "cmbPaymentMode").Text, Is.EqualTo("Airport/" + 13.ToString("N2") + "/Cash"));
                 Assert.That(journey.Enabled, Is.True);
+            }
+            finally
+            {
+                if (folder == null)
+                {
+                    install.DeleteValue("InstallFolder");
+                }
+                else
+                {
+                    install.SetValue("InstallFolder", folder);
+                }
             }
         }
     }
