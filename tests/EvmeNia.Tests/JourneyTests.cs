@@ -172,6 +172,7 @@ namespace EvmeNia.Tests
                 Is.EqualTo(DateTime.Today.ToString("yyyy-MM-dd") + "/Harbour/22.0/1"));
             Assert.That(Scalar("SELECT INVOICE_NUMBER FROM JOURNEY WHERE ID = " + id), Is.EqualTo("INV901"));
         }
+
         [Test]
         public void RecallButtonCopiesThePickedJourneyIntoAddJourney()
         {
