@@ -102,6 +102,7 @@ namespace EvmeNia.CompoundControls
             lstCategories.DataSource = Query("SELECT ID, ITEM_VALUE FROM COMMON_ITEMS WHERE ITEM_TYPE_HEADER_ID = ? ORDER BY ITEM_VALUE", SupplierCategoryHeaderID);
             lstCategories.DisplayMember = "ITEM_VALUE";
             lstCategories.ValueMember = "ID";
+            lstCategories.SelectedIndex = -1;
             txtCategory.Text = string.Empty;
         }
 

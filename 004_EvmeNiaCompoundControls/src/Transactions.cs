@@ -739,6 +739,8 @@ namespace EvmeNia.CompoundControls
         {
             if (m_Tables != null && m_Tables.Length > 0 && m_DataTableIndex > 0 && m_Tables.Length - 1 <= m_DataTableIndex && dgTransactions.Rows.Count > 0)
             {
+                // Ends the edit the grid keeps open on its current row, so that row is saved too.
+                BindingContext[dgTransactions.DataSource].EndCurrentEdit();
                 DataGridViewRowCollection rows = dgTransactions.Rows;
                 DataRow row = null;
                 foreach (DataGridViewRow transactionRow in rows)
