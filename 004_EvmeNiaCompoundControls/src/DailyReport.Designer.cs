@@ -1,3 +1,5 @@
+using Calendar;
+
 namespace EvmeNia.CompoundControls
 {
     partial class DailyReport

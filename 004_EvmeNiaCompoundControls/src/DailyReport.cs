@@ -4,8 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvmeNia.Common.Utilities;
 using EvmeNia.Common.CompoundControls;
-using EvmeNia.Common.Utility;
-using EvmeNia.Data.DataAccessManager;
+using Calendar;
 using System.Data.OleDb;
 using System.Data;
 

@@ -155,9 +155,10 @@ namespace EvmeNia.CompoundControls
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
-            // Clears the fields before switching this control to the print view.
+            // Clears the fields, hands the day's journeys to the report preview and opens it.
             ClearFields();
-            OnChangeControlTypeEvent(UIControlFactory.ControlType.RejectedEntryFormPrint, CommonUtilities.Mode.Print);
+            OnSendInformationEvent(ControlType, true, null, new DataTable[] { ds_year.Tables[0] });
+            OnChangeControlTypeEvent(UIControlFactory.ControlType.ReportViewer, CommonUtilities.Mode.Print);
         }
 
         protected override void Dispose(bool disposing)

@@ -114,7 +114,7 @@ namespace EvmeNia.CompoundControls
         /// Last expenses query, kept so btnDelete_Click can run it again to refresh the header
         /// totals after a delete.
         /// </summary>
-        public DataRequest qry = null;
+        public DataRequest qry;
         
         /// <summary>
         /// Name of the boolean column added to the statement table so rows can be ticked for
@@ -301,7 +301,7 @@ namespace EvmeNia.CompoundControls
 
             switch (controlType)
             {
-                case UIControlFactory.ControlType.ViewJourneys:
+                case UIControlFactory.ControlType.ViewJourney:
                     {
                         this.AdjustToViewJourneys(this.ViewJourneys);
                         EvmeNiaHelpProvider.HelpNamespace = string.Format("{0}\\Help\\view_journey.htm", Journey.GetStartUpPath1());
@@ -331,13 +331,13 @@ namespace EvmeNia.CompoundControls
                         EvmeNiaHelpProvider.HelpNamespace = string.Format("{0}\\Help\\client_report.htm", Journey.GetStartUpPath1());
                         break;
                     }
-                case UIControlFactory.ControlType.IncomeExpensesList:
+                case UIControlFactory.ControlType.IncomeAndExpensesList:
                     {
                         this.AdjustToIncomeAndExpesesList(this.IncomeExpensesList);
                         EvmeNiaHelpProvider.HelpNamespace = string.Format("{0}\\Help\\income_expense.htm", Journey.GetStartUpPath1());
                         break;
                     }
-                case UIControlFactory.ControlType.IncomeExpensesSummary:
+                case UIControlFactory.ControlType.IncomeAndExpensesSummary:
                     {
                         this.AdjustToIncomeAndExpesesSummary(this.IncomeExpensesSummary);
                         EvmeNiaHelpProvider.HelpNamespace = string.Format("{0}\\Help\\income_expensesummary.htm", Journey.GetStartUpPath1());
@@ -347,7 +347,7 @@ namespace EvmeNia.CompoundControls
         }
 
         /// <summary>
-        /// In delete or modification mode, reloads the filter lists and then the data. The three
+        /// In delete or read (list) mode, reloads the filter lists and then the data. The three
         /// views that support cash or accrual format start in cash format. The others start with
         /// all data.
         /// </summary>
@@ -360,12 +360,12 @@ namespace EvmeNia.CompoundControls
             switch (mode)
             {
                 case CommonUtilities.Mode.Delete:
-                case CommonUtilities.Mode.Modification:
+                case CommonUtilities.Mode.Read:
                     {
                         this.ClearFields();
                         this.FillDepedantData();
 
-                        if (this.ControlType == UIControlFactory.ControlType.ViewJourneys || this.ControlType == UIControlFactory.ControlType.IncomeExpensesList || this.ControlType == UIControlFactory.ControlType.IncomeExpensesSummary)
+                        if (this.ControlType == UIControlFactory.ControlType.ViewJourney || this.ControlType == UIControlFactory.ControlType.IncomeAndExpensesList || this.ControlType == UIControlFactory.ControlType.IncomeAndExpensesSummary)
                             this.GetDetails("CashFormat", null);
                         else this.GetDetails("AllData", null);
                         break;
@@ -374,13 +374,13 @@ namespace EvmeNia.CompoundControls
         }
 
         /// <summary>
-        /// Saves every result table after the first, keyed on "ID". It returns Unknown when the
+        /// Saves every result table after the first, keyed on "ID". It returns None when the
         /// table set is empty or the index does not point at the last table. Errors are logged and
         /// reported as a failure for the current mode.
         /// </summary>
         protected override CommonUtilities.ModeActionStatus OnSaveDetails(DataTable[] tables)
         {
-            EvmeNia.Common.Utilities.CommonUtilities.ModeActionStatus status = CommonUtilities.ModeActionStatus.Unknown;
+            EvmeNia.Common.Utilities.CommonUtilities.ModeActionStatus status = CommonUtilities.ModeActionStatus.None;
             Exception ex = null;
 
             if (tables != null && tables.Length > 0 && base.m_DataTableIndex > 0 && (tables.Length - 1) <= base.m_DataTableIndex)
@@ -407,18 +407,18 @@ namespace EvmeNia.CompoundControls
                 if (ex == null)
                 {
                     if (this.InformationMode == CommonUtilities.Mode.Delete)
-                        status = CommonUtilities.ModeActionStatus.DeleteSuccess;
-                    else if (this.InformationMode == CommonUtilities.Mode.Modification)
-                        status = CommonUtilities.ModeActionStatus.SaveSuccess;
+                        status = CommonUtilities.ModeActionStatus.DeletedSuccessfully;
+                    else if (this.InformationMode == CommonUtilities.Mode.Read)
+                        status = CommonUtilities.ModeActionStatus.ModifiedSuccessfully;
                 }
                 else
                 {
                     EvmeNia.Common.Utilities.CommonUtilities.WriteLog(ex);
 
                     if (this.InformationMode == CommonUtilities.Mode.Delete)
-                        status = CommonUtilities.ModeActionStatus.DeleteFailure;
-                    else if (this.InformationMode == CommonUtilities.Mode.Modification)
-                        status = CommonUtilities.ModeActionStatus.SaveFailure;
+                        status = CommonUtilities.ModeActionStatus.DeleteFailed;
+                    else if (this.InformationMode == CommonUtilities.Mode.Read)
+                        status = CommonUtilities.ModeActionStatus.ModificationFailed;
                 }
 
                 primaryColumnName = null;
@@ -442,7 +442,7 @@ namespace EvmeNia.CompoundControls
 
                 switch (this.ControlType)
                 {
-                    case UIControlFactory.ControlType.ViewJourneys:
+                    case UIControlFactory.ControlType.ViewJourney:
                         {
                             if (tables.Length > 1)
                             {
@@ -500,8 +500,8 @@ namespace EvmeNia.CompoundControls
                     // source is set here.
                     case UIControlFactory.ControlType.ViewExpenses:
                     case UIControlFactory.ControlType.ClientReport:
-                    case UIControlFactory.ControlType.IncomeExpensesList:
-                    case UIControlFactory.ControlType.IncomeExpensesSummary:
+                    case UIControlFactory.ControlType.IncomeAndExpensesList:
+                    case UIControlFactory.ControlType.IncomeAndExpensesSummary:
                         {
                             if (tables.Length > 1)
                                 this.dgDetails.DataSource = m_Tables[m_DataTableIndex];
@@ -525,7 +525,7 @@ namespace EvmeNia.CompoundControls
 
                 switch (this.ControlType)
                 {
-                    case UIControlFactory.ControlType.ViewJourneys:
+                    case UIControlFactory.ControlType.ViewJourney:
                     case UIControlFactory.ControlType.ViewPayments:
                     case UIControlFactory.ControlType.ClientReport:
                     case UIControlFactory.ControlType.PrintMonthlyStatements:
@@ -639,8 +639,8 @@ namespace EvmeNia.CompoundControls
             this.OnDoActionType(EvmeNia.Common.Utilities.UIControlFactory.ActionType.Close);
         }
         /// <summary>
-        /// Sends the selected row to the edit screen, then switches to it in modification mode.
-        /// Only journeys and expenses have an edit target; other views pass Unknown.
+        /// Sends the selected row to the edit screen, then switches to it in edit mode.
+        /// Only journeys and expenses have an edit target; other views pass None.
         /// </summary>
         private void btnEdit_Click(object sender, EventArgs e)
         {
@@ -649,24 +649,24 @@ namespace EvmeNia.CompoundControls
                 DataGridViewSelectedRowCollection selectedRows = this.dgDetails.SelectedRows;
                 DataRow row = ((DataRowView)selectedRows[0].DataBoundItem).Row;
 
-                UIControlFactory.ControlType newControlType = UIControlFactory.ControlType.Unknown;
+                UIControlFactory.ControlType newControlType = UIControlFactory.ControlType.None;
 
                 switch (this.ControlType)
                 {
-                    case UIControlFactory.ControlType.ViewJourneys:
+                    case UIControlFactory.ControlType.ViewJourney:
                         {
-                            newControlType = UIControlFactory.ControlType.AddJourney;
+                            newControlType = UIControlFactory.ControlType.Journey;
                             break;
                         }
                     case UIControlFactory.ControlType.ViewExpenses:
                         {
-                            newControlType = UIControlFactory.ControlType.AddExpenses;
+                            newControlType = UIControlFactory.ControlType.Expenses;
                             break;
                         }
                 }
 
                 this.OnSendInformationEvent(this.ControlType, true, row, null);
-                this.OnChangeControlTypeEvent(newControlType, CommonUtilities.Mode.Modification);
+                this.OnChangeControlTypeEvent(newControlType, CommonUtilities.Mode.Edit);
 
                 row = null;
                 selectedRows = null;
@@ -695,7 +695,7 @@ namespace EvmeNia.CompoundControls
                     // request table 2, found at 3.
                     switch (this.ControlType)
                     {
-                        case UIControlFactory.ControlType.ViewJourneys:
+                        case UIControlFactory.ControlType.ViewJourney:
                         case UIControlFactory.ControlType.ViewPayments:
                             {
                                 tableIndex = 1;
@@ -724,7 +724,7 @@ namespace EvmeNia.CompoundControls
                             // if it succeeds.
                             CommonUtilities.ModeActionStatus actStatus = this.OnDoActionType(EvmeNia.Common.Utilities.UIControlFactory.ActionType.Delete);
 
-                            if (actStatus == CommonUtilities.ModeActionStatus.DeleteSuccess || actStatus == CommonUtilities.ModeActionStatus.SaveSuccess)
+                            if (actStatus == CommonUtilities.ModeActionStatus.DeletedSuccessfully || actStatus == CommonUtilities.ModeActionStatus.ModifiedSuccessfully)
                             {
 
                                 // Amounts are subtracted from the header totals by adding the
@@ -734,7 +734,7 @@ namespace EvmeNia.CompoundControls
 
                                 switch (this.ControlType)
                                 {
-                                    case UIControlFactory.ControlType.ViewJourneys:
+                                    case UIControlFactory.ControlType.ViewJourney:
                                         {
                                             if (row["PRICE"] != DBNull.Value)
                                             {
@@ -831,13 +831,13 @@ namespace EvmeNia.CompoundControls
                 {
                     switch (this.ControlType)
                     {
-                        case UIControlFactory.ControlType.ViewJourneys:
+                        case UIControlFactory.ControlType.ViewJourney:
                             {
                                 str_income_expensessummary_status = 2;
                                 x = this.getid();
                                 break;
                             }
-                        case UIControlFactory.ControlType.IncomeExpensesList:
+                        case UIControlFactory.ControlType.IncomeAndExpensesList:
                             {
                                 str_income_expensessummary_status = 1;
                                 str_income_expense_from = viewDetailsHeader.FromDate.ToString("dd/MM/yyyy");
@@ -848,7 +848,7 @@ namespace EvmeNia.CompoundControls
                                 str_report_to = viewDetailsHeader.ToDate.ToString(DateFormat);
                                 break;
                             }
-                        case UIControlFactory.ControlType.IncomeExpensesSummary:
+                        case UIControlFactory.ControlType.IncomeAndExpensesSummary:
                             {
                                 str_income_expensessummary_status = 4;
                                
@@ -868,6 +868,8 @@ namespace EvmeNia.CompoundControls
                                     str_income_expense_to = viewDetailsHeader.ToDate.AddDays(1).ToString("dd/MM/yyyy");
                                     str_report_from = viewDetailsHeader.FromDate.ToString(DateFormat);
                                     str_report_to = viewDetailsHeader.ToDate.ToString(DateFormat);
+                                    string[] clientIDs = Array.ConvertAll(m_Tables[m_DataTableIndex].Select("PRINT_DETAILS = TRUE"), row => Convert.ToString(row["CLIENT_ID"]));
+                                    this.OnSendInformationEvent(this.ControlType, true, null, new DataTable[] { this.GetClientJourneyDetails(clientIDs) }, new object[] { viewDetailsHeader.FromDate, viewDetailsHeader.ToDate });
                                    
                                 break;
                             }
@@ -878,7 +880,6 @@ namespace EvmeNia.CompoundControls
                             }
                         case UIControlFactory.ControlType.ViewExpenses:
                         case UIControlFactory.ControlType.ClientReport:
-                        case UIControlFactory.ControlType.ExtendedClientReport:
                             {
                                 this.OnSendInformationEvent(this.ControlType, true, null, this.m_Tables);
                                 break;
@@ -929,7 +930,7 @@ namespace EvmeNia.CompoundControls
             {
                 switch (this.ControlType)
                 {
-                    case UIControlFactory.ControlType.ViewJourneys:
+                    case UIControlFactory.ControlType.ViewJourney:
                         {
                             if (e.Column.Name.Equals("JourneyDate", StringComparison.InvariantCultureIgnoreCase))
                                 settings.ViewJourneyDateGridColumnWidth = 135;
@@ -1001,7 +1002,7 @@ namespace EvmeNia.CompoundControls
 
                             break;
                         }
-                    case UIControlFactory.ControlType.IncomeExpensesList:
+                    case UIControlFactory.ControlType.IncomeAndExpensesList:
                         {
                             if (e.Column.Name.Equals("Date", StringComparison.InvariantCultureIgnoreCase))
                                 settings.IncomeExpensesListDateColumnWidth = 200;
@@ -1016,7 +1017,7 @@ namespace EvmeNia.CompoundControls
 
                             break;
                         }
-                    case UIControlFactory.ControlType.IncomeExpensesSummary:
+                    case UIControlFactory.ControlType.IncomeAndExpensesSummary:
                         {
                             if (e.Column.Name.Equals("Category", StringComparison.InvariantCultureIgnoreCase))
                                 settings.IncomeExpensesSummaryCategoryColumnWidth = 500;
@@ -1107,7 +1108,7 @@ namespace EvmeNia.CompoundControls
                 string paramterValue = null;
                 switch (e.FirstParamenter)
                 {
-                    case UIControlFactory.ControlType.AddJourney:
+                    case UIControlFactory.ControlType.Journey:
                         {
                             // Journeys reload only while the journey details table is the one
                             // bound.
@@ -1131,7 +1132,7 @@ namespace EvmeNia.CompoundControls
                                 }
                             break;
                         }
-                    case UIControlFactory.ControlType.AddExpenses:
+                    case UIControlFactory.ControlType.Expenses:
                         {
                             if (m_Tables != null && m_Tables.Length > 0 && m_DataTableIndex > 0 && m_DataTableIndex < m_Tables.Length)
                             {
@@ -1377,11 +1378,11 @@ namespace EvmeNia.CompoundControls
             if (columnWidth.HasValue)
                 this.dgDetails.Columns["Price"].Width = columnWidth.Value;
 
-            columnWidth = settings.GetGridColumnWidth(EvmeNia.Data.Settings.ViewJourneyGridColumns.PaymentMadeColumn);
+            columnWidth = settings.GetGridColumnWidth(EvmeNia.Data.Settings.ViewJourneyGridColumns.PaidColumn);
             if (columnWidth.HasValue)
                 this.dgDetails.Columns["Paid"].Width = columnWidth.Value;
 
-            columnWidth = settings.GetGridColumnWidth(EvmeNia.Data.Settings.ViewJourneyGridColumns.OCCColumn);
+            columnWidth = settings.GetGridColumnWidth(EvmeNia.Data.Settings.ViewJourneyGridColumns.OccColumn);
             if (columnWidth.HasValue)
                 this.dgDetails.Columns["OCC"].Width = columnWidth.Value;
 
@@ -1389,7 +1390,7 @@ namespace EvmeNia.CompoundControls
             if (columnWidth.HasValue)
                 this.dgDetails.Columns["TotalPrice"].Width = columnWidth.Value;
 
-            columnWidth = settings.GetGridColumnWidth(EvmeNia.Data.Settings.ViewJourneyGridColumns.RemarksColumn);
+            columnWidth = settings.GetGridColumnWidth(EvmeNia.Data.Settings.ViewJourneyGridColumns.Remarkscolumn);
             if (columnWidth.HasValue)
                 this.dgDetails.Columns["Remarks"].Width = columnWidth.Value;
 
@@ -1481,7 +1482,7 @@ namespace EvmeNia.CompoundControls
             {
                 int? columnWidth = null;
 
-                columnWidth = settings.GetGridColumnWidth(EvmeNia.Data.Settings.PrintMonthlyStatementsGridColumn.ProgramNameColumn);
+                columnWidth = settings.GetGridColumnWidth(EvmeNia.Data.Settings.PrintMonthlyStatementsGridColumn.ClientNameColumn);
                 if (columnWidth.HasValue)
                     this.dgDetails.Columns["ClientName"].Width = columnWidth.Value;
 
@@ -1489,7 +1490,7 @@ namespace EvmeNia.CompoundControls
                 if (columnWidth.HasValue)
                     this.dgDetails.Columns["Total"].Width = columnWidth.Value;
 
-                columnWidth = settings.GetGridColumnWidth(EvmeNia.Data.Settings.PrintMonthlyStatementsGridColumn.BroughtForwardColumn);
+                columnWidth = settings.GetGridColumnWidth(EvmeNia.Data.Settings.PrintMonthlyStatementsGridColumn.BalanceBroughtForword);
                 if (columnWidth.HasValue)
                     this.dgDetails.Columns["BroughtForward"].Width = columnWidth.Value;
 
@@ -1731,7 +1732,7 @@ namespace EvmeNia.CompoundControls
                 if (columnWidth.HasValue)
                     this.dgDetails.Columns["PaymentMethod"].Width = columnWidth.Value;
 
-                columnWidth = settings.GetGridColumnWidth(EvmeNia.Data.Settings.ViewPaymentsGridColumn.ClientSupplierColumn);
+                columnWidth = settings.GetGridColumnWidth(EvmeNia.Data.Settings.ViewPaymentsGridColumn.ClientNameColumn);
                 if (columnWidth.HasValue)
                     this.dgDetails.Columns["ClientName"].Width = columnWidth.Value;
 
@@ -1997,7 +1998,7 @@ namespace EvmeNia.CompoundControls
                 if (columnWidth.HasValue)
                     this.dgDetails.Columns["Expense"].Width = columnWidth.Value;
 
-                columnWidth = settings.GetGridColumnWidth(EvmeNia.Data.Settings.IncomeExpensesGridColumn.ClientSupplierNameColumn);
+                columnWidth = settings.GetGridColumnWidth(EvmeNia.Data.Settings.IncomeExpensesGridColumn.ClientSupplierColumn);
                 if (columnWidth.HasValue)
                     this.dgDetails.Columns["ClientOrSupplierName"].Width = columnWidth.Value;
 
@@ -2140,7 +2141,7 @@ namespace EvmeNia.CompoundControls
 
             switch (this.ControlType)
             {
-                case UIControlFactory.ControlType.ViewJourneys:
+                case UIControlFactory.ControlType.ViewJourney:
                 case UIControlFactory.ControlType.ViewPayments:
                 case UIControlFactory.ControlType.ClientReport:
                 case UIControlFactory.ControlType.PrintMonthlyStatements:
@@ -2254,7 +2255,7 @@ namespace EvmeNia.CompoundControls
 
             switch (this.ControlType)
             {
-                case UIControlFactory.ControlType.ViewJourneys:
+                case UIControlFactory.ControlType.ViewJourney:
                     {
                         // Stored for print all and statement printing.
                         clientid = paramterValue;
@@ -2721,7 +2722,7 @@ namespace EvmeNia.CompoundControls
 
                         break;
                     }
-                case UIControlFactory.ControlType.IncomeExpensesList:
+                case UIControlFactory.ControlType.IncomeAndExpensesList:
                     {
                         if (filterParameter != null && filterParameter.Length > 0)
                         {
@@ -2857,7 +2858,7 @@ namespace EvmeNia.CompoundControls
                         }
                         break;
                     }
-                case UIControlFactory.ControlType.IncomeExpensesSummary:
+                case UIControlFactory.ControlType.IncomeAndExpensesSummary:
                     {
                         if (filterParameter != null && filterParameter.Length > 0)
                         {
@@ -2917,7 +2918,7 @@ namespace EvmeNia.CompoundControls
                                             "'Income' as EXPENDITURE_CATEGORY,IIF(ISNULL(SUM(IIF(ISNULL(J.TOTAL), 0, J.TOTAL))),0.00,SUM(IIF(ISNULL(J.TOTAL), 0.00, J.TOTAL))) AS  EXPENDITURE_AMOUNT FROM JOURNEY AS J "+
                                             " WHERE J.PAYMENT_DATE BETWEEN DATEVALUE(FORMAT('"+FromDate+"','DD/MM/YYYY')) AND DATEVALUE(FORMAT('"+ToDate+"','DD/MM/YYYY')) union all "+
                                             "SELECT EXPENDITURE_CATEGORY,sum(EXPENDITURE_AMOUNT1)AS EXPENDITURE_AMOUNT  from(SELECT  I.ITEM_VALUE AS EXPENDITURE_CATEGORY",
-                                            string.Format(", {0} AS EXPENDITURE_AMOUNT1",DateValue1)
+                                            string.Format(" {0} AS EXPENDITURE_AMOUNT1",DateValue1)
                                         }
                                     };
 
@@ -2947,7 +2948,7 @@ namespace EvmeNia.CompoundControls
                                              "'Income' as EXPENDITURE_CATEGORY,IIF(ISNULL(SUM(IIF(ISNULL(J.TOTAL), 0, J.TOTAL))),0.00,SUM(IIF(ISNULL(J.TOTAL), 0.00, J.TOTAL))) AS  EXPENDITURE_AMOUNT FROM JOURNEY AS J "+
                                              " WHERE J.JOURNEY_DATE BETWEEN DATEVALUE(FORMAT('"+FromDate+"','DD/MM/YYYY')) AND DATEVALUE(FORMAT('"+ToDate+"','DD/MM/YYYY')) union all "+
                                             "SELECT EXPENDITURE_CATEGORY,sum(EXPENDITURE_AMOUNT1)AS EXPENDITURE_AMOUNT  from(SELECT  I.ITEM_VALUE AS EXPENDITURE_CATEGORY",
-                                            string.Format(", {0} AS EXPENDITURE_AMOUNT1",DateValue1)
+                                            string.Format(" {0} AS EXPENDITURE_AMOUNT1",DateValue1)
                                         }
                                     };
 
@@ -3176,7 +3177,7 @@ namespace EvmeNia.CompoundControls
                                     lblfrom = viewDetailsHeader.FromDate.ToString(DateFormat);
                                     lblto = viewDetailsHeader.ToDate.ToString(DateFormat);
 
-                                    this.OnChangeControlTypeEvent(UIControlFactory.ControlType.WEEKLYTRANSACTIONSUMMARY, CommonUtilities.Mode.Delete);
+                                    this.OnChangeControlTypeEvent(UIControlFactory.ControlType.YearWiseSummary, CommonUtilities.Mode.Delete);
                               
                         }
             else if (summary == 0)
@@ -3210,7 +3211,7 @@ namespace EvmeNia.CompoundControls
                 {
                     switch (this.ControlType)
                     {
-                        case UIControlFactory.ControlType.ViewJourneys:
+                        case UIControlFactory.ControlType.ViewJourney:
                             {
                                 // Maps the last journey filter to the print-all code. Any other
                                 // filter leaves p1 as it was.

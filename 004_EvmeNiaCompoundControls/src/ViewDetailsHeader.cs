@@ -10,7 +10,6 @@ using System.Resources;
 using System.Threading;
 using System.Globalization;
 using EvmeNia.Common.Utilities;
-using EvmeNia.Common.Model;
 
 
 namespace EvmeNia.CompoundControls
@@ -526,16 +525,16 @@ namespace EvmeNia.CompoundControls
             base.OnControlTypeChanged(controlType);
             switch (controlType)
             {
-                case UIControlFactory.ControlType.JourneyControlList:
+                case UIControlFactory.ControlType.ViewJourney:
                     this.SetJourneyControls();
                     break;
-                case UIControlFactory.ControlType.MonthlyStatementPrint:
+                case UIControlFactory.ControlType.PrintMonthlyStatements:
                     this.SetToPrintMonthlyStatements();
                     break;
-                case UIControlFactory.ControlType.ReceivePaymentsList:
+                case UIControlFactory.ControlType.ViewPayments:
                     this.SetReceivePaymentsControls();
                     break;
-                case UIControlFactory.ControlType.ExpensesList:
+                case UIControlFactory.ControlType.ViewExpenses:
                     this.SetExpensesControls();
                     break;
                 case UIControlFactory.ControlType.ClientReport:
@@ -751,14 +750,13 @@ namespace EvmeNia.CompoundControls
             UIControlFactory.ControlType controlType = this.ControlType;
             switch (controlType)
             {
-                case UIControlFactory.ControlType.JourneyControlList:
-                case UIControlFactory.ControlType.ReceivePaymentsList:
-                case UIControlFactory.ControlType.MonthlyStatementPrint:
+                case UIControlFactory.ControlType.ViewJourney:
+                case UIControlFactory.ControlType.ViewPayments:
+                case UIControlFactory.ControlType.PrintMonthlyStatements:
                 case UIControlFactory.ControlType.ClientReport:
-                case UIControlFactory.ControlType.JourneyReport:
                     base.OnUserInputChangedEvent(ViewDetailsHeader.PROPERTY_CONTACT_ID, comboBox.SelectedValue);
                     break;
-                case UIControlFactory.ControlType.ExpensesList:
+                case UIControlFactory.ControlType.ViewExpenses:
                     if (this.rdSecondFilter.Checked)
                     {
                         base.OnUserInputChangedEvent(ViewDetailsHeader.PROPERTY_CONTACT_ID, comboBox.SelectedValue);
@@ -786,9 +784,8 @@ namespace EvmeNia.CompoundControls
             UIControlFactory.ControlType controlType = this.ControlType;
             switch (controlType)
             {
-                case UIControlFactory.ControlType.JourneyControlList:
-                case UIControlFactory.ControlType.MonthlyStatementPrint:
-                case UIControlFactory.ControlType.JourneyReport:
+                case UIControlFactory.ControlType.ViewJourney:
+                case UIControlFactory.ControlType.PrintMonthlyStatements:
                     if (this.rdFirstFilter.Checked)
                     {
                         base.OnUserInputChangedEvent(ViewDetailsHeader.PROPERTY_ALL_DATA, null);
@@ -818,7 +815,7 @@ namespace EvmeNia.CompoundControls
                         }
                     }
                     break;
-                case UIControlFactory.ControlType.ReceivePaymentsList:
+                case UIControlFactory.ControlType.ViewPayments:
                     if (this.rdFirstFilter.Checked)
                     {
                         base.OnUserInputChangedEvent(ViewDetailsHeader.PROPERTY_ALL_DATA, null);
@@ -831,7 +828,7 @@ namespace EvmeNia.CompoundControls
                         }
                     }
                     break;
-                case UIControlFactory.ControlType.ExpensesList:
+                case UIControlFactory.ControlType.ViewExpenses:
                     if (this.rdFirstFilter.Checked)
                     {
                         base.OnUserInputChangedEvent(ViewDetailsHeader.PROPERTY_ALL_DATA, null);

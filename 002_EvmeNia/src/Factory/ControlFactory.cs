@@ -18,6 +18,27 @@ namespace EvmeNia.Factory
                 case ControlType.StartUpUI:
                     control = new NewStartUp(controlType);
                     break;
+                case ControlType.ViewJourney:
+                case ControlType.ViewExpenses:
+                case ControlType.ViewPayments:
+                case ControlType.ClientReport:
+                case ControlType.IncomeAndExpensesList:
+                case ControlType.IncomeAndExpensesSummary:
+                case ControlType.PrintMonthlyStatements:
+                    control = new ViewDetails(controlType);
+                    break;
+                case ControlType.ReportViewer:
+                    control = new EvmeNia.Reports.ReportViewer(controlType);
+                    break;
+                case ControlType.Summaryreport:
+                    control = new Summaryreport(controlType);
+                    break;
+                case ControlType.DailyReport:
+                    control = new DailyReport(controlType);
+                    break;
+                case ControlType.DriverReport:
+                    control = new DriverReport(controlType);
+                    break;
             }
             if (control != null)
             {

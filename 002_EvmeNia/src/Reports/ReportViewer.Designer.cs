@@ -20,7 +20,6 @@ using EvmeNia.Common.CompoundControls;
 using EvmeNia.Common.EventArguments;
 using EvmeNia.Common.Utilities;
 using EvmeNia.CompoundControls;
-using EvmeNia.Data.Database;
 
 namespace EvmeNia.Reports
 {
@@ -699,7 +698,7 @@ namespace EvmeNia.Reports
 
 		private void btnClose_Click(object sender, EventArgs e)
 		{
-			OnDoActionType(UIControlFactory.ActionType.ePrintReportsCloseReportUI);
+			OnDoActionType(UIControlFactory.ActionType.Close);
 		}
 
 		private void tvwGroupDetails_AfterSelect(object sender, TreeViewEventArgs e)
@@ -720,7 +719,7 @@ namespace EvmeNia.Reports
 					ReportDataSource reportDataSource = new ReportDataSource(sourceTable.TableName, sourceTable);
 					sourceTable.DefaultView.RowFilter = strFilter;
 					reportDataSource.Value = sourceTable.DefaultView;
-					if (m_ReportType == UIControlFactory.ControlType.ePrintMonthlyStatements)
+					if (m_ReportType == UIControlFactory.ControlType.PrintMonthlyStatements)
 					{
 						ReportParameter reportParamter = new ReportParameter("prmClientName");
 						reportParamter.Values.Add(dataItems[1]);
@@ -853,7 +852,7 @@ namespace EvmeNia.Reports
 					m_ReportType = e.FirstParamenter;
 					switch (e.FirstParamenter)
 					{
-						case UIControlFactory.ControlType.ePrintMonthlyStatements:
+						case UIControlFactory.ControlType.PrintMonthlyStatements:
 							AdjustUIForPrintMonthlyStatements();
 							sourceTable = e.SecondParamenter.DataList[0].Copy();
 							sourceTable.TableName = string.Format("DataProvider_{0}", e.SecondParamenter.DataList[0].TableName);
@@ -879,14 +878,14 @@ namespace EvmeNia.Reports
 								}
 							}
 							break;
-						case UIControlFactory.ControlType.eReportViewPayments:
+						case UIControlFactory.ControlType.ViewPayments:
 							AdjustUIForViewPayments();
 							sourceTable = e.SecondParamenter.DataList[0].Copy();
 							sourceTable.TableName = string.Format("DataProvider_{0}", e.SecondParamenter.DataList[0].TableName);
 							FilterSelectedRows(sourceTable);
 							BuildGroupingData(sourceTable, "CLIENT_CONTACT_ID", "CONTACT_NAME", "Clients");
 							break;
-						case UIControlFactory.ControlType.eReportViewExpenses:
+						case UIControlFactory.ControlType.ViewExpenses:
 							AdjustUIForViewExpenses();
 							sourceTable = e.SecondParamenter.DataList[4].Copy();
 							sourceTable.TableName = string.Format("DataProvider_{0}", e.SecondParamenter.DataList[4].TableName);
@@ -932,17 +931,21 @@ namespace EvmeNia.Reports
 							if (sourceTable.Rows.Count == 0)
 							{
 								MessageBox.Show(ReportPaidRecords);
-								OnDoActionType(UIControlFactory.ActionType.ePrintReportsCloseReportUI);
+								OnDoActionType(UIControlFactory.ActionType.Close);
 							}
 							break;
-						case UIControlFactory.ControlType.eSearchClientResult:
+						case UIControlFactory.ControlType.ClientReport:
 							AdjustUIForClientReport();
 							CommonUtilities.InformationContainer infoSecondParam1 = e.SecondParamenter;
 							sourceTable = infoSecondParam1.DataList[3].Copy();
 							sourceTable.TableName = string.Format("DataProvider_{0}", e.SecondParamenter.DataList[3].TableName);
 							BuildGroupingData(sourceTable, "CLIENT_CONTACT_ID", "FULL_NAME", "Clients");
 							break;
-						case UIControlFactory.ControlType.ePrintDriverJourneys:
+						case UIControlFactory.ControlType.DriverReport:
+							AdjustUIForDriverReport();
+							sourceTable = e.SecondParamenter.DataList[0].Copy();
+							sourceTable.TableName = string.Format("DataProvider_{0}", e.SecondParamenter.DataList[0].TableName);
+							BuildGroupingData(sourceTable, "DRIVER_CONTACT_ID", "FULL_NAME", "Drivers");
 							break;
 						default:
 							break;
@@ -1019,7 +1022,7 @@ namespace EvmeNia.Reports
 						}
 
 						// Add the Client Name and Client Address if publish in report collection
-						if (m_ReportType == UIControlFactory.ControlType.ePrintMonthlyStatements)
+						if (m_ReportType == UIControlFactory.ControlType.PrintMonthlyStatements)
 						{
 							// Add client name and client address
 							reportParamterClientName = new ReportParameter("prmClientName");
