@@ -39,6 +39,12 @@ namespace EvmeNia.Factory
                 case ControlType.DriverReport:
                     control = new DriverReport(controlType);
                     break;
+                case ControlType.BusinessDetails:
+                    control = new BusinessDetails(controlType);
+                    break;
+                case ControlType.ApplicationSetting:
+                    control = new ApplicationSettings(controlType);
+                    break;
             }
             if (control != null)
             {
