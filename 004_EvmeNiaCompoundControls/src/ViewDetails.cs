@@ -446,7 +446,7 @@ namespace EvmeNia.CompoundControls
                         {
                             if (tables.Length > 1)
                             {
-                                this.dgDetails.Columns["id"].DataPropertyName = "ID";
+                                this.dgDetails.Columns["ID"].DataPropertyName = "ID";
                                 this.dgDetails.Columns["JourneyDate"].DataPropertyName = "JOURNEY_DATE";
                                 this.dgDetails.Columns["ClientName"].DataPropertyName = "CONTACT_NAME";
                                 this.dgDetails.Columns["Passengers"].DataPropertyName = "PASSENGERS";
