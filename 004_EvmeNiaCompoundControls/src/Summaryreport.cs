@@ -29,6 +29,7 @@ namespace EvmeNia.CompoundControls
         private LinkLabel linkLabelBuy;
         private PrintDocument printDocument;
 
+        private const string JourneyFields = "J.INVOICE_NUMBER, J.JOURNEY_DATE, C.NAME, J.PASSENGERS, J.JOURNEY_FROM, J.DESTINATION, J.TOTAL, IIF(J.PAYMENT_DATE IS NULL,'No','Yes')";
         private string m_Title = string.Empty;
         private string m_Period = string.Empty;
         private string m_Note = string.Empty;
@@ -90,7 +91,7 @@ namespace EvmeNia.CompoundControls
                 // A driver was picked in the list only while selDriver is 1; otherwise every driver
                 // of the day is shown.
                 bool oneDriver = DailyReport.selDriver == 1 && DailyReport.did != null;
-                FillJourneys("J.JOURNEY_DATE >= DATEVALUE(FORMAT(?,'DD/MM/YYYY')) AND J.JOURNEY_DATE < DATEVALUE(FORMAT(?,'DD/MM/YYYY'))" + (oneDriver ? " AND J.DRIVER_CONTACT_ID = ?" : string.Empty),
+                FillJourneys("J.JOURNEY_DATE >= DATEVALUE(FORMAT(?,'DD/MM/YYYY')) AND J.JOURNEY_DATE < DATEVALUE(FORMAT(?,'DD/MM/YYYY')) AND D.NAME <> 'AllDrivers'" + (oneDriver ? " AND J.DRIVER_CONTACT_ID = ?" : string.Empty),
                     "J.JOURNEY_TIME, D.NAME, C.NAME, J.PASSENGERS, J.JOURNEY_FROM, J.DESTINATION, J.TOTAL",
                     oneDriver ? new object[] { DailyReport.strFrom, DailyReport.strTo, Convert.ToInt32(DailyReport.did) } : new object[] { DailyReport.strFrom, DailyReport.strTo });
             }
@@ -117,15 +118,17 @@ namespace EvmeNia.CompoundControls
                         m_Title = "Journey";
                         m_Period = string.Empty;
                         AddColumns("Invoice No.", "Date", "Client", "Passengers", "From", "To", "Total", "Paid");
-                        FillJourneys("J.ID = ?", "J.INVOICE_NUMBER, J.JOURNEY_DATE, C.NAME, J.PASSENGERS, J.JOURNEY_FROM, J.DESTINATION, J.TOTAL, IIF(J.PAYMENT_DATE IS NULL,'No','Yes')",
-                            new object[] { Convert.ToInt32(ViewDetails.x) });
+                        FillJourneys("J.ID = ?", JourneyFields, new object[] { Convert.ToInt32(ViewDetails.x) });
                         break;
                     case 3:
+                        // All journeys of the list, as filtered there: p1 is 1 for one client, 2
+                        // for paid and 3 for unpaid journeys.
                         m_Title = "Journeys";
-                        string[] filters = { "All journeys", "Selected client", "Paid journeys", "Unpaid journeys" };
-                        AddColumns("Item", "Value");
-                        m_Figures.Rows.Add("Filter", filters[ViewDetails.p1]);
-                        m_Figures.Rows.Add("Total", ViewDetailsHeader.net_change);
+                        AddColumns("Invoice No.", "Date", "Client", "Passengers", "From", "To", "Total", "Paid");
+                        string[] filters = { string.Empty, " AND J.CLIENT_CONTACT_ID = ?", " AND J.PAYMENT_FULLY_PAID = TRUE", " AND J.PAYMENT_FULLY_PAID = FALSE" };
+                        FillJourneys("J.JOURNEY_DATE >= DATEVALUE(FORMAT(?,'DD/MM/YYYY')) AND J.JOURNEY_DATE < DATEVALUE(FORMAT(?,'DD/MM/YYYY')) AND C.NAME <> 'Daily Takings'" + filters[ViewDetails.p1], JourneyFields,
+                            ViewDetails.p1 == 1 ? new object[] { ViewDetails.str_income_expense_from, ViewDetails.str_income_expense_to, Convert.ToInt32(ViewDetails.clientid) } : new object[] { ViewDetails.str_income_expense_from, ViewDetails.str_income_expense_to });
+                        m_Figures.Rows.Add("Total", null, null, null, null, null, ViewDetailsHeader.net_change, null);
                         break;
                     case 5:
                         m_Title = "Monthly Statements";
