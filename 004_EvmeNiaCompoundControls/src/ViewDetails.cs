@@ -3177,7 +3177,7 @@ namespace EvmeNia.CompoundControls
                                     lblfrom = viewDetailsHeader.FromDate.ToString(DateFormat);
                                     lblto = viewDetailsHeader.ToDate.ToString(DateFormat);
 
-                                    this.OnChangeControlTypeEvent(UIControlFactory.ControlType.YearWiseSummary, CommonUtilities.Mode.Delete);
+                                    this.OnChangeControlTypeEvent(UIControlFactory.ControlType.SubmittoAcc, CommonUtilities.Mode.Delete);
                               
                         }
             else if (summary == 0)
