@@ -188,12 +188,19 @@ namespace EvmeNia.CompoundControls
 
         /// <summary>
         /// Monthly statements come with their journeys and dates, which go on to the report
-        /// preview.
+        /// preview, and with the statements list, whose figures are shown here.
         /// </summary>
         private void Summaryreport_OnReceiveInformation(object sender, UIChangeEventArgs<UIControlFactory.ControlType, CommonUtilities.InformationContainer> e)
         {
             if (e.FirstParamenter == UIControlFactory.ControlType.PrintMonthlyStatements)
             {
+                m_Figures = new DataTable("SUMMARY");
+                AddColumns("Client", "Total", "Brought Forward", "Amount Due");
+                foreach (DataRow row in e.SecondParamenter.DataList[1].Rows)
+                {
+                    m_Figures.Rows.Add(row["CONTACT_NAME"], string.Format("{0:N2}", row["JOURNEY_AMOUNT"]), string.Format("{0:N2}", row["BROUGHT_FORWORD"]), string.Format("{0:N2}", row["AMOUNT_DUE"]));
+                }
+                dgDetails.DataSource = m_Figures;
                 OnSendInformationEvent(e.FirstParamenter, true, null, e.SecondParamenter.DataList, e.SecondParamenter.Items);
                 OnChangeControlTypeEvent(UIControlFactory.ControlType.ReportViewer, CommonUtilities.Mode.Print);
             }

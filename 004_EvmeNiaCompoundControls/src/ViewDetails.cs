@@ -869,7 +869,7 @@ namespace EvmeNia.CompoundControls
                                     str_report_from = viewDetailsHeader.FromDate.ToString(DateFormat);
                                     str_report_to = viewDetailsHeader.ToDate.ToString(DateFormat);
                                     string[] clientIDs = Array.ConvertAll(m_Tables[m_DataTableIndex].Select("PRINT_DETAILS = TRUE"), row => Convert.ToString(row["CLIENT_ID"]));
-                                    this.OnSendInformationEvent(this.ControlType, true, null, new DataTable[] { this.GetClientJourneyDetails(clientIDs) }, new object[] { viewDetailsHeader.FromDate, viewDetailsHeader.ToDate });
+                                    this.OnSendInformationEvent(this.ControlType, true, null, new DataTable[] { this.GetClientJourneyDetails(clientIDs), m_Tables[m_DataTableIndex] }, new object[] { viewDetailsHeader.FromDate, viewDetailsHeader.ToDate });
                                    
                                 break;
                             }
