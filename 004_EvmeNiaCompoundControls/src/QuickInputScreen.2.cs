@@ -1037,7 +1037,7 @@ namespace EvmeNia.CompoundControls {
 
         }
         /// <summary>
-        /// This stores invoice_id + 1, based on the value last read by GetInvoiceId.
+        /// Moves invoice_id on by one and stores it, so each journey saved gets the next number.
         /// </summary>
         private void updateInvoiceDet()
         {
@@ -1052,7 +1052,7 @@ namespace EvmeNia.CompoundControls {
                 {
                     con.Open();
                 }
-                odbcmd.Parameters.Add("@id", OleDbType.Numeric).Value = invoice_id + 1;
+                odbcmd.Parameters.Add("@id", OleDbType.Numeric).Value = ++invoice_id;
                 odbcmd.ExecuteNonQuery();
             }
             catch (Exception ex)

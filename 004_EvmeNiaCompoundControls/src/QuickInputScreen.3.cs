@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Drawing;
 using EvmeNia.Common.CompoundControls;
-using RKLib.ExportData;
 
 namespace EvmeNia.CompoundControls
 {
@@ -875,7 +874,7 @@ namespace EvmeNia.CompoundControls
 
         private void btnClose_Click(object sender, EventArgs e)
         {
-            OnDoActionType(UIControlFactory.ActionType.INPUT_FORM_CLOSE);
+            OnDoActionType(UIControlFactory.ActionType.Close);
         }
 
         private void btnView_Click(object sender, EventArgs e)
@@ -883,7 +882,7 @@ namespace EvmeNia.CompoundControls
             ClearFields();
             // The fields are cleared before the switch to the output view, so no half-entered week
             // is left behind when the screen is shown again.
-            base.OnChangeControlTypeEvent(UIControlFactory.ControlType.QUICK_OUTPUT, CommonUtilities.Mode.EDIT);
+            base.OnChangeControlTypeEvent(UIControlFactory.ControlType.ViewWeeklySheet, CommonUtilities.Mode.Edit);
         }
 
         public void disable_timepickers()

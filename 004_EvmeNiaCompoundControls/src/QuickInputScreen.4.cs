@@ -7,13 +7,7 @@ using EvmeNia.Common;
 using EvmeNia.Common.Utilities;
 using System.Web;
 using EvmeNia.Common.CompoundControls;
-using EvmeNia.BasicControls;
 using Microsoft.Win32;
-using EvmeNia.DataAccess.Tables;
-using EvmeNia.DataAccess.Tables.Rules;
-using EvmeNia.DataAccess.SmartMatch;
-using EvmeNia.CompositeControls.SmartMatch;
-using EvmeNia.CompositeControls;
 using System.Data.OleDb;
 using System.Management;
 
@@ -525,7 +519,7 @@ namespace EvmeNia.CompoundControls
                 // Same one-day shift as the query end date, so the report's range includes the
                 // whole last day.
                 End_date1 = Todatepicker.Value.AddDays(1).ToString("dd/MM/yyyy");
-                OnDoActionType(UIControlFactory.ActionType.QuickScreenWeeklyReport);
+                OnDoActionType(UIControlFactory.ActionType.Print);
             }
         }
 
@@ -628,15 +622,15 @@ namespace EvmeNia.CompoundControls
         {
             try
             {
-                AddCategory add = new AddCategory();
+                EditCategory add = new EditCategory();
                 add.ShowDialog();
                 // A row is added only when the dialog left a non-empty name. The new row is
                 // appended at the bottom.
-                if (AddCategory.NewCategory != string.Empty)
+                if (EditCategory.NewCategory != string.Empty)
                 {
                     DGVExpense.Rows.Add();
                     int count = DGVExpense.Rows.Count;
-                    DGVExpense.Rows[count - 1].Cells[0].Value = AddCategory.NewCategory;
+                    DGVExpense.Rows[count - 1].Cells[0].Value = EditCategory.NewCategory;
                 }
             }
             catch (Exception)
@@ -687,14 +681,14 @@ namespace EvmeNia.CompoundControls
         private void lblSubmittoAccountant_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             ClearFields();
-            base.OnChangeControlTypeEvent(UIControlFactory.ControlType.AccountantMailScreen, CommonUtilities.Mode.List);
+            base.OnChangeControlTypeEvent(UIControlFactory.ControlType.SubmittoAccountant, CommonUtilities.Mode.Read);
         }
 
         private void btnyearPrint_Click(object sender, EventArgs e)
         {
             datasave();
             ClearFields();
-            base.OnChangeControlTypeEvent(UIControlFactory.ControlType.YearMailScreen, CommonUtilities.Mode.List);
+            base.OnChangeControlTypeEvent(UIControlFactory.ControlType.SubmittoAcc, CommonUtilities.Mode.Read);
         }
 
         private void linkLabelBuy_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -3,9 +3,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Drawing;
-using EvmeNia.Common.CommonClasses;
 using EvmeNia.Common.CompoundControls;
 
 

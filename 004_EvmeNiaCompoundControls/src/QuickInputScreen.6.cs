@@ -1,11 +1,5 @@
-using EvmeNia.Common.BaseForms;
 using EvmeNia.Common.CompoundControls;
-using EvmeNia.Common.CompoundForms;
-using EvmeNia.Common.DataAccess;
-using EvmeNia.Common.Model;
 using EvmeNia.Common.Utilities;
-using EvmeNia.Data.Model;
-using RKLib.ExportData;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -18,6 +18,9 @@ namespace EvmeNia.Factory
                 case ControlType.StartUpUI:
                     control = new NewStartUp(controlType);
                     break;
+                case ControlType.QuickInputScreen:
+                    control = new QuickInputScreen(controlType);
+                    break;
             }
             if (control != null)
             {
