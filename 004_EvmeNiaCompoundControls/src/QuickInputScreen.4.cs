@@ -622,15 +622,15 @@ namespace EvmeNia.CompoundControls
         {
             try
             {
-                EditCategory add = new EditCategory();
+                AddCategory add = new AddCategory();
                 add.ShowDialog();
                 // A row is added only when the dialog left a non-empty name. The new row is
                 // appended at the bottom.
-                if (EditCategory.NewCategory != string.Empty)
+                if (AddCategory.NewCategory != string.Empty)
                 {
                     DGVExpense.Rows.Add();
                     int count = DGVExpense.Rows.Count;
-                    DGVExpense.Rows[count - 1].Cells[0].Value = EditCategory.NewCategory;
+                    DGVExpense.Rows[count - 1].Cells[0].Value = AddCategory.NewCategory;
                 }
             }
             catch (Exception)

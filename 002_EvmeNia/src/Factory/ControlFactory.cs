@@ -21,6 +21,12 @@ namespace EvmeNia.Factory
                 case ControlType.QuickInputScreen:
                     control = new QuickInputScreen(controlType);
                     break;
+                case ControlType.BusinessDetails:
+                    control = new BusinessDetails(controlType);
+                    break;
+                case ControlType.ApplicationSetting:
+                    control = new ApplicationSettings(controlType);
+                    break;
             }
             if (control != null)
             {
