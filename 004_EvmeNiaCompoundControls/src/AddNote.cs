@@ -1,5 +1,4 @@
 using System;
-using System.Data;
 using System.Data.OleDb;
 using System.Windows.Forms;
 
@@ -13,6 +12,8 @@ namespace EvmeNia.CompoundControls
     public partial class AddNote : Form
     {
         private const string WeekCondition = " where cvdate(cdbl(datevalue(Week_Begin)))=cvdate(cdbl(datevalue(?))) and cvdate(cdbl(datevalue(Week_End)))=cvdate(cdbl(datevalue(?)))";
+        private readonly DateTime m_WeekBegin = Convert.ToDateTime(QuickInputScreen.from);
+        private readonly DateTime m_WeekEnd = Convert.ToDateTime(QuickInputScreen.to);
 
         public AddNote()
         {
@@ -25,16 +26,24 @@ namespace EvmeNia.CompoundControls
             return new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strStartupPath + @"\evmenia.mdb;Jet OLEDB:Database Password=<db-password>");
         }
 
+        /// <summary>
+        /// A command with its values bound in order.
+        /// </summary>
+        private static OleDbCommand GetCommand(OleDbConnection con, string sql, params object[] values)
+        {
+            OleDbCommand command = new OleDbCommand(sql, con);
+            foreach (object value in values)
+                command.Parameters.AddWithValue("?", value);
+            return command;
+        }
+
         private void AddNote_Load(object sender, EventArgs e)
         {
             lblWeek.Text = QuickInputScreen.from + " - " + QuickInputScreen.to;
             using (OleDbConnection con = GetConnection())
             {
-                OleDbCommand select = new OleDbCommand("select Reminder_Note from Note_Reminder" + WeekCondition, con);
-                select.Parameters.AddWithValue("@WeekBegin", QuickInputScreen.from);
-                select.Parameters.AddWithValue("@WeekEnd", QuickInputScreen.to);
                 con.Open();
-                txtNote.Text = Convert.ToString(select.ExecuteScalar());
+                txtNote.Text = Convert.ToString(GetCommand(con, "select Reminder_Note from Note_Reminder" + WeekCondition, m_WeekBegin, m_WeekEnd).ExecuteScalar());
             }
         }
 
@@ -46,18 +55,8 @@ namespace EvmeNia.CompoundControls
             using (OleDbConnection con = GetConnection())
             {
                 con.Open();
-                OleDbCommand update = new OleDbCommand("update Note_Reminder set Reminder_Note=?" + WeekCondition, con);
-                update.Parameters.AddWithValue("@Note", txtNote.Text);
-                update.Parameters.AddWithValue("@WeekBegin", QuickInputScreen.from);
-                update.Parameters.AddWithValue("@WeekEnd", QuickInputScreen.to);
-                if (update.ExecuteNonQuery() == 0)
-                {
-                    OleDbCommand insert = new OleDbCommand("insert into Note_Reminder(Week_Begin,Week_End,Reminder_Note) values(?,?,?)", con);
-                    insert.Parameters.Add("@WeekBegin", OleDbType.Date).Value = Convert.ToDateTime(QuickInputScreen.from);
-                    insert.Parameters.Add("@WeekEnd", OleDbType.Date).Value = Convert.ToDateTime(QuickInputScreen.to);
-                    insert.Parameters.Add("@Note", OleDbType.VarChar).Value = txtNote.Text;
-                    insert.ExecuteNonQuery();
-                }
+                if (GetCommand(con, "update Note_Reminder set Reminder_Note=?" + WeekCondition, txtNote.Text, m_WeekBegin, m_WeekEnd).ExecuteNonQuery() == 0)
+                    GetCommand(con, "insert into Note_Reminder(Week_Begin,Week_End,Reminder_Note) values(?,?,?)", m_WeekBegin, m_WeekEnd, txtNote.Text).ExecuteNonQuery();
             }
             Close();
         }
