@@ -39,6 +39,9 @@ namespace EvmeNia.Factory
                 case ControlType.DriverReport:
                     control = new DriverReport(controlType);
                     break;
+                case ControlType.QuickInputScreen:
+                    control = new QuickInputScreen(controlType);
+                    break;
                 case ControlType.Journey:
                     control = new Journey(controlType);
                     break;
