@@ -4,7 +4,6 @@
 using EvmeNia.Common.CompoundControls;
 using EvmeNia.Common.EventArguments;
 using EvmeNia.Common.Utilities;
-using EvmeNia.Common.Utilities.UI;
 using System;
 using System.Drawing;
 using System.IO;
@@ -338,9 +337,11 @@ namespace EvmeNia.CompoundControls
                    
                  if (txtEMail.Text != string.Empty)
                         {
-                            // EmailValidation only shows a message and focuses the box. Its return
-                            // leaves EmailValidation itself, so the save below still runs.
-                            EmailValidation();
+                            // A wrong e-mail address is shown and focused, and nothing is saved.
+                            if (!EmailValidation())
+                            {
+                                return;
+                            }
                      
                             String ConnectionFile = Application.StartupPath;
                             this.GetStartUpPath();
@@ -645,7 +646,10 @@ namespace EvmeNia.CompoundControls
 
                             if (txtEMail.Text != string.Empty)
                             {
-                                EmailValidation();
+                                if (!EmailValidation())
+                                {
+                                    return;
+                                }
               
                                 this.GetStartUpPath();
 
@@ -1018,6 +1022,8 @@ namespace EvmeNia.CompoundControls
               txtAccId.Text = mydata[14].ToString();
 
           }
+          // The loaded accountant counts as unchanged.
+          SetModified1();
       }
 
 
@@ -1128,9 +1134,8 @@ namespace EvmeNia.CompoundControls
                   string pathname = dr1[0].ToString();
                   if (pathname != string.Empty)
                   {
-              // A stored path may be relative, such as the default logo path, and is then resolved
-              // against the current directory.
-              pctlogo.Image =Image.FromFile(pathname);
+              // The stored path is relative to the program's folder, where copy_image puts the logos.
+              pctlogo.Image = Image.FromFile((Application.StartupPath.Split(new[] { "\\bin" }, StringSplitOptions.None)[0] + pathname).Replace('\\', Path.DirectorySeparatorChar));
                   }
                   else
                   {
@@ -1192,6 +1197,12 @@ namespace EvmeNia.CompoundControls
                       cmbCountry.Items.Add(DS.Tables[0].Rows[i][1].ToString());
                   }
               }
+              // In Edit mode the accountant was loaded before the countries: load it again so its
+              // country shows.
+              if (cmbAccountant.SelectedIndex > -1)
+              {
+                  cmbAccountant_SelectedIndexChanged(cmbAccountant, e);
+              }
           }
 
           catch (Exception)
@@ -1203,7 +1214,7 @@ namespace EvmeNia.CompoundControls
       {
           SetModified();
       }
-      public void EmailValidation()
+      public bool EmailValidation()
       {
 
           if (txtEMail.Text != string.Empty)
@@ -1217,9 +1228,10 @@ namespace EvmeNia.CompoundControls
                   MessageBox.Show(email_correct, "EvmeNia");
                   MessageBoxManager.Unregister();
                   txtEMail.Focus();
-                  return;
+                  return false;
               }
           }
+          return true;
       }
 
 
