@@ -110,11 +110,13 @@ namespace EvmeNia.CompoundControls
 
             height = 1;
             log.Controls.Add(reg_click[height], 0, 0);
-            // Only the buttons built here get Click handlers.
+            // Each button carries its accountant's id, which the Click handlers act on.
+            reg_click[height].Tag = ds.Tables[0].Rows[rowIndex][4];
             reg_click[height].Click += new EventHandler(reg_Click);
 
             height = 2;
             but.Controls.Add(app_click[height], 0, 0);
+            app_click[height].Tag = ds.Tables[0].Rows[rowIndex][4];
             app_click[height].Click += new EventHandler(app_Click);
 
             tlpMain.CellBorderStyle = TableLayoutPanelCellBorderStyle.Single;
@@ -127,12 +129,10 @@ namespace EvmeNia.CompoundControls
 
         private void reg_Click(object sender, EventArgs e)
         {
-            // The confirmation and the update that follows do not depend on which row's button
-            // sent the click.
             DialogResult msg = MessageBox.Show(this, "Are you sure you want to select this accountant?", "EvmeNia", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
             if (msg == DialogResult.OK)
             {
-                this.Update_Status();
+                this.Update_Status(((Button)sender).Tag);
             }
 
         }
@@ -142,33 +142,28 @@ namespace EvmeNia.CompoundControls
             DialogResult msg = MessageBox.Show(this, "Are you sure you want to select this accountant?", "EvmeNia", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
             if (msg == DialogResult.OK)
             {
-                this.Update_Status();
+                this.Update_Status(((Button)sender).Tag);
                 try
                 {
                     string mail = string.Empty;
                     string name = string.Empty;
                     if (ds.Tables[0].Rows.Count > 0)
                     {
-                        for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
-                        {
                             string query = "select Email,Name from Accountant_Details where id=?";
                             string conn = GetStart();
                             OleDbConnection cons = new OleDbConnection(conn);
                             odbcmd = new OleDbCommand(query, cons);
-                            odbcmd.Parameters.AddWithValue("?", ds.Tables[0].Rows[i][4]);
+                            odbcmd.Parameters.AddWithValue("?", ((Button)sender).Tag);
                             if (cons.State == ConnectionState.Closed)
                             {
                                 cons.Open();
                             }
                             OleDbDataReader read = odbcmd.ExecuteReader();
-                            // mail is overwritten for every row that is found, so after the loop
-                            // it holds the e-mail of the last row read.
                             if (read.Read())
                             {
                                 mail = read[0].ToString();
+                                name = read[1].ToString();
                             }
-                            name = read[1].ToString();
-                        }
                     }
                     // A null Email comes back as DBNull, and its ToString is empty. That case
                     // shows the "does not exist" message.
@@ -353,8 +348,12 @@ namespace EvmeNia.CompoundControls
 
             height = 1;
             log.Controls.Add(reg_click[height], 0, 0);
+            reg_click[height].Tag = ds1.Tables[0].Rows[rowIndex][0];
+            reg_click[height].Click += new EventHandler(reg_Click);
             height = 2;
             but.Controls.Add(app_click[height], 0, 0);
+            app_click[height].Tag = ds1.Tables[0].Rows[rowIndex][0];
+            app_click[height].Click += new EventHandler(app_Click);
 
             tlpMain.CellBorderStyle = TableLayoutPanelCellBorderStyle.Single;
             tlpMain.BackColor = Color.LightBlue;
@@ -401,65 +400,54 @@ namespace EvmeNia.CompoundControls
             }
         }
 
-        public void Update_Status()
+        /// <summary>
+        /// Makes the accountant with this id yours (status 1) and every other one not (status 0).
+        /// </summary>
+        public void Update_Status(object id)
         {
-            // This guard also keeps ds3 from being read while it is still null when no rows were
-            // loaded.
+            // Nothing is changed when no accountants were loaded.
             if (this.ds.Tables[0].Rows.Count > 0)
             {
-                // Each pass sets every other id to 0 and then this row's id to 1. So the row
-                // processed last in ds ends with status 1. ds3 keeps only the result of the final
-                // pass.
-                for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
+                string query = "update Accountant_Details set Accountant_Status=0 where id<>?";
+                string con = GetStart();
+                OleDbConnection cons = new OleDbConnection(con);
+                odbcmd = new OleDbCommand(query, cons);
+                odbcmd.Parameters.AddWithValue("?", id);
+                if (cons.State == ConnectionState.Closed)
                 {
-                    string query = "update Accountant_Details set Accountant_Status=0 where id<>?";
-                    string con = GetStart();
-                    OleDbConnection cons = new OleDbConnection(con);
-                    odbcmd = new OleDbCommand(query, cons);
-                    odbcmd.Parameters.AddWithValue("?", ds.Tables[0].Rows[i][4]);
-                    if (cons.State == ConnectionState.Closed)
-                    {
-                        cons.Open();
-                    }
-                    odbcmd.ExecuteNonQuery();
-
-                    string query1 = "update Accountant_Details set Accountant_Status=1 where id=?";
-                    string con1 = GetStart();
-                    cons = new OleDbConnection(con1);
-                    OleDbCommand odbcmd1 = new OleDbCommand(query1, cons);
-                    odbcmd1.Parameters.AddWithValue("?", ds.Tables[0].Rows[i][4]);
-                    if (cons.State == ConnectionState.Closed)
-                    {
-                        cons.Open();
-                    }
-                    odbcmd1.ExecuteNonQuery();
-
-                    string query2 = "select * from Accountant_Details where accountant_status=1 and ID=?";
-                    OleDbCommand odbcmd2 = new OleDbCommand(query2, cons);
-                    odbcmd2.Parameters.AddWithValue("?", ds.Tables[0].Rows[i][4]);
-                    OleDbDataAdapter adapter = new OleDbDataAdapter(odbcmd2);
-                    ds3 = new DataSet();
-                    adapter.Fill(ds3, "Accountant_Details");
+                    cons.Open();
                 }
-                // ds3 rows are matched to reg_click and app_click by position. Those field arrays
-                // hold the controls built by the latest addRow call only.
-                for (int i = 0; i < ds3.Tables[0].Rows.Count; i++)
+                odbcmd.ExecuteNonQuery();
+
+                string query1 = "update Accountant_Details set Accountant_Status=1 where id=?";
+                string con1 = GetStart();
+                cons = new OleDbConnection(con1);
+                OleDbCommand odbcmd1 = new OleDbCommand(query1, cons);
+                odbcmd1.Parameters.AddWithValue("?", id);
+                if (cons.State == ConnectionState.Closed)
                 {
-                    // Index 14 assumes Accountant_Status is the fifteenth column that select *
-                    // returns from the table. A change to the table's column order changes what
-                    // this test reads.
-                    if (ds3.Tables[0].Rows[i][14].ToString() == "1")
-                    {
-                        this.reg_click[i].Visible = false;
-                        this.app_click[i].Visible = false;
-                    }
+                    cons.Open();
                 }
+                odbcmd1.ExecuteNonQuery();
+
+                string query2 = "select * from Accountant_Details where accountant_status=1 and ID=?";
+                OleDbCommand odbcmd2 = new OleDbCommand(query2, cons);
+                odbcmd2.Parameters.AddWithValue("?", id);
+                OleDbDataAdapter adapter = new OleDbDataAdapter(odbcmd2);
+                ds3 = new DataSet();
+                adapter.Fill(ds3, "Accountant_Details");
+                // The list is shown again: the buttons of the accountant now yours are hidden.
+                btnSearch_Click(this, EventArgs.Empty);
             }
         }
 
+        /// <summary>
+        /// Closes the list with Yes: Accountant Management, which opened it, opens the accountant
+        /// form.
+        /// </summary>
         private void llbAdd_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-
+            this.DialogResult = DialogResult.Yes;
         }
     }
 }
