@@ -11,7 +11,6 @@ using System.Globalization;
 using System.Data;
 using System.Data.OleDb;
 using EvmeNia.CompoundControls;
-using EvmeNia.Common.CompoundControls.Claim;
 using System.Drawing.Imaging;
 using System.Data.SqlClient;
 using System.Resources;

@@ -18,6 +18,15 @@ namespace EvmeNia.Factory
                 case ControlType.StartUpUI:
                     control = new NewStartUp(controlType);
                     break;
+                case ControlType.AddanAccountant:
+                    control = new AddAccountant(controlType);
+                    break;
+                case ControlType.SubmittoAccountant:
+                    control = new SubmittoAccountant(controlType);
+                    break;
+                case ControlType.SubmittoAcc:
+                    control = new SubmittoAcc(controlType);
+                    break;
             }
             if (control != null)
             {
