@@ -80,8 +80,8 @@ namespace EvmeNia.CompoundControls
         }
 
         /// <summary>
-        /// Loads the accountants, yours first. A logo is stored relative to the program's folder,
-        /// so the list is given the whole path, which the logo column shows.
+        /// Loads the accountants, yours first and ticked. A logo is stored relative to the
+        /// program's folder, so the list is given the whole path, which the logo column shows.
         /// </summary>
         public void fillgrid()
         {
@@ -91,6 +91,7 @@ namespace EvmeNia.CompoundControls
                 OleDbDataAdapter adapter = new OleDbDataAdapter("select ID,Name,Address1 & ' ' & Address2 & ' ' & Address3 & ' ' & Address4 & ' ' & PostCode as Address,Description,Logo,Accountant_Status from Accountant_Details order by Accountant_Status desc,Name", conn);
                 dt = new DataTable();
                 adapter.Fill(dt);
+                dt.Columns.Add("MyAccountant", typeof(bool), "Accountant_Status = 1");
                 foreach (DataRow r in dt.Rows)
                 {
                     r["Logo"] = (GetStartUpPath() + r["Logo"]).Replace('\\', Path.DirectorySeparatorChar);
@@ -273,10 +274,8 @@ namespace EvmeNia.CompoundControls
             // 
             // colStatus
             // 
-            this.colStatus.DataPropertyName = "Accountant_Status";
-            this.colStatus.FalseValue = 0;
+            this.colStatus.DataPropertyName = "MyAccountant";
             this.colStatus.Name = "colStatus";
-            this.colStatus.TrueValue = 1;
             this.colStatus.Width = 80;
             // 
             // btnAdd
