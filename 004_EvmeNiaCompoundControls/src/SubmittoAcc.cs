@@ -1599,8 +1599,7 @@ namespace EvmeNia.CompoundControls
             this.dgDetails.AllowUserToOrderColumns = true;
             dataGridViewCellStyle1.BackColor = System.Drawing.Color.LightSteelBlue;
             this.dgDetails.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle1;
-            this.dgDetails.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
-                        | System.Windows.Forms.AnchorStyles.Left)
+            this.dgDetails.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
                         | System.Windows.Forms.AnchorStyles.Right)));
             this.dgDetails.BackgroundColor = System.Drawing.Color.White;
             this.dgDetails.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
@@ -1788,6 +1787,7 @@ namespace EvmeNia.CompoundControls
             this.Controls.Add(this.linkLabelBuy);
             this.Controls.Add(this.pnlBackImage);
             this.Name = "SubmittoAcc";
+            this.Size = new System.Drawing.Size(733, 655);
             this.Load += new System.EventHandler(this.SubmittoAcc_Load);
             this.Controls.SetChildIndex(this.pnlBackImage, 0);
             this.Controls.SetChildIndex(this.linkLabelBuy, 0);
