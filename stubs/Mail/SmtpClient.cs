@@ -9,7 +9,7 @@ using System.Reflection;
 
 namespace System.Net.Mail
 {
-    public class SmtpClient
+    internal class SmtpClient
     {
         private static readonly Type m_MonoSmtpClient = typeof(MailMessage).Assembly.GetType("System.Net.Mail.SmtpClient");
         private readonly object m_Client;
