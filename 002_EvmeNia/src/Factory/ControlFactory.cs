@@ -67,6 +67,15 @@ namespace EvmeNia.Factory
                 case ControlType.ApplicationSetting:
                     control = new ApplicationSettings(controlType);
                     break;
+                case ControlType.AddanAccountant:
+                    control = new AddAccountant(controlType);
+                    break;
+                case ControlType.SubmittoAccountant:
+                    control = new SubmittoAccountant(controlType);
+                    break;
+                case ControlType.SubmittoAcc:
+                    control = new SubmittoAcc(controlType);
+                    break;
             }
             if (control != null)
             {
