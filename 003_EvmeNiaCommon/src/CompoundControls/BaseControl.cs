@@ -2276,7 +2276,7 @@ namespace EvmeNia.Common.CompoundControls
             m_SupplierContactIDPrefix = m_ClientContactIDPrefix = m_CurrencySymbol = m_InvoicePrefix = string.Empty;
             m_InvoiceFooterMessage = m_OtherContactIDPrefix = m_DriverContactIDPrefix = string.Empty;
             m_BusinessAddress3 = m_BusinessAddress2 = m_BusinessAddress1 = m_BusinessName = string.Empty;
-            m_BusinessFAX = m_BusinessMobile = m_BusinessTelephone = m_BusinessAddress4 = string.Empty;
+            m_BusinessFAX = m_BusinessMobile = m_BusinessTelephone = m_BusinessAddress4 = m_BusinessPostCode = m_BusinessEMail = m_BusinessWebSite = string.Empty;
             m_DateFormat = string.Empty;
             m_payment_terms = string.Empty;
             m_Language = string.Empty;
