@@ -227,14 +227,15 @@ INSERT INTO COMMON_ITEMS (ID, NAME, ITEM_TYPE_HEADER_ID, ITEM_VALUE, SYSTEM_SETT
     (41, 'Client', 2, 'Client', 1),
     (42, 'Driver', 2, 'Driver', 1),
     (43, 'Supplier', 2, 'Supplier', 1),
-    (45, 'Other', 2, 'Other', 1);
+    (117, 'Other', 2, 'Other', 1);
 
--- Payment methods (44 is read by number).
+-- Payment methods (read by number: 44 cash, 45 cheque, 46 credit card, 134 debit card, 135 online).
 INSERT INTO COMMON_ITEMS (ID, NAME, ITEM_TYPE_HEADER_ID, ITEM_VALUE, SYSTEM_SETTING) VALUES
     (44, 'Cash', 3, 'Cash', 1),
-    (46, 'Cheque', 3, 'Cheque', 1),
-    (47, 'Card', 3, 'Card', 1),
-    (48, 'Bank Transfer', 3, 'Bank Transfer', 1);
+    (45, 'Cheque', 3, 'Cheque', 1),
+    (46, 'Credit Card', 3, 'Credit Card', 1),
+    (134, 'Debit Card', 3, 'Debit Card', 1),
+    (135, 'Online', 3, 'Online', 1);
 
 -- Languages: the name shown and the culture the program uses.
 INSERT INTO COMMON_ITEMS (ID, NAME, ITEM_TYPE_HEADER_ID, ITEM_VALUE, SYSTEM_SETTING) VALUES
