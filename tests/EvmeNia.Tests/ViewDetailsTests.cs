@@ -61,7 +61,7 @@ namespace EvmeNia.Tests
         public void ViewPaymentsListsThePaidJourneysAgainstAllIncome()
         {
             BaseControl payments = Open(ControlType.ViewPayments);
-            Assert.That(Grid(payments), Is.EqualTo(new[] { Day(5) + "  09:30|25.00|Cash|Smith, John", Day(0) + "  16:00|15.00|Card|Brown, Ann" }));
+            Assert.That(Grid(payments), Is.EqualTo(new[] { Day(5) + "  09:30|25.00|Cash|Smith, John", Day(0) + "  16:00|15.00|Credit Card|Brown, Ann" }));
             Assert.That(Totals(payments), Is.EqualTo(new[] { "110.00", "40.00", "70.00" }));
         }
 
