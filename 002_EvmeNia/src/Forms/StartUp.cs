@@ -175,6 +175,9 @@ namespace EvmeNia.Forms
                 {
                     try
                     {
+                        // Closing the main window disposed the shared connection; a new
+                        // authenticator opens it again.
+                        authenticator = new EvmeNia.Data.LicenseAuthentication(StartUp.GetStartUpPath());
                         authenticator.AuthenticateLicense();
                         isValid = (authenticator.IsValid || !authenticator.IsTrailVersionExpired);
                         if (!authenticator.IsValid)
@@ -630,7 +633,10 @@ namespace EvmeNia.Forms
         {
             if (EvmeNia.CompoundControls.Backup.restartFlag != 1 && SubmitEPM.restartFlag != 1 && EvmeNia.Activateform.SubmitEPM.restartFlag != 1)
             {
-                UnloadControl(1);
+                // Closing after the last screen was unloaded comes from the Application.Exit that
+                // unloading called; unloading again would call it again.
+                if (m_UIControls.Count > 0)
+                    UnloadControl(1);
                 if (cancelClose)
                 {
                     e.Cancel = true;
