@@ -29,6 +29,8 @@ namespace EvmeNia.Tests
         {
             Window = (StartUp)Activator.CreateInstance(typeof(StartUp), true);
             Rows();
+            // As in a freshly started program, no screen has a print pending.
+            QuickInputScreen.Quick_Screen_Status = DailyReport.DriverPrintStatus = ViewDetails.str_income_expensessummary_status = 0;
         }
 
         [TearDown]
