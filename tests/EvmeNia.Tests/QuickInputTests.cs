@@ -29,10 +29,14 @@ namespace EvmeNia.Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// The weekly print flag is cleared as the print screen clears it once it has read it.
+        /// </summary>
         [TearDown]
         public void CloseSheet()
         {
             m_Host.Dispose();
+            QuickInputScreen.Quick_Screen_Status = 0;
         }
 
         private T Get<T>(string name)
