@@ -29,7 +29,6 @@ namespace EvmeNia.Tests
         [OneTimeSetUp]
         public void AddJourneysAndExpenses()
         {
-            new OleDbConnection(ConnectionString).Open();
             File.Copy(DatabaseFile, DatabaseFile + ".before", true);
             using (SqliteConnection db = StartTests.Database())
             {

@@ -26,7 +26,6 @@ namespace EvmeNia.Tests
         public void KeepTheDatabase()
         {
             m_Culture = Thread.CurrentThread.CurrentUICulture;
-            Open<BusinessDetails>(UIControlFactory.ControlType.BusinessDetails).Dispose();
             File.Copy(DatabaseFile, DatabaseFile + ".before", true);
         }
 
