@@ -195,6 +195,20 @@ namespace EvmeNia.CompoundControls
             controlCaption += this.Caption;
             this.Tag = controlCaption;
         }
+
+        /// <summary>
+        /// Opened from the income / expense summary (in Delete mode), the weeks cover the summary's
+        /// period.
+        /// </summary>
+        protected override void OnChangeInformationMode(CommonUtilities.Mode mode)
+        {
+            base.OnChangeInformationMode(mode);
+            if (mode == CommonUtilities.Mode.Delete)
+            {
+                dtFrom.Value = DateTime.ParseExact(ViewDetails.lblfrom, DateFormat, null);
+                dtTo.Value = DateTime.ParseExact(ViewDetails.lblto, DateFormat, null);
+            }
+        }
         #endregion
 
         #endregion

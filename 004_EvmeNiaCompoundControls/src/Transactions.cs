@@ -748,9 +748,6 @@ namespace EvmeNia.CompoundControls
                         if (base.ControlType == UIControlFactory.ControlType.ReceivePayments)
                         {                            
                             row = (transactionRow.DataBoundItem as DataRowView).Row;
-                            // The payment date is always the current time when the save runs. Any
-                            // date chosen in the picker is replaced.
-                            dtPaymentDate.Value = DateTime.Now;
                             row["PAYMENT_DATE"] = dtPaymentDate.Value;
                             // The method ID and the fully-paid flag are written only for a method
                             // picked from the list. A typed method gets its ID through

@@ -600,8 +600,8 @@ namespace EvmeNia.CompoundControls
                         // culture, for example 1234.5 becomes "1,234.50". Both inflow labels
                         // always show the same text.
                         this.lblTotalInflowValue.Text = this.lblTotalInflowValue2.Text = string.Format("{0:N2}", data);
-                        // Only the replace path records the formatted text in the shared static.
-                        // The add paths change the label but leave total_income as it was.
+                        // Only the replace path records the formatted text in the shared static;
+                        // a print records the shown totals again through RecordTotals.
                         total_income = this.lblTotalInflowValue.Text;
                         break;
                     }
@@ -1135,11 +1135,22 @@ namespace EvmeNia.CompoundControls
 
         /// <summary>
         /// These statics are shared by every ViewDetailsHeader instance in the process, so the last
-        /// header to set a total or change filter overwrites what any other header wrote.
+        /// header to set a total or change filter overwrites what any other header wrote. A screen
+        /// about to print records its own totals in them through RecordTotals.
         /// </summary>
         public static string total_income = null;
         public static string total_expenses = null;
         public static string net_change = null;
+
+        /// <summary>
+        /// Records the three totals this header shows in the shared statics, which the print reads.
+        /// </summary>
+        public void RecordTotals()
+        {
+            total_income = this.lblTotalInflowValue.Text;
+            total_expenses = this.lblTotalOutflowValue.Text;
+            net_change = this.lblNetBalanceValue.Text;
+        }
         /// <summary>
         /// The filter handlers write this value: 0 for the first radio button, 1 for the second, 2
         /// for paid and 3 for unpaid. The third filter radio button never sets it.

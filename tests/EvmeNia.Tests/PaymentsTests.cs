@@ -99,11 +99,12 @@ namespace EvmeNia.Tests
                 Transactions screen = Open(host, UIControlFactory.ControlType.ReceivePayments, CommonUtilities.Mode.New, client);
                 StartTests.Call(screen, "btnSelectAll_Click", null, EventArgs.Empty);
                 Assert.That(Label(screen, "lblTotalAmount"), Is.EqualTo("75.00"));
+                ExpensesTests.Get<DateTimePicker>(screen, "dtPaymentDate").Value = DateTime.Today.AddDays(-1);
                 ExpensesTests.Get<ComboBox>(screen, "cmbPaymentMethod").SelectedValue = 44;
                 StartTests.Call(screen, "btnSaveAndClose_Click", null, EventArgs.Empty);
                 Assert.That(boxes.Shown, Has.Member("The data has been saved."));
             }
-            Assert.That(ExpensesTests.Value("SELECT COUNT(*) FROM JOURNEY WHERE CLIENT_CONTACT_ID = ? AND PAYMENT_DATE IS NOT NULL AND PAYMENT_METHOD_ID = 44 AND PAYMENT_FULLY_PAID = 1", client), Is.EqualTo(2));
+            Assert.That(ExpensesTests.Value("SELECT COUNT(*) FROM JOURNEY WHERE CLIENT_CONTACT_ID = ? AND date(PAYMENT_DATE) = ? AND PAYMENT_METHOD_ID = 44 AND PAYMENT_FULLY_PAID = 1", client, DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd")), Is.EqualTo(2));
         }
     }
 }

@@ -168,11 +168,11 @@ INSERT INTO PAYMENTS (ID, EXPENDITURE_ID, NARRATIVE, PAYMENT_METHOD_ID, PAYMENT_
         }
 
         /// <summary>
-        /// A day of the period as the lists show it: n days before today.
+        /// A day of the period as the lists show it (the date-format setting): n days before today.
         /// </summary>
         internal static string Day(int n)
         {
-            return DateTime.Today.AddDays(-n).ToString("MM/dd/yyyy");
+            return DateTime.Today.AddDays(-n).ToString("dd/MM/yyyy");
         }
 
     }
@@ -221,6 +221,17 @@ INSERT INTO PAYMENTS (ID, EXPENDITURE_ID, NARRATIVE, PAYMENT_METHOD_ID, PAYMENT_
             BaseControl summary = Open(ControlType.IncomeAndExpensesSummary);
             Assert.That(Grid(summary), Is.EqualTo(new[] { "Income|40.00", "Fuel|100.00" }));
 
+            // The weekly summary covers the summary's period; the summary then prints its own totals.
+            Select(summary, 0);
+            Click(summary, "btnYearwisesummary");
+            StartTests.Call(Top(), "OnLoad", EventArgs.Empty);
+            Assert.That(Field<DateTimePicker>(Top(), "dtFrom").Value.Date, Is.EqualTo(DateTime.Today.AddDays(-30)));
+            Assert.That(Grid(Top()), Has.Count.EqualTo(3));
+            Click(Top(), "btnClose");
+            Click(summary, "btnPrint");
+            Assert.That(Grid(Top()), Is.EqualTo(new[] { "Format|Cash", "Total Income|40.00", "Total Expenses|100.00", "Net|-60.00" }));
+            Click(Top(), "btnClose");
+
             Check(summary, "rdSecondFilter");
             Assert.That(Grid(summary), Is.EqualTo(new[] { "Income|110.00", "Fuel|100.00", "Insurance|50.00" }));
             Assert.That(Totals(summary), Is.EqualTo(new[] { "110.00", "150.00", "-40.00" }));
@@ -245,6 +256,9 @@ INSERT INTO PAYMENTS (ID, EXPENDITURE_ID, NARRATIVE, PAYMENT_METHOD_ID, PAYMENT_
             string text = Preview(Top(), out clients);
             Assert.That(clients, Is.EqualTo(new[] { "Smith, John", "Brown, Ann" }));
             Assert.That(text, Does.Contain("prmClientName: Smith, John").And.Contain("prmStartDate: " + DateTime.Now.AddDays(-30).ToString("dd/MM/yyyy")));
+            // INV1 (20.00 fare, 5.00 other charges, paid) after 30.00 left unpaid before the period.
+            DataRowView first = ((DataView)Field<Microsoft.Reporting.WinForms.ReportViewer>(Top(), "reportViewerHandler").LocalReport.DataSources[0].Value)[0];
+            Assert.That(new[] { first["INVOICE_NUMBER"], first["BROUGHT_FORWORD"], first["AMOUNT_DUE"] }, Is.EqualTo(new object[] { "INV1", 30, 30 }));
 
             Click(Top(), "btnClose");
             Assert.That(Top(), Is.InstanceOf<Summaryreport>());

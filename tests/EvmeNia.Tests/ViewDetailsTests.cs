@@ -35,8 +35,8 @@ namespace EvmeNia.Tests
             Check(journeys, "rbNonPaid");
             Assert.That(Totals(journeys)[2], Is.EqualTo("70.00"));
             Check(journeys, "rdSecondFilter");
-            Pick(journeys, "cmbSecondFilter", "Brown, Ann");
-            Assert.That(Totals(journeys)[2], Is.EqualTo("45.00"));
+            Pick(journeys, "cmbSecondFilter", "Smith, John");
+            Assert.That(Totals(journeys)[2], Is.EqualTo("65.00"));
 
             ControlType sentAs = ControlType.None;
             journeys.OnSendInformation += (sender, e) => sentAs = e.FirstParamenter;
@@ -53,8 +53,12 @@ namespace EvmeNia.Tests
                 Select(journeys, 0);
                 Click(journeys, "btnDelete");
             }
-            Assert.That(Count("SELECT COUNT(*) FROM JOURNEY WHERE ID = 3"), Is.EqualTo(0));
-            Assert.That(Totals(journeys)[2], Is.EqualTo("15.00"));
+            // The journey of 20.00 fare and 5.00 other charges goes with its whole total.
+            Assert.That(Count("SELECT COUNT(*) FROM JOURNEY WHERE ID = 1"), Is.EqualTo(0));
+            Assert.That(Totals(journeys)[2], Is.EqualTo("40.00"));
+            Select(journeys, 0);
+            Click(journeys, "btnPrintall");
+            Assert.That(Grid(Top()), Has.Count.EqualTo(2).And.Contains("Total||||||40.00|"));
         }
 
         [Test]
@@ -63,6 +67,9 @@ namespace EvmeNia.Tests
             BaseControl payments = Open(ControlType.ViewPayments);
             Assert.That(Grid(payments), Is.EqualTo(new[] { Day(5) + "  09:30|25.00|Cash|Smith, John", Day(0) + "  16:00|15.00|Credit Card|Brown, Ann" }));
             Assert.That(Totals(payments), Is.EqualTo(new[] { "110.00", "40.00", "70.00" }));
+            Check(payments, "rdSecondFilter");
+            Pick(payments, "cmbSecondFilter", "Smith, John");
+            Assert.That(Totals(payments), Is.EqualTo(new[] { "65.00", "25.00", "40.00" }));
         }
 
         [Test]
