@@ -305,7 +305,7 @@ namespace EvmeNia.CompoundControls
         /// GetDetails list: table 1 is the business name, 2 to 11 are the text values, 12 to 21 are
         /// the show flags, 22 is the logo path and 23 is the logo flag. Each table supplies its
         /// first row's ITEM_VALUE. All text values are filled before any flag. Setting the text
-        /// raises Value_TextChanged, which rewrites every flag from whether its field is empty.
+        /// raises Value_TextChanged, which sets that field's flag from whether it is empty.
         /// Applying the stored flags afterwards lets the saved choices win, so keep this order.
         /// </summary>
         protected override void SetDataBinding(DataTable[] tables)
@@ -798,111 +798,109 @@ namespace EvmeNia.CompoundControls
         #endregion Form Events
 
         /// <summary>
-        /// Shared by every text box, including the hidden txtDBPath and the read-only txtPath. Any
-        /// edit in any field resets every show flag to whether its own field is non-empty. A flag
-        /// the user unchecked is therefore turned back on by the next keystroke anywhere while its
-        /// field has text. Typing in the business name also re-derives all flags.
+        /// Shared by every text box, including the hidden txtDBPath and the read-only txtPath. An
+        /// edit sets only the edited field's show flag: on when it has text, off when emptied.
         /// </summary>
         private void Value_TextChanged(object sender, EventArgs e)
         {
             this.SetModified();
 
-            if (txtAddress1.Text != string.Empty)
+            if (sender == txtAddress1 && txtAddress1.Text != string.Empty)
             {
                 chkAddress1.Checked = true;
             }
-            else
+            else if (sender == txtAddress1)
             {
                 chkAddress1.Checked = false;
             }
 
-            if (txtAddress2.Text != string.Empty)
+            if (sender == txtAddress2 && txtAddress2.Text != string.Empty)
             {
                 chkAddress2.Checked = true;
             }
-            else
+            else if (sender == txtAddress2)
             {
                 chkAddress2.Checked = false;
             }
 
-            if (txtAddress3.Text != string.Empty)
+            if (sender == txtAddress3 && txtAddress3.Text != string.Empty)
             {
                 chkAddress3.Checked = true;
             }
-            else
+            else if (sender == txtAddress3)
             {
                 chkAddress3.Checked = false;
             }
 
-            if (txtAddress4.Text != string.Empty)
+            if (sender == txtAddress4 && txtAddress4.Text != string.Empty)
             {
                 chkAddress4.Checked = true;
             }
-            else
+            else if (sender == txtAddress4)
             {
                 chkAddress4.Checked = false;
             }
 
-            if (txtPostCode.Text != string.Empty)
+            if (sender == txtPostCode && txtPostCode.Text != string.Empty)
             {
                 chkPostCode.Checked = true;
             }
-            else
+            else if (sender == txtPostCode)
             {
                 chkPostCode.Checked = false;
             }
 
-            if (txtMobileNumber.Text != string.Empty)
+            if (sender == txtMobileNumber && txtMobileNumber.Text != string.Empty)
             {
                 chkMobileNumber.Checked = true;
             }
-            else
+            else if (sender == txtMobileNumber)
             {
                 chkMobileNumber.Checked = false;
             }
 
 
-            if (txtTelephone.Text != string.Empty)
+            if (sender == txtTelephone && txtTelephone.Text != string.Empty)
             {
                 chkTelephone.Checked = true;
             }
-            else
+            else if (sender == txtTelephone)
             {
                 chkTelephone.Checked = false;
             }
 
-            if (txtFAX.Text != string.Empty)
+            if (sender == txtFAX && txtFAX.Text != string.Empty)
             {
                 chkFAX.Checked = true;
             }
-            else
+            else if (sender == txtFAX)
             {
                 chkFAX.Checked = false;
             }
 
-            if (txtWebSite.Text != string.Empty)
+            if (sender == txtWebSite && txtWebSite.Text != string.Empty)
             {
                 chkWebSite.Checked = true;
             }
-            else
+            else if (sender == txtWebSite)
             {
                 chkWebSite.Checked = false;
             }
 
-            if (txtEMail.Text != string.Empty)
+            if (sender == txtEMail && txtEMail.Text != string.Empty)
             {
                 chkEMail.Checked = true;
             }
-            else
+            else if (sender == txtEMail)
             {
                 chkEMail.Checked = false;
             }
 
-            if (txtPath.Text != string.Empty)
+            if (sender == txtPath && txtPath.Text != string.Empty)
             {
                 chkLogo.Checked = true;
             }
-            else
+            else if (sender == txtPath)
             {
                 chkLogo.Checked = false;
             }     

@@ -86,8 +86,8 @@ namespace EvmeNia.Tests
 
                 Assert.That(boxes.Shown, Is.EqualTo(new[] { "The data has been saved." }));
                 Assert.That(actions, Is.EqualTo(new[] { UIControlFactory.ActionType.Close }));
-                Assert.That(new[] { "Business Name", "Business Address 1", "Business Address Post Code", "Business E-Mail", "Include Business Address 1", "Include FAX" }.Select(StartTests.Setting),
-                    Is.EqualTo(new[] { "Ace Cars Ltd", "1 Harbour Road", "GY2 2BB", "bookings@acecars.example", "True", "False" }));
+                Assert.That(new[] { "Business Name", "Business Address 1", "Business Address Post Code", "Business E-Mail", "Include Business Address 1" }.Select(StartTests.Setting),
+                    Is.EqualTo(new[] { "Ace Cars Ltd", "1 Harbour Road", "GY2 2BB", "bookings@acecars.example", "True" }));
                 Assert.That(new[] { Setting(other, "BusinessName"), Setting(other, "BusinessPostCode") }, Is.EqualTo(new[] { "Ace Cars Ltd", "GY2 2BB" }));
             }
             using (MessageBoxes boxes = new MessageBoxes())
@@ -98,6 +98,21 @@ namespace EvmeNia.Tests
                 StartTests.Call(details, "btnClose_Click", null, EventArgs.Empty);
                 Assert.That(actions, Is.EqualTo(new[] { UIControlFactory.ActionType.Close }));
                 Assert.That(boxes.Shown, Is.Empty);
+            }
+        }
+
+        [Test]
+        public void BusinessDetailsKeepEachShowTickAsTheUserSetItWhileOtherFieldsAreEdited()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (BusinessDetails details = Open<BusinessDetails>(UIControlFactory.ControlType.BusinessDetails))
+            {
+                Field<TextBox>(details, "txtAddress1").Text = "1 Harbour Road";
+                Field<TextBox>(details, "txtTelephone").Text = "01481 700700";
+                Field<CheckBox>(details, "chkAddress1").Checked = false;
+                Field<TextBox>(details, "txtBusinessName").Text = "Ace Cars Ltd";
+                StartTests.Call(details, "btnSaveAndClose_Click", null, EventArgs.Empty);
+                Assert.That(new[] { "Include Business Address 1", "Include Telephone" }.Select(StartTests.Setting), Is.EqualTo(new[] { "False", "True" }));
             }
         }
 
