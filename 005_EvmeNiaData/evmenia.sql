@@ -243,13 +243,12 @@ INSERT INTO COMMON_ITEMS (ID, NAME, ITEM_TYPE_HEADER_ID, ITEM_VALUE, SYSTEM_SETT
     (51, 'French', 4, 'fr-FR', 1),
     (52, 'German', 4, 'de-DE', 1);
 
--- Date formats: .NET date patterns, shown as they are.
+-- Date formats: .NET date patterns, shown as they are; each separates its parts with '/',
+-- on which Quick Input splits the format to label its days.
 INSERT INTO COMMON_ITEMS (ID, NAME, ITEM_TYPE_HEADER_ID, ITEM_VALUE, SYSTEM_SETTING) VALUES
     (54, 'dd/MM/yyyy', 5, 'dd/MM/yyyy', 1),
     (55, 'MM/dd/yyyy', 5, 'MM/dd/yyyy', 1),
-    (56, 'yyyy/MM/dd', 5, 'yyyy/MM/dd', 1),
-    (57, 'dd-MM-yyyy', 5, 'dd-MM-yyyy', 1),
-    (58, 'dd.MM.yyyy', 5, 'dd.MM.yyyy', 1);
+    (56, 'yyyy/MM/dd', 5, 'yyyy/MM/dd', 1);
 
 -- Expense categories (header 6).
 INSERT INTO COMMON_ITEMS (ID, NAME, ITEM_TYPE_HEADER_ID, ITEM_VALUE, SYSTEM_SETTING) VALUES

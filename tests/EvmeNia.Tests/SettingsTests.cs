@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -113,6 +114,27 @@ namespace EvmeNia.Tests
                 Field<TextBox>(details, "txtBusinessName").Text = "Ace Cars Ltd";
                 StartTests.Call(details, "btnSaveAndClose_Click", null, EventArgs.Empty);
                 Assert.That(new[] { "Include Business Address 1", "Include Telephone" }.Select(StartTests.Setting), Is.EqualTo(new[] { "False", "True" }));
+            }
+        }
+
+        [Test]
+        public void QuickInputOpensWithEachDateFormatApplicationSettingsOffers()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ApplicationSettings settings = Open<ApplicationSettings>(UIControlFactory.ControlType.ApplicationSetting))
+            {
+                foreach (DataRowView format in Field<ComboBox>(settings, "cmbDateFormates").Items)
+                {
+                    Field<ComboBox>(settings, "cmbDateFormates").SelectedItem = format;
+                    StartTests.Call(settings, "btnSaveAndClose_Click", null, EventArgs.Empty);
+                    using (Form host = new Form())
+                    using (QuickInputScreen sheet = TestProgram.Screen<QuickInputScreen>(UIControlFactory.ControlType.QuickInputScreen, CommonUtilities.Mode.New))
+                    {
+                        host.Controls.Add(sheet);
+                        host.Show();
+                        Assert.That(Field<TextBox>(sheet, "txtMondate").Text, Is.Not.Empty, (string)format["ITEM_VALUE"]);
+                    }
+                }
             }
         }
 
