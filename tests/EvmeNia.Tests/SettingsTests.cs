@@ -1,14 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using EvmeNia.Common.CompoundControls;
 using EvmeNia.Common.Utilities;
 using EvmeNia.CompoundControls;
+using EvmeNia.Forms;
 using Mono.Data.Sqlite;
 using NUnit.Framework;
 
@@ -135,6 +139,62 @@ namespace EvmeNia.Tests
                         Assert.That(Field<TextBox>(sheet, "txtMondate").Text, Is.Not.Empty, (string)format["ITEM_VALUE"]);
                     }
                 }
+            }
+        }
+
+        [Test]
+        public void MainWindowPlaysTheStartUpAndClosingSoundsOnlyWhileTheyAreOn()
+        {
+            Assert.That(SoundsFromOpeningToClosing(), Is.Empty);
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ApplicationSettings settings = Open<ApplicationSettings>(UIControlFactory.ControlType.ApplicationSetting))
+            {
+                Field<CheckBox>(settings, "chkStartUpSound").Checked = Field<CheckBox>(settings, "chkClosingSound").Checked = true;
+                StartTests.Call(settings, "btnSaveAndClose_Click", null, EventArgs.Empty);
+            }
+            Assert.That(SoundsFromOpeningToClosing(), Is.EqualTo(new[] { "EVMENIA_PICK_UP", "EVMENIA_ON_EXIT" }));
+        }
+
+        /// <summary>
+        /// The sounds a main window takes from the program's resources to play, from its opening
+        /// to the end of the program.
+        /// </summary>
+        private static List<string> SoundsFromOpeningToClosing()
+        {
+            FieldInfo resources = typeof(StartUp).Assembly.GetType("ObleRia.Properties.Resources").GetField("resourceMan", BindingFlags.NonPublic | BindingFlags.Static);
+            SoundsTaken sounds = new SoundsTaken();
+            object before = resources.GetValue(null);
+            resources.SetValue(null, sounds);
+            try
+            {
+                using (StartUp window = StartTests.MainWindow())
+                {
+                    StartTests.Call(window, "OnStartUpClosing", new CancelEventArgs());
+                }
+            }
+            finally
+            {
+                resources.SetValue(null, before);
+            }
+            return sounds.Names;
+        }
+
+        private class SoundsTaken : ResourceManager
+        {
+            public readonly List<string> Names = new List<string>();
+
+            public SoundsTaken() : base("ObleRia.Properties.Resources", typeof(StartUp).Assembly)
+            {
+            }
+
+            public override object GetObject(string name)
+            {
+                object resource = base.GetObject(name);
+                if (resource is Stream)
+                {
+                    Names.Add(name);
+                }
+                return resource;
             }
         }
 

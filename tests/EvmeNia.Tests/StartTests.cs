@@ -50,7 +50,7 @@ namespace EvmeNia.Tests
             return connection;
         }
 
-        private static StartUp MainWindow()
+        public static StartUp MainWindow()
         {
             return (StartUp)Activator.CreateInstance(typeof(StartUp), true);
         }

@@ -126,6 +126,8 @@ namespace EvmeNia.Forms
             EvmeNia.Common.CompoundControls.BaseControl uiControl = m_ControlFactory.GetControl(EvmeNia.Common.Utilities.UIControlFactory.ControlType.StartUpUI, EvmeNia.Common.Utilities.CommonUtilities.Mode.Read);
             this.ShowControl(uiControl);
             uiControl = null;           
+            if (m_Settings.StartUpSoundIsOn != null && m_Settings.StartUpSoundIsOn == true)
+                m_CommonUtilities.PlayAudio(EvmeNia.Common.Utilities.CommonUtilities.Audibles.WinNotifyStop, false);
         }
 
         #endregion Constructors
@@ -494,6 +496,8 @@ namespace EvmeNia.Forms
         {
             if (m_CommonUtilities != null)
             {
+                if (m_Settings.ClosingSoundIsOn != null && m_Settings.ClosingSoundIsOn == true)
+                    m_CommonUtilities.PlayAudio(EvmeNia.Common.Utilities.CommonUtilities.Audibles.WinNotifyDone, true);
                 m_CommonUtilities.Dispose();
             }
             m_CommonUtilities = null;
