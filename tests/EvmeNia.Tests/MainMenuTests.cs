@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -75,6 +76,37 @@ namespace EvmeNia.Tests
                 menu.OnControlAction += (sender, e) => action = e.FirstParamenter;
                 StartTests.Call(menu, "Exit_Click", Find(menu, "lblExit"), EventArgs.Empty);
                 Assert.That(action, Is.EqualTo(UIControlFactory.ActionType.EvmeNiaExit));
+            }
+        }
+
+        [Test]
+        public void UserGuideAndFeedbackOpenTheHelpPageAndTheFeedbackAddressInTheBrowser()
+        {
+            // The browser stand-in hands each address on to xdg-open; this one notes them.
+            string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "evmenia_menu_browser")).FullName;
+            string opened = Path.Combine(folder, "opened.txt"), path = Environment.GetEnvironmentVariable("PATH");
+            File.WriteAllText(Path.Combine(folder, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + opened + "'\n");
+            Process.Start("chmod", "+x " + Path.Combine(folder, "xdg-open")).WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", folder + ":" + Path.GetFullPath(Path.Combine(TestProgram.BuildFolder, "../../../../../stubs/Browser")) + ":" + path);
+            try
+            {
+                using (NewStartUp menu = Menu())
+                {
+                    StartTests.Call(menu, "lblUserGuide_MouseClick", Find(menu, "lblUserGuide"), new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                    StartTests.Call(menu, "lblfeedback_Click", Find(menu, "lblfeedback"), EventArgs.Empty);
+                }
+                for (int wait = 0; wait < 100 && (!File.Exists(opened) || File.ReadAllLines(opened).Length < 2); wait++)
+                {
+                    System.Threading.Thread.Sleep(50);
+                }
+                string help = TestProgram.ProgramFolder + "/Help/add_journey.htm";
+                Assert.That(File.ReadAllLines(opened), Is.EquivalentTo(new[] { help, "http://www.vendor.example/feedback.aspx" }));
+                Assert.That(File.Exists(help));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+                Directory.Delete(folder, true);
             }
         }
 

@@ -36,6 +36,11 @@ namespace EvmeNia.Tests
             {
                 File.Copy(tips, Path.Combine(ProgramFolder, Path.GetFileName(tips)));
             }
+            foreach (string page in Directory.GetFiles(BuildFolder, "*.htm", SearchOption.AllDirectories))
+            {
+                Directory.CreateDirectory(Path.Combine(ProgramFolder, "Help"));
+                File.Copy(page, Path.Combine(ProgramFolder, "Help", Path.GetFileName(page)));
+            }
             using (MessageBoxes boxes = new MessageBoxes())
             {
                 AppDomain.CurrentDomain.ExecuteAssembly(typeof(EvmeNia.Forms.StartUp).Assembly.Location);
@@ -58,6 +63,10 @@ namespace EvmeNia.Tests
             foreach (string name in m_DataFiles)
             {
                 File.Delete(Path.Combine(ProgramFolder, name));
+            }
+            if (Directory.Exists(Path.Combine(ProgramFolder, "Help")))
+            {
+                Directory.Delete(Path.Combine(ProgramFolder, "Help"), true);
             }
         }
 
