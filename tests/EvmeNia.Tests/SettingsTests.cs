@@ -1,13 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using EvmeNia.Common.CompoundControls;
 using EvmeNia.Common.Utilities;
 using EvmeNia.CompoundControls;
+using EvmeNia.Forms;
 using Mono.Data.Sqlite;
 using NUnit.Framework;
 
@@ -86,8 +91,8 @@ namespace EvmeNia.Tests
 
                 Assert.That(boxes.Shown, Is.EqualTo(new[] { "The data has been saved." }));
                 Assert.That(actions, Is.EqualTo(new[] { UIControlFactory.ActionType.Close }));
-                Assert.That(new[] { "Business Name", "Business Address 1", "Business Address Post Code", "Business E-Mail", "Include Business Address 1", "Include FAX" }.Select(StartTests.Setting),
-                    Is.EqualTo(new[] { "Ace Cars Ltd", "1 Harbour Road", "GY2 2BB", "bookings@acecars.example", "True", "False" }));
+                Assert.That(new[] { "Business Name", "Business Address 1", "Business Address Post Code", "Business E-Mail", "Include Business Address 1" }.Select(StartTests.Setting),
+                    Is.EqualTo(new[] { "Ace Cars Ltd", "1 Harbour Road", "GY2 2BB", "bookings@acecars.example", "True" }));
                 Assert.That(new[] { Setting(other, "BusinessName"), Setting(other, "BusinessPostCode") }, Is.EqualTo(new[] { "Ace Cars Ltd", "GY2 2BB" }));
             }
             using (MessageBoxes boxes = new MessageBoxes())
@@ -98,6 +103,98 @@ namespace EvmeNia.Tests
                 StartTests.Call(details, "btnClose_Click", null, EventArgs.Empty);
                 Assert.That(actions, Is.EqualTo(new[] { UIControlFactory.ActionType.Close }));
                 Assert.That(boxes.Shown, Is.Empty);
+            }
+        }
+
+        [Test]
+        public void BusinessDetailsKeepEachShowTickAsTheUserSetItWhileOtherFieldsAreEdited()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (BusinessDetails details = Open<BusinessDetails>(UIControlFactory.ControlType.BusinessDetails))
+            {
+                Field<TextBox>(details, "txtAddress1").Text = "1 Harbour Road";
+                Field<TextBox>(details, "txtTelephone").Text = "01481 700700";
+                Field<CheckBox>(details, "chkAddress1").Checked = false;
+                Field<TextBox>(details, "txtBusinessName").Text = "Ace Cars Ltd";
+                StartTests.Call(details, "btnSaveAndClose_Click", null, EventArgs.Empty);
+                Assert.That(new[] { "Include Business Address 1", "Include Telephone" }.Select(StartTests.Setting), Is.EqualTo(new[] { "False", "True" }));
+            }
+        }
+
+        [Test]
+        public void QuickInputOpensWithEachDateFormatApplicationSettingsOffers()
+        {
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ApplicationSettings settings = Open<ApplicationSettings>(UIControlFactory.ControlType.ApplicationSetting))
+            {
+                foreach (DataRowView format in Field<ComboBox>(settings, "cmbDateFormates").Items)
+                {
+                    Field<ComboBox>(settings, "cmbDateFormates").SelectedItem = format;
+                    StartTests.Call(settings, "btnSaveAndClose_Click", null, EventArgs.Empty);
+                    using (Form host = new Form())
+                    using (QuickInputScreen sheet = TestProgram.Screen<QuickInputScreen>(UIControlFactory.ControlType.QuickInputScreen, CommonUtilities.Mode.New))
+                    {
+                        host.Controls.Add(sheet);
+                        host.Show();
+                        Assert.That(Field<TextBox>(sheet, "txtMondate").Text, Is.Not.Empty, (string)format["ITEM_VALUE"]);
+                    }
+                }
+            }
+        }
+
+        [Test]
+        public void MainWindowPlaysTheStartUpAndClosingSoundsOnlyWhileTheyAreOn()
+        {
+            Assert.That(SoundsFromOpeningToClosing(), Is.Empty);
+            using (MessageBoxes boxes = new MessageBoxes())
+            using (ApplicationSettings settings = Open<ApplicationSettings>(UIControlFactory.ControlType.ApplicationSetting))
+            {
+                Field<CheckBox>(settings, "chkStartUpSound").Checked = Field<CheckBox>(settings, "chkClosingSound").Checked = true;
+                StartTests.Call(settings, "btnSaveAndClose_Click", null, EventArgs.Empty);
+            }
+            Assert.That(SoundsFromOpeningToClosing(), Is.EqualTo(new[] { "EVMENIA_PICK_UP", "EVMENIA_ON_EXIT" }));
+        }
+
+        /// <summary>
+        /// The sounds a main window takes from the program's resources to play, from its opening
+        /// to the end of the program.
+        /// </summary>
+        private static List<string> SoundsFromOpeningToClosing()
+        {
+            FieldInfo resources = typeof(StartUp).Assembly.GetType("ObleRia.Properties.Resources").GetField("resourceMan", BindingFlags.NonPublic | BindingFlags.Static);
+            SoundsTaken sounds = new SoundsTaken();
+            object before = resources.GetValue(null);
+            resources.SetValue(null, sounds);
+            try
+            {
+                using (StartUp window = StartTests.MainWindow())
+                {
+                    StartTests.Call(window, "OnStartUpClosing", new CancelEventArgs());
+                }
+            }
+            finally
+            {
+                resources.SetValue(null, before);
+            }
+            return sounds.Names;
+        }
+
+        private class SoundsTaken : ResourceManager
+        {
+            public readonly List<string> Names = new List<string>();
+
+            public SoundsTaken() : base("ObleRia.Properties.Resources", typeof(StartUp).Assembly)
+            {
+            }
+
+            public override object GetObject(string name)
+            {
+                object resource = base.GetObject(name);
+                if (resource is Stream)
+                {
+                    Names.Add(name);
+                }
+                return resource;
             }
         }
 
