@@ -602,12 +602,21 @@ namespace EvmeNia.Forms
             cn = new OleDbConnection(cstr.ToString());
             if (cn.State == System.Data.ConnectionState.Closed)
                 cn.Open();
-            OleDbCommand cmd = new OleDbCommand("SELECT ITEM_VALUE FROM COMMON_ITEMS WHERE NAME='Default Language'", cn);
-            OleDbDataReader data = cmd.ExecuteReader();
-            if (data.Read())
+            try
             {
-                Language_Query = data[0].ToString();
+                using (OleDbCommand cmd = new OleDbCommand("SELECT ITEM_VALUE FROM COMMON_ITEMS WHERE NAME='Default Language'", cn))
+                using (OleDbDataReader data = cmd.ExecuteReader())
+                {
+                    if (data.Read())
+                    {
+                        Language_Query = data[0].ToString();
 
+                    }
+                }
+            }
+            finally
+            {
+                cn.Dispose();
             }
 
             return Language_Query;
