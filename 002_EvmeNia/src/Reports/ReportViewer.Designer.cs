@@ -1259,7 +1259,7 @@ namespace EvmeNia.Reports
 				mailmessage.To.Add(new MailAddress(email));
 				mailmessage.Subject = EvmeNiaMonthlyStatement;
 				SmtpClient smtp = new SmtpClient("smtp.statements.example");
-				smtp.Credentials = new System.Net.NetworkCredential("sender@statements.example", "<SMTP_PASSWORD>");
+				smtp.Credentials = new System.Net.NetworkCredential("sender@statements.example", System.Configuration.ConfigurationManager.AppSettings["StatementMailPassword"]);
 				smtp.Send(mailmessage);
 				MessageBox.Show(Reportsentsuccessfully);
 			}
