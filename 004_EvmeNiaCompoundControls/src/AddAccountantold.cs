@@ -792,12 +792,11 @@ namespace EvmeNia.CompoundControls
         }
         public void Fill_Details()
         {
-            string s = "select Name,Address1,Address2,Address3,Address4,Country,PostCode,Mobile_Number,Telephone,FAX,Email,URL,Description,Logo,id from Accountant_Details where Name=@Name";
+            string s = "select Name,Address1,Address2,Address3,Address4,Country,PostCode,Mobile_Number,Telephone,FAX,Email,URL,Description,Logo,id from Accountant_Details where Id=@Id";
             OleDbConnection conn = new OleDbConnection(cstr);
             OleDbCommand cmd = new OleDbCommand(s, conn);
-            // This matches by name, so when names are duplicated only the first matching row is
-            // loaded.
-            cmd.Parameters.Add("@Name", OleDbType.VarChar).Value = cmbAccountant.Text;
+            // This matches on SubmittoAccountant.get_id, the same record the Amend save updates.
+            cmd.Parameters.Add("@Id", OleDbType.VarChar).Value = SubmittoAccountant.get_id;
             if (conn.State == ConnectionState.Closed)
             {
                 conn.Open();
