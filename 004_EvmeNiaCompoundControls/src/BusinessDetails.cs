@@ -1166,7 +1166,7 @@ namespace EvmeNia.CompoundControls
                         imgPicture = System.Drawing.Image.FromStream(fs);
                         fs.Close();
                         pctlogo.Image = imgPicture;
-                        File.Replace(img, strStartUpPath + @"\Logo." + image[len], "test");
+                        File.Copy(img, strStartUpPath + @"\Logo." + image[len], true);
                         txtDBPath.Text = @"\Logo." + image[len];
                     }
                     catch (Exception)
