@@ -7,6 +7,7 @@ using EvmeNia.Common.CompoundControls;
 using Calendar;
 using System.Data.OleDb;
 using System.Data;
+using System.Globalization;
 
 namespace EvmeNia.CompoundControls
 {
@@ -102,8 +103,12 @@ namespace EvmeNia.CompoundControls
 
 
                         // PM hours other than 12 move to the 24-hour clock, so "3:45 PM" becomes
-                        // 15:45 and "12:10 PM" stays 12:10. Any other marker leaves the hour as
-                        // written.
+                        // 15:45 and "12:10 PM" stays 12:10. An AM hour of 12 becomes 0, so
+                        // "12:10 AM" is 00:10. Any other marker leaves the hour as written.
+                        if (hr == 12 && timearray[1].EndsWith(" AM"))
+                        {
+                            hr = 0;
+                        }
                         if (hr != 12)
                         {
                             if (min[1] == "PM")
@@ -117,8 +122,8 @@ namespace EvmeNia.CompoundControls
 
 
                         // Column 2 is the journey date, which the query formats as dd/MM/yyyy.
-                        // Convert.ToDateTime reads it with the current culture.
-                        DateTime fdate = Convert.ToDateTime(dtEmployee.Rows[i][2].ToString());
+                        // It is read with that exact pattern and the current date separator.
+                        DateTime fdate = DateTime.ParseExact(dtEmployee.Rows[i][2].ToString(), "dd/MM/yyyy", CultureInfo.CurrentCulture);
                         DateTime newdate = fdate.AddHours(hr);
 
                         DateTime newdate1 = newdate.AddMinutes(min1);
@@ -132,6 +137,9 @@ namespace EvmeNia.CompoundControls
                         // remarks. They follow the SELECT order, so any change to the query's
                         // column list must keep these positions.
                         appointment.Title = "Driver Name: " + dtEmployee.Rows[i][4].ToString() + "\r\nPassengers: " + dtEmployee.Rows[i][5].ToString() + "\r\nJourney From: " + dtEmployee.Rows[i][6].ToString() + "\r\nJourney To: " + dtEmployee.Rows[i][7].ToString() + "\r\nRemarks: " + dtEmployee.Rows[i][9].ToString(); 
+                        dayView1.NewAppointment -= new NewAppointmentEventHandler(dayView1_NewAppointment);
+                        dayView1.SelectionChanged -= new EventHandler(dayView1_SelectionChanged);
+                        dayView1.ResolveAppointments -= new ResolveAppointmentsEventHandler(dayView1_ResolveAppointments);
                         // Locked entries cannot be dragged or edited in the day view.
                         appointment.Locked = true;
                         appointment.Color = Color.LightBlue;
@@ -154,7 +162,10 @@ namespace EvmeNia.CompoundControls
                     try
                     {
 
-                        DateTime fdate = Convert.ToDateTime(dtEmployee.Rows[i][2].ToString());
+                        DateTime fdate = DateTime.ParseExact(dtEmployee.Rows[i][2].ToString(), "dd/MM/yyyy", CultureInfo.CurrentCulture);
+                        dayView1.NewAppointment -= new NewAppointmentEventHandler(dayView1_NewAppointment);
+                        dayView1.SelectionChanged -= new EventHandler(dayView1_SelectionChanged);
+                        dayView1.ResolveAppointments -= new ResolveAppointmentsEventHandler(dayView1_ResolveAppointments);
                         DateTime newdate = fdate.AddHours(0);
                         DateTime newdate1 = newdate.AddMinutes(0);
 
@@ -294,6 +305,8 @@ namespace EvmeNia.CompoundControls
 
                 for (int i = 0; i < dtEmployee.Rows.Count; i++)
                 {
+                    try
+                    {
                     path = dtEmployee.Rows[i][1].ToString();
                     ext = path.Split(new char[] { ' ' });
 
@@ -306,6 +319,10 @@ namespace EvmeNia.CompoundControls
                         string[] min = (timearray[1].Split(new char[] { ' ' }));
 
 
+                        if (hr == 12 && timearray[1].EndsWith(" AM"))
+                        {
+                            hr = 0;
+                        }
                         if (hr != 12)
                         {
                             if (min[1] == "PM")
@@ -318,10 +335,13 @@ namespace EvmeNia.CompoundControls
                         Double min1 = Convert.ToDouble(min[0]);
 
 
-                        DateTime fdate = Convert.ToDateTime(dtEmployee.Rows[i][2].ToString());
+                        DateTime fdate = DateTime.ParseExact(dtEmployee.Rows[i][2].ToString(), "dd/MM/yyyy", CultureInfo.CurrentCulture);
                         DateTime newdate = fdate.AddHours(hr);
 
                         DateTime newdate1 = newdate.AddMinutes(min1);
+                        dayView1.NewAppointment -= new NewAppointmentEventHandler(dayView1_NewAppointment);
+                        dayView1.SelectionChanged -= new EventHandler(dayView1_SelectionChanged);
+                        dayView1.ResolveAppointments -= new ResolveAppointmentsEventHandler(dayView1_ResolveAppointments);
 
                         Appointment appointment = new Appointment();
                         appointment.StartDate = newdate1;
@@ -338,7 +358,10 @@ namespace EvmeNia.CompoundControls
                     }
                     else //no time
                     {
-                        DateTime fdate = Convert.ToDateTime(dtEmployee.Rows[i][2].ToString());
+                        DateTime fdate = DateTime.ParseExact(dtEmployee.Rows[i][2].ToString(), "dd/MM/yyyy", CultureInfo.CurrentCulture);
+                        dayView1.NewAppointment -= new NewAppointmentEventHandler(dayView1_NewAppointment);
+                        dayView1.SelectionChanged -= new EventHandler(dayView1_SelectionChanged);
+                        dayView1.ResolveAppointments -= new ResolveAppointmentsEventHandler(dayView1_ResolveAppointments);
                         DateTime newdate = fdate.AddHours(0);
                         DateTime newdate1 = newdate.AddMinutes(0);
 
@@ -354,8 +377,13 @@ namespace EvmeNia.CompoundControls
                         dayView1.ResolveAppointments += new ResolveAppointmentsEventHandler(dayView1_ResolveAppointments);
 
                     }
+                    }
+                    catch (Exception ex)
+                    {
+                    }
 
                 }
+                dayView1.StartDate = monthCalendar1.SelectionStart;
             }
             catch(Exception ex)
             {
@@ -377,6 +405,7 @@ namespace EvmeNia.CompoundControls
                     cn.Open();
                 }
 
+                cn.Close();
                 // get_id must run first, because it sets did from the combo text, and did is then
                 // bound as the driver-id parameter.
                 get_id();
@@ -431,6 +460,10 @@ namespace EvmeNia.CompoundControls
                         string[] min = (timearray[1].Split(new char[] { ' ' }));
 
 
+                        if (hr == 12 && timearray[1].EndsWith(" AM"))
+                        {
+                            hr = 0;
+                        }
                         if (hr != 12)
                         {
                             if (min[1] == "PM")
@@ -443,10 +476,13 @@ namespace EvmeNia.CompoundControls
                         Double min1 = Convert.ToDouble(min[0]);
 
 
-                        DateTime fdate = Convert.ToDateTime(dtEmployee.Rows[i][2].ToString());
+                        DateTime fdate = DateTime.ParseExact(dtEmployee.Rows[i][2].ToString(), "dd/MM/yyyy", CultureInfo.CurrentCulture);
                         DateTime newdate = fdate.AddHours(hr);
 
                         DateTime newdate1 = newdate.AddMinutes(min1);
+                        dayView1.NewAppointment -= new NewAppointmentEventHandler(dayView1_NewAppointment);
+                        dayView1.SelectionChanged -= new EventHandler(dayView1_SelectionChanged);
+                        dayView1.ResolveAppointments -= new ResolveAppointmentsEventHandler(dayView1_ResolveAppointments);
 
                         Appointment appointment = new Appointment();
                         appointment.StartDate = newdate1;
@@ -463,7 +499,10 @@ namespace EvmeNia.CompoundControls
                     }
                     else //if time not entered
                     {
-                        DateTime fdate = Convert.ToDateTime(dtEmployee.Rows[i][2].ToString());
+                        DateTime fdate = DateTime.ParseExact(dtEmployee.Rows[i][2].ToString(), "dd/MM/yyyy", CultureInfo.CurrentCulture);
+                        dayView1.NewAppointment -= new NewAppointmentEventHandler(dayView1_NewAppointment);
+                        dayView1.SelectionChanged -= new EventHandler(dayView1_SelectionChanged);
+                        dayView1.ResolveAppointments -= new ResolveAppointmentsEventHandler(dayView1_ResolveAppointments);
                         DateTime newdate = fdate.AddHours(0);
                         DateTime newdate1 = newdate.AddMinutes(0);
 

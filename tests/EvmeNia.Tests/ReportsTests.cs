@@ -288,8 +288,13 @@ INSERT INTO PAYMENTS (ID, EXPENDITURE_ID, NARRATIVE, PAYMENT_METHOD_ID, PAYMENT_
         [Test]
         public void DailyReportShowsTheDaysJourneysPerDriverAndPrintsThem()
         {
+            // A journey at half past midnight is placed at 00:30, not at noon.
+            using (SqliteConnection connection = StartTests.Database())
+            {
+                new SqliteCommand("INSERT INTO JOURNEY (ID, JOURNEY_DATE, JOURNEY_TIME, CLIENT_CONTACT_ID, DRIVER_CONTACT_ID, TOTAL) VALUES (6, '" + DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss") + "', '12:30 AM', 1, 3, 10)", connection).ExecuteNonQuery();
+            }
             BaseControl daily = Open(ControlType.DailyReport);
-            Assert.That(Field<List<Calendar.Appointment>>(daily, "m_Appointments").ConvertAll(a => a.StartDate.TimeOfDay.ToString()), Is.EqualTo(new[] { "16:00:00", "10:00:00" }));
+            Assert.That(Field<List<Calendar.Appointment>>(daily, "m_Appointments").ConvertAll(a => a.StartDate.TimeOfDay.ToString()), Is.EqualTo(new[] { "16:00:00", "10:00:00", "00:30:00" }));
 
             ComboBox drivers = Field<ComboBox>(daily, "cmbselectclient");
             drivers.SelectedIndex = drivers.FindStringExact("Jones, Tom");
