@@ -739,7 +739,8 @@ namespace EvmeNia.CompoundControls
       try
       {
         string startUpPath = this.GetStartUpPath();
-        OleDbConnection oleDbConnection = new OleDbConnection(startUpPath);
+        using (OleDbConnection oleDbConnection = new OleDbConnection(startUpPath))
+        {
         if (oleDbConnection.State == ConnectionState.Closed)
           oleDbConnection.Open();
         // Jet's & joins the contact fields with carriage returns and treats a null field as empty.
@@ -766,6 +767,7 @@ namespace EvmeNia.CompoundControls
               this.lblAddress.Text = str;
             }
           }
+        }
         }
       }
       catch (Exception ex)
@@ -1584,7 +1586,8 @@ namespace EvmeNia.CompoundControls
       try
       {
         string startUpPath = this.GetStartUpPath();
-        OleDbConnection oleDbConnection = new OleDbConnection(startUpPath);
+        using (OleDbConnection oleDbConnection = new OleDbConnection(startUpPath))
+        {
         if (oleDbConnection.State == ConnectionState.Closed)
           oleDbConnection.Open();
         string selectCommandText = "SELECT TOP 20 TRIM(IIf(ISNULL(C.LAST_NAME),'',C.LAST_NAME)+IIf(ISNULL(C.LAST_NAME+C.FIRST_NAME),'',', ')+IIf(ISNULL(C.FIRST_NAME),'',C.FIRST_NAME)+IIf(ISNULL(C.COMPANY_NAME),'',' (')+IIf(ISNULL(C.COMPANY_NAME),'',C.COMPANY_NAME)+IIf(ISNULL(C.COMPANY_NAME),'',')')) AS CLIENT_NAME,(select TRIM(IIf(ISNULL(LAST_NAME),'',LAST_NAME)+IIf(ISNULL(LAST_NAME+FIRST_NAME),'',', ')+IIf(ISNULL(FIRST_NAME),'',FIRST_NAME)+ IIf(ISNULL(COMPANY_NAME),'',' (')+IIf(ISNULL(COMPANY_NAME),'',COMPANY_NAME)+ IIf(ISNULL(COMPANY_NAME),'',')')) from contacts cc where cc.id=j.driver_contact_id) AS DRIVER_NAME, J.PASSENGERS AS PASSENGERS, J.JOURNEY_FROM AS JOURNEY_FROM, J.DESTINATION AS DESTINATION, J.PRICE AS PRICE,J.OCC AS OCC,J.TOTAL AS TOTAL, IIF(J.PAYMENT_DATE IS NOT NULL,'Yes','No') AS PAYMENT_PAID,J.JOURNEY_REMARKS as Remarks FROM JOURNEY AS J, CONTACTS AS C WHERE J.CLIENT_CONTACT_ID=C.ID AND J.MEMORISED_STATUS=1 And J.CLIENT_CONTACT_ID=?";
@@ -1597,6 +1600,7 @@ namespace EvmeNia.CompoundControls
           this.dgvmemorized.Visible = true;
         else
           this.dgvmemorized.Visible = false;
+        }
       }
       catch (Exception ex)
       {
