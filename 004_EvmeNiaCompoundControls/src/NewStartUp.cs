@@ -646,6 +646,9 @@ namespace EvmeNia.CompoundControls
                 Language_Query = dataReader[0].ToString();
 
             }
+            dataReader.Close();
+            command.Dispose();
+            cn.Close();
             return Language_Query;
         }
     }
