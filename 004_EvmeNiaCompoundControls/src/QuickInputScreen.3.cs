@@ -152,6 +152,7 @@ namespace EvmeNia.CompoundControls
             {
                 cstr = null;
                 ds = null;
+                con.Close();
             }
         }
 
@@ -238,7 +239,7 @@ namespace EvmeNia.CompoundControls
             }
             catch (Exception ex)
             {
-
+                throw ex;
             }
             finally
             {
@@ -308,6 +309,7 @@ namespace EvmeNia.CompoundControls
             }
             catch (Exception ex)
             {
+                throw ex;
             }
             finally
             {
@@ -477,7 +479,7 @@ namespace EvmeNia.CompoundControls
             {
                 // The value is converted with the current culture, so the decimal separator
                 // follows the machine settings.
-                price = Convert.ToSingle(txtThurs.Text);
+                price = ParsePrice(txtThurs.Text);
             }
         }
 
@@ -493,7 +495,7 @@ namespace EvmeNia.CompoundControls
             }
             else
             {
-                price = Convert.ToSingle(txtTues.Text);
+                price = ParsePrice(txtTues.Text);
             }
         }
 
@@ -505,7 +507,7 @@ namespace EvmeNia.CompoundControls
             }
             else
             {
-                price = Convert.ToSingle(txtWed.Text);
+                price = ParsePrice(txtWed.Text);
             }
         }
 
@@ -517,7 +519,7 @@ namespace EvmeNia.CompoundControls
             }
             else
             {
-                price = Convert.ToSingle(txtFri.Text);
+                price = ParsePrice(txtFri.Text);
             }
         }
 
@@ -529,7 +531,7 @@ namespace EvmeNia.CompoundControls
             }
             else
             {
-                price = Convert.ToSingle(txtSat.Text);
+                price = ParsePrice(txtSat.Text);
             }
         }
 
@@ -541,7 +543,7 @@ namespace EvmeNia.CompoundControls
             }
             else
             {
-                price = Convert.ToSingle(txtMon.Text);
+                price = ParsePrice(txtMon.Text);
             }
         }
 
@@ -553,8 +555,18 @@ namespace EvmeNia.CompoundControls
             }
             else
             {
-                price = Convert.ToSingle(txtSun.Text);
+                price = ParsePrice(txtSun.Text);
             }
+        }
+
+        private static float ParsePrice(string text)
+        {
+            float value;
+            if (!float.TryParse(text, out value))
+            {
+                value = 0;
+            }
+            return value;
         }
 
         private void txtMon_KeyPress(object sender, KeyPressEventArgs e)

@@ -133,6 +133,10 @@ namespace EvmeNia.Tests
                 Assert.That(boxes.Shown, Is.EqualTo(new[] { "Please enter numeric values only." }));
             }
             Assert.That(key.Handled);
+
+            // A lone decimal point, which the key filter lets through, leaves the day box quietly.
+            Get<TextBox>("txtMon").Text = ".";
+            Assert.DoesNotThrow(() => StartTests.Call(m_Sheet, "txtMon_Validated", null, EventArgs.Empty));
         }
 
         [Test]
