@@ -38,6 +38,8 @@ namespace EvmeNia.CompoundControls
 					{
 						m_TipFlag = dr[0].ToString();
 					}
+					dr.Close();
+					cn.Close();
 					return m_TipFlag;
 				}
 			}
@@ -56,6 +58,7 @@ namespace EvmeNia.CompoundControls
 					OleDbCommand _Commond = new OleDbCommand("UPDATE COMMON_ITEMS SET ITEM_VALUE=? WHERE NAME='TipFlag'", cn);
 					_Commond.Parameters.AddWithValue("@ItemValue", m_TipFlag ?? string.Empty);
 					_Commond.ExecuteNonQuery();
+					cn.Close();
 				}
 			}
 		}
@@ -346,6 +349,8 @@ namespace EvmeNia.CompoundControls
 			{
 				Language_Query = dr[0].ToString();
 			}
+			dr.Close();
+			cn.Close();
 			return Language_Query;
 		}//End Function
 
