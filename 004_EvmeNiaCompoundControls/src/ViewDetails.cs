@@ -915,7 +915,7 @@ namespace EvmeNia.CompoundControls
         }
 
         /// <summary>
-        /// Records a width value in settings for the resized column of the current view.
+        /// Records the new width in settings for the resized column of the current view.
         /// btnClose_Click saves settings.
         /// </summary>
         private void dgDetails_ColumnWidthChanged(object sender, DataGridViewColumnEventArgs e)
@@ -929,109 +929,109 @@ namespace EvmeNia.CompoundControls
                     case UIControlFactory.ControlType.ViewJourney:
                         {
                             if (e.Column.Name.Equals("JourneyDate", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewJourneyDateGridColumnWidth = 135;
+                                settings.ViewJourneyDateGridColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("ClientName", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewJourneyClientNameGridColumnWidth = 161;
+                                settings.ViewJourneyClientNameGridColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("Passengers", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewJourneyPassengersGridColumnWidth = 80;
+                                settings.ViewJourneyPassengersGridColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("From", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewJourneyFromGridColumnWidth = 97;
+                                settings.ViewJourneyFromGridColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("To", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewJourneyToGridColumnWidth = 78;
+                                settings.ViewJourneyToGridColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("Price", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewJourneyPriceGridColumnWidth = 77;
+                                settings.ViewJourneyPriceGridColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("Paid", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewJourneyPaidGridColumnWidth = 40;
+                                settings.ViewJourneyPaidGridColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("OCC", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewJourneyOccGridColumnWidth = 60;
+                                settings.ViewJourneyOccGridColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("TotalPrice", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewJourneyTotalPriceGridColumnWidth = 90;
+                                settings.ViewJourneyTotalPriceGridColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("Remarks", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewJourneyRemarksGridColumnWidth = 202;
+                                settings.ViewJourneyRemarksGridColumnWidth = e.Column.Width;
 
                             break;
                         }
                     case UIControlFactory.ControlType.ViewPayments:
                         {
                             if (e.Column.Name.Equals("JourneyDate", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewPaymentsDateGridColumnWidth = 153;
+                                settings.ViewPaymentsDateGridColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("AmountPaid", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewPaymentsAmountPaidGridColumnWidth = 163;
+                                settings.ViewPaymentsAmountPaidGridColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("PaymentMethod", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewPaymentsPaymentMethodColumnWidth = 221;
+                                settings.ViewPaymentsPaymentMethodColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("ClientName", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewPaymentsClientNameColumnWidth = 402;
+                                settings.ViewPaymentsClientNameColumnWidth = e.Column.Width;
 
                             break;
                         }
                     case UIControlFactory.ControlType.ViewExpenses:
                         {
                             if (e.Column.Name.Equals("BillDate", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewExpensesDateColumnWidth = 150;
+                                settings.ViewExpensesDateColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("AmountPayable", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewExpensesAmountPayableColumnWidth = 150;
+                                settings.ViewExpensesAmountPayableColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("Paid", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewExpensesPaidColumnWidth = 150;
+                                settings.ViewExpensesPaidColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("Narrative", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewExpensesNarrativeColumnWidth = 117;
+                                settings.ViewExpensesNarrativeColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("Category", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewExpensesCategoryColumnWidth = 219;
+                                settings.ViewExpensesCategoryColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("Supplier", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ViewExpensesSupplierColumnWidth = 160;
+                                settings.ViewExpensesSupplierColumnWidth = e.Column.Width;
 
                             break;
                         }
                     case UIControlFactory.ControlType.ClientReport:
                         {
                             if (e.Column.Name.Equals("InvoiceNo", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ClientReportInvoiceNumberColumnWidth = 165;
+                                settings.ClientReportInvoiceNumberColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("InvoiceDate", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ClientReportInvoiceDateColumnWidth = 165;
+                                settings.ClientReportInvoiceDateColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("PaymentDate", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ClientReportPaymentDateColumnWidth = 165;
+                                settings.ClientReportPaymentDateColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("InvoiceAmount", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ClientReportInvoiceAmountColumnWidth = 165;
+                                settings.ClientReportInvoiceAmountColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("Paid", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ClientReportPaidColumnWidth = 165;
+                                settings.ClientReportPaidColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("PaymentMethod", StringComparison.InvariantCultureIgnoreCase))
-                                settings.ClientReportPaymentMethodColumnWidth = 165;
+                                settings.ClientReportPaymentMethodColumnWidth = e.Column.Width;
 
                             break;
                         }
                     case UIControlFactory.ControlType.IncomeAndExpensesList:
                         {
                             if (e.Column.Name.Equals("Date", StringComparison.InvariantCultureIgnoreCase))
-                                settings.IncomeExpensesListDateColumnWidth = 200;
+                                settings.IncomeExpensesListDateColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("Income", StringComparison.InvariantCultureIgnoreCase))
-                                settings.IncomeExpensesListIncomeColumnWidth = 200;
+                                settings.IncomeExpensesListIncomeColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("Expense", StringComparison.InvariantCultureIgnoreCase))
-                                settings.IncomeExpensesListExpenseColumnWidth = 150;
+                                settings.IncomeExpensesListExpenseColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("ClientOrSupplierName", StringComparison.InvariantCultureIgnoreCase))
-                                settings.IncomeExpensesListClientSupplierColumnWidth = 250;
+                                settings.IncomeExpensesListClientSupplierColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("DetailsColumn", StringComparison.InvariantCultureIgnoreCase))
-                                settings.IncomeExpensesListDetailsColumnWidth = 200;
+                                settings.IncomeExpensesListDetailsColumnWidth = e.Column.Width;
 
                             break;
                         }
                     case UIControlFactory.ControlType.IncomeAndExpensesSummary:
                         {
                             if (e.Column.Name.Equals("Category", StringComparison.InvariantCultureIgnoreCase))
-                                settings.IncomeExpensesSummaryCategoryColumnWidth = 500;
+                                settings.IncomeExpensesSummaryCategoryColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("Expenditure", StringComparison.InvariantCultureIgnoreCase))
-                                settings.IncomeExpensesSummaryExpenditureColumnWidth = 500;
+                                settings.IncomeExpensesSummaryExpenditureColumnWidth = e.Column.Width;
 
                             break;
                         }
                     case UIControlFactory.ControlType.PrintMonthlyStatements:
                         {
                             if (e.Column.Name.Equals("ClientName", StringComparison.InvariantCultureIgnoreCase))
-                                settings.PrintMonthlyStatementsClientNameColumnWidth = 414;
+                                settings.PrintMonthlyStatementsClientNameColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("Total", StringComparison.InvariantCultureIgnoreCase))
-                                settings.PrintMonthlyStatementsPriceColumnWidth = 132;
+                                settings.PrintMonthlyStatementsPriceColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("BroughtForward", StringComparison.InvariantCultureIgnoreCase))
-                                settings.PrintMonthlyStatementsBroughtForwordColumnWidth = 281;
+                                settings.PrintMonthlyStatementsBroughtForwordColumnWidth = e.Column.Width;
                             else if (e.Column.Name.Equals("AmountDue", StringComparison.InvariantCultureIgnoreCase))
-                                settings.PrintMonthlyStatementsAmountDueColumnWidth = 197;
+                                settings.PrintMonthlyStatementsAmountDueColumnWidth = e.Column.Width;
 
                             break;
                         }

@@ -70,6 +70,11 @@ namespace EvmeNia.Tests
             Check(payments, "rdSecondFilter");
             Pick(payments, "cmbSecondFilter", "Smith, John");
             Assert.That(Totals(payments), Is.EqualTo(new[] { "65.00", "25.00", "40.00" }));
+
+            // A column the user widens keeps that width once the view is closed.
+            Field<System.Windows.Forms.DataGridView>(payments, "dgDetails").Columns["AmountPaid"].Width = 190;
+            Click(payments, "btnClose");
+            Assert.That(StartTests.Setting("View Payments Amount Paid Width"), Is.EqualTo("190"));
         }
 
         [Test]
