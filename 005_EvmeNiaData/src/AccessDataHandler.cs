@@ -99,7 +99,7 @@ namespace EvmeNia.Data
                         {
                             if (filterIndex > 0)
                             {
-                                strQuery.Append(", ");
+                                strQuery.Append(" AND ");
                             }
 
                             strQuery.Append(dbRequest.Filters[tableIndex][filterIndex]);
@@ -419,6 +419,15 @@ namespace EvmeNia.Data
                     {
                         availableRecordID = null;
                     }
+                    else
+                    {
+                        OleDbCommand deleteCommand = new OleDbCommand("DELETE FROM ID_META_DATA WHERE TABLE_NAME = ? AND AVAILABLE_ID = ?",
+                            (m_DbConnection as OleDbConnection), (Transaction as OleDbTransaction));
+                        deleteCommand.Parameters.AddWithValue("@TableName", strDBTableName);
+                        deleteCommand.Parameters.AddWithValue("@AvailableID", availableRecordID.Value);
+                        deleteCommand.ExecuteNonQuery();
+                        deleteCommand.Dispose();
+                    }
                 }
                 catch (DataException dex)
                 {
@@ -462,7 +471,10 @@ namespace EvmeNia.Data
                         (Transaction as OleDbTransaction));
                     try
                     {
-                        newIdentityValue = GetAvailableRecordID(table.TableName);
+                        if (autoIdentityColumnName != null && autoIdentityColumnName.Length > 0)
+                        {
+                            newIdentityValue = GetAvailableRecordID(table.TableName);
+                        }
                       
                         if (newIdentityValue != null && newIdentityValue.HasValue)
                         {
@@ -493,6 +505,10 @@ namespace EvmeNia.Data
                         throw ex;
                     }
                 }
+                else if (dataRows != null && dataRows.Length > 1)
+                {
+                    adapter.Update(table);
+                }
             }
 
             return dataRows;
@@ -512,7 +528,7 @@ namespace EvmeNia.Data
                 {
                     try
                     {
-                        updatedRows = adapter.Update(table);
+                        updatedRows = adapter.Update(dataRows);
                     }
                     catch (DataException dex)
                     {
@@ -549,7 +565,7 @@ namespace EvmeNia.Data
                     }
                     try
                     {
-                        deletedRows = adapter.Update(table);
+                        deletedRows = adapter.Update(dataRows);
 
                         foreach (int deletedID in deletedIDs)
                         {
