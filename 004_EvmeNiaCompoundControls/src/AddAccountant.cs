@@ -956,7 +956,7 @@ namespace EvmeNia.CompoundControls
               OMailMessage.To.Add(new MailAddress(email));
               OMailMessage.Subject = "EvmeNia Accountant Registration";
               System.Net.Mail.SmtpClient OSmtpClient = new SmtpClient("mail.vendor-site.example");
-              OSmtpClient.Credentials = new NetworkCredential("noreply@vendor-site.example", "<SMTP_PASSWORD>");
+              OSmtpClient.Credentials = new NetworkCredential("noreply@vendor-site.example", System.Configuration.ConfigurationManager.AppSettings["AccountantRegistrationMailPassword"]);
               OSmtpClient.Send(OMailMessage);
           }
           catch (Exception ex)

@@ -207,7 +207,7 @@ namespace EvmeNia.CompoundControls
                 Msg.To.Add(new System.Net.Mail.MailAddress(email));
                 Msg.Subject = Sub;
                 SmtpClient smtpclient = new SmtpClient("mail.evmenia.example");
-                smtpclient.Credentials = new NetworkCredential("noreply@evmenia.example", "<smtp-password>");
+                smtpclient.Credentials = new NetworkCredential("noreply@evmenia.example", System.Configuration.ConfigurationManager.AppSettings["BusinessLeadMailPassword"]);
                 smtpclient.Send(Msg);
                 MessageBox.Show("Mail sent successfully", "EvmeNia");
             }

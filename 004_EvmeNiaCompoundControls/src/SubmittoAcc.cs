@@ -607,7 +607,7 @@ namespace EvmeNia.CompoundControls
 
                 System.Net.Mail.SmtpClient SMTPClient1 = new System.Net.Mail.SmtpClient("mail.mailer.example");
 
-                SMTPClient1.Credentials = new System.Net.NetworkCredential("noreply@mailer.example", "<smtp-password>");
+                SMTPClient1.Credentials = new System.Net.NetworkCredential("noreply@mailer.example", System.Configuration.ConfigurationManager.AppSettings["AccountsReportMailPassword"]);
 
                 SMTPClient1.Send(mailMessage1);
 
