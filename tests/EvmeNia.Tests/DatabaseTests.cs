@@ -125,7 +125,7 @@ namespace EvmeNia.Tests
         [Test]
         public void WeekdayCountsFromSundayAndDateDiffCountsDaysToToday()
         {
-            // QuickInputScreen.4 (invoice mode): a week's takings by day, "2" being Monday.
+            // QuickInputScreen.Display (invoice mode): a week's takings by day, "2" being Monday.
             DataTable days = Fill(string.Format(@"select sum(INCOME),dt,name from(SELECT  cvdate(cdbl(DateValue(j.journey_date))) as dt,weekday(cvdate(cdbl(datevalue(j.journey_date)))) as name, j.TOTAL AS INCOME FROM JOURNEY AS J INNER JOIN CONTACTS AS C ON J.CLIENT_CONTACT_ID = C.ID  WHERE J.JOURNEY_DATE BETWEEN DATEVALUE(FORMAT('{0}','DD/MM/YYYY')) AND DATEVALUE(FORMAT('{1}','DD/MM/YYYY')) and client_contact_id<>" + m_Cabs + ") group by dt,name", "01/03/2021", "08/03/2021"));
             Assert.That(days.Rows.Cast<DataRow>().Select(r => r[2].ToString() + "=" + Convert.ToDouble(r[0].ToString()).ToString("N2")), Is.EqualTo(new[] { "2=12.50", "1=7.50" }));
             Assert.That(days.Rows[1][1], Is.EqualTo(new DateTime(2021, 3, 7)));
@@ -180,7 +180,7 @@ namespace EvmeNia.Tests
         [Test]
         public void BracketedSelectsServeAsTables()
         {
-            // QuickInputScreen.4 (invoice mode): one supplier's expenses by category and weekday.
+            // QuickInputScreen.Display (invoice mode): one supplier's expenses by category and weekday.
             DataTable expenses = Fill(string.Format("select dt,'Detailed Expenses' as category, sum(amount) AS amount1,weekday(dt) AS date1 from (SELECT  cvdate(cdbl(DateValue(E.EXPENDITURE_DATE))) AS dt, IIF(ISNULL(E.AMOUND_PAYBLE), 0, E.AMOUND_PAYBLE)  AS amount,(select item_value from common_items where item_type_header_id=6 and id=E.expenditure_category_id) as category FROM ((EXPENDITURE AS E LEFT JOIN PAYMENTS AS P ON P.EXPENDITURE_ID = E.ID) INNER JOIN CONTACTS AS C ON E.SUPPLIER_CONTACT_ID = C.ID)  INNER JOIN COMMON_ITEMS AS I ON E.EXPENDITURE_CATEGORY_ID = I.ID  WHERE SUPPLIER_CONTACT_ID<>" + m_Supplier + " and E.EXPENDITURE_DATE BETWEEN DATEVALUE(FORMAT('{0}','DD/MM/YYYY')) AND DATEVALUE(FORMAT('{1}','DD/MM/YYYY'))) as a GROUP BY dt UNION ALL SELECT dt, category, sum(amount) AS amount1, weekday(dt) AS date1 FROM [select CVDATE(CDBL(datevalue(expenditure_date))) as dt,(select item_value from common_items where item_type_header_id=6 and id=expenditure.expenditure_category_id) as category,amound_payble as amount from expenditure as expenditure where expenditure_date between  DATEVALUE(FORMAT('{0}','DD/MM/YYYY')) AND DATEVALUE(FORMAT('{1}','DD/MM/YYYY')) and SUPPLIER_CONTACT_ID=" + m_Supplier + "]. AS a GROUP BY dt, category", "01/03/2021", "15/03/2021"));
 
             Assert.That(expenses.Rows.Cast<DataRow>().Select(r => string.Format("{0:yyyy-MM-dd} {1} {2} {3}", r["dt"], r["category"], r["amount1"], r["date1"])), Is.EqualTo(new[] { "2021-03-02 Fuel 40 3", "2021-03-10 Insurance 100 4" }));
@@ -200,7 +200,7 @@ namespace EvmeNia.Tests
         [Test]
         public void ParametersBindByPositionWhateverTheirNames()
         {
-            // QuickInputScreen.2.InsertExpClientContactDetails: the last placeholder is @inative,
+            // QuickInputScreen.Lookups InsertExpClientContactDetails: the last placeholder is @inative,
             // its parameter @inactive.
             using (OleDbConnection con = new OleDbConnection(ConnectionString))
             {
