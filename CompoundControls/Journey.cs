@@ -271,9 +271,9 @@ namespace EvmeNia.CompoundControls
           DataRow row = this.m_Tables[1].NewRow();
           // The typed text fills both the NAME and the PAYEMNT_METHOD columns of the new
           // payment-method row.
-          row["NAME"] = (object) (string) (row["PAYEMNT_METHOD"] = (object) this.cmbPaymentMode.Text);
-          row["PARENT_ID"] = (object) this.PaymentMethodID;
-          row["MODIFIABLE"] = (object) false;
+          row["NAME"] = row["PAYEMNT_METHOD"] = this.cmbPaymentMode.Text;
+          row["PARENT_ID"] = this.PaymentMethodID;
+          row["MODIFIABLE"] = false;
           this.m_Tables[1].Rows.Add(row);
         }
         else
@@ -382,7 +382,7 @@ namespace EvmeNia.CompoundControls
       this.cmbDriver.SelectedIndex = -1;
       this.cmbInvoiceTo.SelectedIndex = -1;
       if (tables.Length > 1)
-        this.cmbPaymentMode.DataSource = (object) tables[1];
+        this.cmbPaymentMode.DataSource = tables[1];
       this.cmbPaymentMode.SelectedIndex = -1;
       if (tables.Length > 3 && tables[3].Rows.Count > 0)
       {
@@ -426,9 +426,9 @@ namespace EvmeNia.CompoundControls
         if (tables[3].Rows[0]["JOURNEY_REMARKS"] != DBNull.Value)
           this.txtRemarks.Text = Convert.ToString(tables[3].Rows[0]["JOURNEY_REMARKS"]);
         if (tables[3].Rows[0]["OCC"] != DBNull.Value)
-          this.txtOcc.Text = string.Format("{0:N2}", (object) Convert.ToSingle(tables[3].Rows[0]["OCC"]));
+          this.txtOcc.Text = string.Format("{0:N2}", Convert.ToSingle(tables[3].Rows[0]["OCC"]));
         if (tables[3].Rows[0]["PRICE"] != DBNull.Value)
-          this.cmbPrice.Text = string.Format("{0:N2}", (object) Convert.ToSingle(tables[3].Rows[0]["PRICE"]));
+          this.cmbPrice.Text = string.Format("{0:N2}", Convert.ToSingle(tables[3].Rows[0]["PRICE"]));
         else
           this.cmbPrice.Text = string.Empty;
         if (tables[3].Rows[0]["TOTAL"] != DBNull.Value)
@@ -702,9 +702,9 @@ namespace EvmeNia.CompoundControls
       // they are unbound.
       if (this.cmbSelectClient.SelectedIndex == -1)
       {
-        this.cmbFrom.DataSource = (object) null;
-        this.cmbTo.DataSource = (object) null;
-        this.cmbPassengers.DataSource = (object) null;
+        this.cmbFrom.DataSource = null;
+        this.cmbTo.DataSource = null;
+        this.cmbPassengers.DataSource = null;
         return;
       }
       if (this.cmbSelectClient.SelectedIndex > -1)
@@ -718,7 +718,7 @@ namespace EvmeNia.CompoundControls
       }
       // Picking a client makes that client the default invoice-to contact. The exception is a list
       // holding only the literal "Add new Client" entry.
-      if (this.cmbSelectClient.Items.Count > 0 && sender.Equals((object) this.cmbSelectClient) && (this.cmbSelectClient.SelectedIndex > -1 && (this.cmbSelectClient.Items.Count != 1 || !(this.cmbSelectClient.Items[0].ToString() == "Add new Client"))))
+      if (this.cmbSelectClient.Items.Count > 0 && sender.Equals(this.cmbSelectClient) && (this.cmbSelectClient.SelectedIndex > -1 && (this.cmbSelectClient.Items.Count != 1 || !(this.cmbSelectClient.Items[0].ToString() == "Add new Client"))))
         this.cmbInvoiceTo.SelectedValue = this.cmbSelectClient.SelectedValue;
       this.cmbFrom.SelectedIndex = -1;
       this.SetModified();
@@ -748,7 +748,7 @@ namespace EvmeNia.CompoundControls
         string selectCommandText = "SELECT CONTACTS.COMPANY_NAME& chr(13) & CONTACTS.ADDRESS_1& chr(13) &  CONTACTS.ADDRESS_2&  chr(13) & CONTACTS.ADDRESS_3&  chr(13) & CONTACTS.ADDRESS_4& chr(13)  &  CONTACTS.POST_CODE& chr(13) &  CONTACTS.TELEPHONE& chr(13)  &  CONTACTS.MOBILE_NUMBER& chr(13)  &  CONTACTS.FAX&  chr(13) &  CONTACTS.E_MAIL FROM CONTACTS INNER JOIN JOURNEY ON  (CONTACTS.ID = JOURNEY.CLIENT_CONTACT_ID)  WHERE JOURNEY.CLIENT_CONTACT_ID=?";
         DataSet dataSet = new DataSet("JOURNEY");
         OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(selectCommandText, oleDbConnection);
-        oleDbDataAdapter.SelectCommand.Parameters.AddWithValue("@CLIENT_CONTACT_ID", (object) Convert.ToInt32(this.cmbSelectClient.SelectedValue.ToString()));
+        oleDbDataAdapter.SelectCommand.Parameters.AddWithValue("@CLIENT_CONTACT_ID", Convert.ToInt32(this.cmbSelectClient.SelectedValue.ToString()));
         oleDbDataAdapter.Fill(dataSet, "JOURNEY");
         if (dataSet.Tables["journey"].Rows.Count > 0)
         {
@@ -869,8 +869,8 @@ namespace EvmeNia.CompoundControls
       if (this.cmbPrice.Text.Trim().Length <= 0)
         return;
       float single = Convert.ToSingle(this.cmbPrice.Text);
-      this.cmbPrice.Text = string.Format("{0:N2}", (object) single);
-      this.txtTotal.Text = string.Format("{0:N2}", (object) single);
+      this.cmbPrice.Text = string.Format("{0:N2}", single);
+      this.txtTotal.Text = string.Format("{0:N2}", single);
     }
 
     private void Journey_OnBeforeSave(object sender, CancelEventArgs e)
@@ -896,72 +896,72 @@ namespace EvmeNia.CompoundControls
       }
       else
         row = table.Rows[0];
-      row["JOURNEY_DATE"] = (object) this.dtJourneyDate.Value;
-      row["JOURNEY_TIME_SPECIFIED"] = (object) this.chkSpecifyTime.Checked;
+      row["JOURNEY_DATE"] = this.dtJourneyDate.Value;
+      row["JOURNEY_TIME_SPECIFIED"] = this.chkSpecifyTime.Checked;
       if (this.chkSpecifyTime.Checked)
-        row["JOURNEY_TIME"] = (object) string.Format("{0}:{1} {2}", (object) this.cmbTimeHours.Text, (object) this.cmbTimeMinutes.Text, (object) this.cmbTimeAMOrPM.Text);
+        row["JOURNEY_TIME"] = string.Format("{0}:{1} {2}", this.cmbTimeHours.Text, this.cmbTimeMinutes.Text, this.cmbTimeAMOrPM.Text);
       else
-        row["JOURNEY_TIME"] = (object) DBNull.Value;
+        row["JOURNEY_TIME"] = DBNull.Value;
       // The second assignment replaces the boolean with 1 or 0. The memorised-journey grid query
       // filters on MEMORISED_STATUS=1.
-      row["MEMORISED_STATUS"] = (object) this.chkmemorized.Checked;
-      row["MEMORISED_STATUS"] = this.chkmemorized.Checked ? (object) 1 : (object) 0;
+      row["MEMORISED_STATUS"] = this.chkmemorized.Checked;
+      row["MEMORISED_STATUS"] = this.chkmemorized.Checked ? 1 : 0;
       // As above, the stored value ends up as 1 or 0.
-      row["REMARKS_STATUS"] = (object) this.chkaddreport.Checked;
-      row["REMARKS_STATUS"] = this.chkaddreport.Checked ? (object) 1 : (object) 0;
-      row["JOURNEY_REMARKS"] = (object) this.txtRemarks.Text;
+      row["REMARKS_STATUS"] = this.chkaddreport.Checked;
+      row["REMARKS_STATUS"] = this.chkaddreport.Checked ? 1 : 0;
+      row["JOURNEY_REMARKS"] = this.txtRemarks.Text;
       if (this.txtOcc.Text != string.Empty)
-        row["OCC"] = (object) this.txtOcc.Text;
+        row["OCC"] = this.txtOcc.Text;
       else
-        row["OCC"] = (object) "0";
+        row["OCC"] = "0";
       if (this.cmbPaymentterms.Text != string.Empty)
       {
-        row["PAYMENT_TERMS"] = (object) this.cmbPaymentterms.Text;
+        row["PAYMENT_TERMS"] = this.cmbPaymentterms.Text;
       }
       else
       {
-        row["PAYMENT_TERMS"] = (object) 0;
+        row["PAYMENT_TERMS"] = 0;
         this.cmbPaymentterms.Text = Convert.ToString(0);
       }
       // The payment due date is the journey date plus the payment terms in days. For example, a
       // journey on 10 March with terms of 30 gives 9 April. A blank terms box was set to "0" just
       // above, so this conversion always has digits to read.
-      row["PAYMENT_TERMS_DATE"] = (object) this.dtJourneyDate.Value.AddDays((double) Convert.ToInt32(this.cmbPaymentterms.Text));
+      row["PAYMENT_TERMS_DATE"] = this.dtJourneyDate.Value.AddDays((double) Convert.ToInt32(this.cmbPaymentterms.Text));
       if (this.txtTotal.Text.Trim().Length > 0)
-        row["TOTAL"] = (object) Convert.ToDouble(this.txtTotal.Text);
+        row["TOTAL"] = Convert.ToDouble(this.txtTotal.Text);
       else
-        row["TOTAL"] = (object) DBNull.Value;
+        row["TOTAL"] = DBNull.Value;
       row["CLIENT_CONTACT_ID"] = this.cmbSelectClient.SelectedValue;
       row["DRIVER_CONTACT_ID"] = this.cmbDriver.SelectedValue;
       if (this.cmbPassengers.Text.Trim().Length > 0)
-        row["PASSENGERS"] = (object) this.cmbPassengers.Text;
+        row["PASSENGERS"] = this.cmbPassengers.Text;
       else
-        row["PASSENGERS"] = (object) DBNull.Value;
+        row["PASSENGERS"] = DBNull.Value;
       if (this.cmbFrom.Text.Trim().Length > 0)
-        row["JOURNEY_FROM"] = (object) this.cmbFrom.Text;
+        row["JOURNEY_FROM"] = this.cmbFrom.Text;
       else
-        row["JOURNEY_FROM"] = (object) DBNull.Value;
+        row["JOURNEY_FROM"] = DBNull.Value;
       if (this.cmbTo.Text.Trim().Length > 0)
-        row["DESTINATION"] = (object) this.cmbTo.Text;
+        row["DESTINATION"] = this.cmbTo.Text;
       else
-        row["DESTINATION"] = (object) DBNull.Value;
+        row["DESTINATION"] = DBNull.Value;
       if (this.cmbPrice.Text.Trim().Length > 0)
-        row["PRICE"] = (object) Convert.ToSingle(this.cmbPrice.Text);
+        row["PRICE"] = Convert.ToSingle(this.cmbPrice.Text);
       else
-        row["PRICE"] = (object) DBNull.Value;
+        row["PRICE"] = DBNull.Value;
       // PAYMENT_FULLY_PAID and PAYMENT_DATE follow the paid checkbox. The payment method ID is
       // cleared here and is set by the payment dependence logic.
-      row["PAYMENT_FULLY_PAID"] = (object) false;
-      row["PAYMENT_METHOD_ID"] = (object) DBNull.Value;
+      row["PAYMENT_FULLY_PAID"] = false;
+      row["PAYMENT_METHOD_ID"] = DBNull.Value;
       if (this.chkInvoicePaid.Checked)
       {
-        row["PAYMENT_DATE"] = (object) this.dtPaymentDate.Value;
-        row["PAYMENT_FULLY_PAID"] = (object) true;
+        row["PAYMENT_DATE"] = this.dtPaymentDate.Value;
+        row["PAYMENT_FULLY_PAID"] = true;
       }
       else
       {
-        row["PAYMENT_DATE"] = (object) DBNull.Value;
-        row["PAYMENT_FULLY_PAID"] = (object) false;
+        row["PAYMENT_DATE"] = DBNull.Value;
+        row["PAYMENT_FULLY_PAID"] = false;
       }
       row["INVOICE_TO_CONTACT_ID"] = this.cmbInvoiceTo.SelectedValue;
       // An invoice number is issued only for a new journey whose row has none yet. It is the
@@ -972,8 +972,8 @@ namespace EvmeNia.CompoundControls
       if (this.InformationMode == CommonUtilities.Mode.New && row["INVOICE_NUMBER"] == DBNull.Value)
       {
         long num = Convert.ToInt64(this.m_Tables[2].Rows[0]["CURRENT_SEQUENCE"]);
-        row["INVOICE_NUMBER"] = (object) string.Format("{0}{1}", (object) this.InvoicePrefix, (object) num);
-        this.m_Tables[2].Rows[0]["CURRENT_SEQUENCE"] = (object) ++num;
+        row["INVOICE_NUMBER"] = string.Format("{0}{1}", this.InvoicePrefix, num);
+        this.m_Tables[2].Rows[0]["CURRENT_SEQUENCE"] = ++num;
       }
     }
 
@@ -1089,7 +1089,7 @@ namespace EvmeNia.CompoundControls
     {
       string str = controlCaption + this.journey;
       // Tag holds the caption, for example the Add text followed by the journey text.
-      this.Tag = (object) str;
+      this.Tag = str;
     }
 
     private void FillClientsList()
@@ -1119,7 +1119,7 @@ namespace EvmeNia.CompoundControls
         DataTable[] details = this.GetDetails(dataRequest);
         if (details != null && details.Length > 0 && details[1].Rows.Count > 0)
         {
-          this.cmbSelectClient.DataSource = (object) details[1];
+          this.cmbSelectClient.DataSource = details[1];
           this.cmbSelectClient.SelectedIndex = -1;
           this.GetPaymentTerms();
           if (this.cmbSelectClient.SelectedIndex == -1)
@@ -1129,8 +1129,8 @@ namespace EvmeNia.CompoundControls
         {
           // With no active clients, a single placeholder entry is shown instead. Validation
           // refuses that entry.
-          this.cmbSelectClient.DataSource = (object) null;
-          this.cmbSelectClient.Items.Add((object) this.addnewclient);
+          this.cmbSelectClient.DataSource = null;
+          this.cmbSelectClient.Items.Add(this.addnewclient);
           this.cmbSelectClient.SelectedIndex = 0;
         }
         details = (DataTable[]) null;
@@ -1166,15 +1166,15 @@ namespace EvmeNia.CompoundControls
         DataTable[] details = this.GetDetails(dataRequest);
         if (details != null && details.Length > 0 && details[1].Rows.Count > 0)
         {
-          this.cmbDriver.DataSource = (object) details[1];
+          this.cmbDriver.DataSource = details[1];
           this.cmbDriver.SelectedIndex = -1;
         }
         else
         {
           // With no active drivers, a single placeholder entry is shown instead. Validation
           // refuses that entry.
-          this.cmbDriver.DataSource = (object) null;
-          this.cmbDriver.Items.Add((object) this.addnewdriver);
+          this.cmbDriver.DataSource = null;
+          this.cmbDriver.Items.Add(this.addnewdriver);
           this.cmbDriver.SelectedIndex = 0;
         }
         details = (DataTable[]) null;
@@ -1213,15 +1213,15 @@ namespace EvmeNia.CompoundControls
         DataTable[] details = this.GetDetails(dataRequest);
         if (details != null && details.Length > 0 && details[1].Rows.Count > 0)
         {
-          this.cmbInvoiceTo.DataSource = (object) details[1];
+          this.cmbInvoiceTo.DataSource = details[1];
           this.cmbInvoiceTo.SelectedIndex = -1;
         }
         else
         {
           // With no contacts, a single placeholder entry is shown instead. Validation refuses that
           // entry.
-          this.cmbInvoiceTo.DataSource = (object) null;
-          this.cmbInvoiceTo.Items.Add((object) this.addnewcontact);
+          this.cmbInvoiceTo.DataSource = null;
+          this.cmbInvoiceTo.Items.Add(this.addnewcontact);
           this.cmbInvoiceTo.SelectedIndex = 0;
         }
         details = (DataTable[]) null;
@@ -1243,18 +1243,18 @@ namespace EvmeNia.CompoundControls
         new string[1]{ "DISTINCT PASSENGERS AS PASSENGERS" }
       }, (string[][]) null, new string[1][]
       {
-        new string[1]{ string.Format("CLIENT_CONTACT_ID = {0} ", (object) intClientID) }
+        new string[1]{ string.Format("CLIENT_CONTACT_ID = {0} ", intClientID) }
       }, new string[1][]{ new string[1]{ "1" } }, false);
       try
       {
         DataTable[] details = this.GetDetails(dataRequest);
-        this.cmbPassengers.DataSource = (object) null;
+        this.cmbPassengers.DataSource = null;
         if (details != null && details.Length > 1)
         {
           // The selection handler is detached while binding, so setting DataSource does not run
           // the cascade early.
           this.cmbPassengers.SelectedIndexChanged -= new EventHandler(this.Passengers_SelectionChanged);
-          this.cmbPassengers.DataSource = (object) details[1];
+          this.cmbPassengers.DataSource = details[1];
           this.cmbPassengers.DisplayMember = this.cmbPassengers.ValueMember = "PASSENGERS";
           this.cmbPassengers.SelectedIndexChanged += new EventHandler(this.Passengers_SelectionChanged);
         }
@@ -1284,7 +1284,7 @@ namespace EvmeNia.CompoundControls
         }
       }, (string[][]) null, new string[1][]
       {
-        new string[1]{ string.Format("CLIENT_CONTACT_ID = {0}", (object) intClientID) }
+        new string[1]{ string.Format("CLIENT_CONTACT_ID = {0}", intClientID) }
       }, new string[1][]{ new string[1]{ "1" } }, false);
       try
       {
@@ -1294,23 +1294,23 @@ namespace EvmeNia.CompoundControls
         if (details[1].Rows.Count < 1)
         {
           DataRow homeRow = details[1].NewRow();
-          homeRow[0] = (object) this.home;
+          homeRow[0] = this.home;
           details[1].Rows.Add(homeRow);
           DataRow officeRow = details[1].NewRow();
-          officeRow[0] = (object) this.office;
+          officeRow[0] = this.office;
           details[1].Rows.Add(officeRow);
           DataRow workRow = details[1].NewRow();
-          workRow[0] = (object) this.work;
+          workRow[0] = this.work;
           details[1].Rows.Add(workRow);
           DataRow airportRow = details[1].NewRow();
-          airportRow[0] = (object) this.airport;
+          airportRow[0] = this.airport;
           details[1].Rows.Add(airportRow);
         }
-        this.cmbFrom.DataSource = (object) null;
+        this.cmbFrom.DataSource = null;
         if (details != null && details.Length > 1)
         {
           this.cmbFrom.SelectedIndexChanged -= new EventHandler(this.From_SelectionChanged);
-          this.cmbFrom.DataSource = (object) details[1];
+          this.cmbFrom.DataSource = details[1];
           this.cmbFrom.DisplayMember = this.cmbFrom.ValueMember = "DEPARTURE";
           this.cmbFrom.SelectedIndexChanged += new EventHandler(this.From_SelectionChanged);
         }
@@ -1322,7 +1322,7 @@ namespace EvmeNia.CompoundControls
           dataRequest.Dispose();
       }
       // A new departure list makes any destination and price choices stale.
-      this.cmbTo.DataSource = this.cmbPrice.DataSource = (object) null;
+      this.cmbTo.DataSource = this.cmbPrice.DataSource = null;
       this.cmbFrom.SelectedIndex = this.cmbTo.SelectedIndex = this.cmbPrice.SelectedIndex = -1;
     }
 
@@ -1342,7 +1342,7 @@ namespace EvmeNia.CompoundControls
         }
       }, (string[][]) null, new string[1][]
       {
-        new string[1]{ string.Format("CLIENT_CONTACT_ID = {0}", (object) intClientID) }
+        new string[1]{ string.Format("CLIENT_CONTACT_ID = {0}", intClientID) }
       }, new string[1][]{ new string[1]{ "1" } }, false);
       try
       {
@@ -1350,23 +1350,23 @@ namespace EvmeNia.CompoundControls
         if (details[1].Rows.Count < 1)
         {
           DataRow homeRow = details[1].NewRow();
-          homeRow[0] = (object) this.home;
+          homeRow[0] = this.home;
           details[1].Rows.Add(homeRow);
           DataRow officeRow = details[1].NewRow();
-          officeRow[0] = (object) this.office;
+          officeRow[0] = this.office;
           details[1].Rows.Add(officeRow);
           DataRow workRow = details[1].NewRow();
-          workRow[0] = (object) this.work;
+          workRow[0] = this.work;
           details[1].Rows.Add(workRow);
           DataRow airportRow = details[1].NewRow();
-          airportRow[0] = (object) this.airport;
+          airportRow[0] = this.airport;
           details[1].Rows.Add(airportRow);
         }
-        this.cmbTo.DataSource = (object) null;
+        this.cmbTo.DataSource = null;
         if (details != null && details.Length > 1)
         {
           this.cmbTo.SelectedIndexChanged -= new EventHandler(this.To_SelectionChanged);
-          this.cmbTo.DataSource = (object) details[1];
+          this.cmbTo.DataSource = details[1];
           this.cmbTo.DisplayMember = this.cmbTo.ValueMember = "ARRIVAL";
           this.cmbTo.SelectedIndexChanged += new EventHandler(this.To_SelectionChanged);
         }
@@ -1378,7 +1378,7 @@ namespace EvmeNia.CompoundControls
           dataRequest.Dispose();
       }
       // A new destination list makes any price choice stale.
-      this.cmbPrice.DataSource = (object) null;
+      this.cmbPrice.DataSource = null;
       this.cmbTo.SelectedIndex = this.cmbPrice.SelectedIndex = -1;
     }
 
@@ -1405,17 +1405,17 @@ namespace EvmeNia.CompoundControls
       {
         new string[1]
         {
-          string.Format("CLIENT_CONTACT_ID = {0} AND DRIVER_CONTACT_ID = {1} AND PASSENGERS = '{2}' AND JOURNEY_FROM = '{3}' AND DESTINATION = '{4}'", (object) intClientID, (object) intDriverID, (object) strPassengers.Replace("'", "''").Replace("\"", "\"\""), (object) strFrom.Replace("'", "''").Replace("\"", "\"\""), (object) strTo.Replace("'", "''").Replace("\"", "\"\""))
+          string.Format("CLIENT_CONTACT_ID = {0} AND DRIVER_CONTACT_ID = {1} AND PASSENGERS = '{2}' AND JOURNEY_FROM = '{3}' AND DESTINATION = '{4}'", intClientID, intDriverID, strPassengers.Replace("'", "''").Replace("\"", "\"\""), strFrom.Replace("'", "''").Replace("\"", "\"\""), strTo.Replace("'", "''").Replace("\"", "\"\""))
         }
       }, new string[1][]{ new string[1]{ "1" } }, false);
       try
       {
         DataTable[] details = this.GetDetails(dataRequest);
-        this.cmbPrice.DataSource = (object) null;
+        this.cmbPrice.DataSource = null;
         if (details != null && details.Length > 1)
         {
           this.cmbPrice.SelectedIndexChanged -= new EventHandler(this.Price_SelectionChanged);
-          this.cmbPrice.DataSource = (object) details[1];
+          this.cmbPrice.DataSource = details[1];
           this.cmbPrice.DisplayMember = this.cmbPrice.ValueMember = "PRICE";
           this.cmbPrice.SelectedIndexChanged += new EventHandler(this.Price_SelectionChanged);
         }
@@ -1464,11 +1464,11 @@ namespace EvmeNia.CompoundControls
         },
         new string[1]
         {
-          string.Format("ID = {0}", (object) Convert.ToInt32((object) BaseControl.SequenceNumberType.Invoice))
+          string.Format("ID = {0}", Convert.ToInt32(BaseControl.SequenceNumberType.Invoice))
         },
         new string[1]
         {
-          intJourneyID.HasValue ? string.Format("ID = {0}", (object) intJourneyID) : "JOURNEY_DATE IS NULL"
+          intJourneyID.HasValue ? string.Format("ID = {0}", intJourneyID) : "JOURNEY_DATE IS NULL"
         }
       }, new string[3][]{ new string[1]{ "3" }, null, null }, false);
       try
@@ -1504,7 +1504,7 @@ namespace EvmeNia.CompoundControls
     {
       this.dgvmemorized.Visible = false;
       string startUpPath1 = Journey.GetStartUpPath1();
-      this.EvmeNiaHelpProvider.HelpNamespace = string.Format("{0}\\Help\\add_journey.htm", (object) startUpPath1);
+      this.EvmeNiaHelpProvider.HelpNamespace = string.Format("{0}\\Help\\add_journey.htm", startUpPath1);
       new DisableActivatebutton().meth1(this.lblTrialDuration, this.linkLabelBuy);
       this.FillClientsList();
       this.ClearFields();
@@ -1593,9 +1593,9 @@ namespace EvmeNia.CompoundControls
         string selectCommandText = "SELECT TOP 20 TRIM(IIf(ISNULL(C.LAST_NAME),'',C.LAST_NAME)+IIf(ISNULL(C.LAST_NAME+C.FIRST_NAME),'',', ')+IIf(ISNULL(C.FIRST_NAME),'',C.FIRST_NAME)+IIf(ISNULL(C.COMPANY_NAME),'',' (')+IIf(ISNULL(C.COMPANY_NAME),'',C.COMPANY_NAME)+IIf(ISNULL(C.COMPANY_NAME),'',')')) AS CLIENT_NAME,(select TRIM(IIf(ISNULL(LAST_NAME),'',LAST_NAME)+IIf(ISNULL(LAST_NAME+FIRST_NAME),'',', ')+IIf(ISNULL(FIRST_NAME),'',FIRST_NAME)+ IIf(ISNULL(COMPANY_NAME),'',' (')+IIf(ISNULL(COMPANY_NAME),'',COMPANY_NAME)+ IIf(ISNULL(COMPANY_NAME),'',')')) from contacts cc where cc.id=j.driver_contact_id) AS DRIVER_NAME, J.PASSENGERS AS PASSENGERS, J.JOURNEY_FROM AS JOURNEY_FROM, J.DESTINATION AS DESTINATION, J.PRICE AS PRICE,J.OCC AS OCC,J.TOTAL AS TOTAL, IIF(J.PAYMENT_DATE IS NOT NULL,'Yes','No') AS PAYMENT_PAID,J.JOURNEY_REMARKS as Remarks FROM JOURNEY AS J, CONTACTS AS C WHERE J.CLIENT_CONTACT_ID=C.ID AND J.MEMORISED_STATUS=1 And J.CLIENT_CONTACT_ID=?";
         DataSet dataSet = new DataSet("JOURNEY");
         OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(selectCommandText, oleDbConnection);
-        oleDbDataAdapter.SelectCommand.Parameters.AddWithValue("@CLIENT_CONTACT_ID", (object) Convert.ToInt32(this.cmbSelectClient.SelectedValue.ToString()));
+        oleDbDataAdapter.SelectCommand.Parameters.AddWithValue("@CLIENT_CONTACT_ID", Convert.ToInt32(this.cmbSelectClient.SelectedValue.ToString()));
         oleDbDataAdapter.Fill(dataSet, "JOURNEY");
-        this.dgvmemorized.DataSource = (object) dataSet.Tables["JOURNEY"].DefaultView;
+        this.dgvmemorized.DataSource = dataSet.Tables["JOURNEY"].DefaultView;
         if (dataSet.Tables["journey"].Rows.Count > 0)
           this.dgvmemorized.Visible = true;
         else
@@ -1620,7 +1620,7 @@ namespace EvmeNia.CompoundControls
       try
       {
         OleDbCommand oleDbCommand = new OleDbCommand("SELECT PAYMENT_TERMS from contacts where id=?", oleDbConnection);
-        oleDbCommand.Parameters.AddWithValue("@ID", (object) Convert.ToInt32(this.cmbSelectClient.SelectedValue.ToString()));
+        oleDbCommand.Parameters.AddWithValue("@ID", Convert.ToInt32(this.cmbSelectClient.SelectedValue.ToString()));
         OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader();
         if (oleDbDataReader.Read())
           this.cmbPaymentterms.Text = oleDbDataReader[0].ToString();
@@ -1702,10 +1702,10 @@ namespace EvmeNia.CompoundControls
       else
       {
         // Other charges are reformatted to two decimals before being added.
-        this.txtOcc.Text = string.Format("{0:N2}", (object) Convert.ToSingle(this.txtOcc.Text));
+        this.txtOcc.Text = string.Format("{0:N2}", Convert.ToSingle(this.txtOcc.Text));
         double1 = Convert.ToDouble(this.txtOcc.Text);
       }
-      this.txtTotal.Text = string.Format("{0:N2}", (object) (num + double1));
+      this.txtTotal.Text = string.Format("{0:N2}", num + double1);
     }
 
     private void txtTotal_TextChanged(object sender, EventArgs e) => this.SetModified();
@@ -1764,9 +1764,9 @@ namespace EvmeNia.CompoundControls
           this.cmbPassengers.Text = RecallJourneys.passengers;
           this.cmbFrom.Text = RecallJourneys.from;
           this.cmbTo.Text = RecallJourneys.to;
-          this.cmbPrice.Text = string.Format("{0:N2}", (object) Convert.ToSingle(RecallJourneys.price));
-          this.txtOcc.Text = string.Format("{0:N2}", (object) Convert.ToSingle(RecallJourneys.occ));
-          this.txtTotal.Text = string.Format("{0:N2}", (object) Convert.ToSingle(RecallJourneys.total));
+          this.cmbPrice.Text = string.Format("{0:N2}", Convert.ToSingle(RecallJourneys.price));
+          this.txtOcc.Text = string.Format("{0:N2}", Convert.ToSingle(RecallJourneys.occ));
+          this.txtTotal.Text = string.Format("{0:N2}", Convert.ToSingle(RecallJourneys.total));
           this.cmbPaymentMode.Text = RecallJourneys.payment_paid;
           this.txtRemarks.Text = RecallJourneys.remarks;
           this.dtJourneyDate.Value = DateTime.Now;
@@ -2147,10 +2147,10 @@ namespace EvmeNia.CompoundControls
       this.cmbFrom.FormattingEnabled = true;
       this.cmbFrom.Items.AddRange(new object[4]
       {
-        (object) "Home",
-        (object) "Office",
-        (object) "Work",
-        (object) "Airport"
+        "Home",
+        "Office",
+        "Work",
+        "Airport"
       });
       this.cmbFrom.Location = new Point(197, 146);
       this.cmbFrom.MaxLength = 100;
@@ -2173,10 +2173,10 @@ namespace EvmeNia.CompoundControls
       this.cmbTo.FormattingEnabled = true;
       this.cmbTo.Items.AddRange(new object[4]
       {
-        (object) "Home",
-        (object) "Office",
-        (object) "Work",
-        (object) "Airport"
+        "Home",
+        "Office",
+        "Work",
+        "Airport"
       });
       this.cmbTo.Location = new Point(197, 172);
       this.cmbTo.MaxLength = 100;
@@ -2660,7 +2660,7 @@ namespace EvmeNia.CompoundControls
       this.Column6.DataPropertyName = "PRICE";
       gridViewCellStyle2.Alignment = DataGridViewContentAlignment.MiddleRight;
       gridViewCellStyle2.Format = "N2";
-      gridViewCellStyle2.NullValue = (object) null;
+      gridViewCellStyle2.NullValue = null;
       this.Column6.DefaultCellStyle = gridViewCellStyle2;
       this.Column6.HeaderText = "Price";
       this.Column6.Name = "Column6";
@@ -2668,7 +2668,7 @@ namespace EvmeNia.CompoundControls
       this.Column7.DataPropertyName = "OCC";
       gridViewCellStyle3.Alignment = DataGridViewContentAlignment.MiddleRight;
       gridViewCellStyle3.Format = "N2";
-      gridViewCellStyle3.NullValue = (object) null;
+      gridViewCellStyle3.NullValue = null;
       this.Column7.DefaultCellStyle = gridViewCellStyle3;
       this.Column7.HeaderText = "OCC";
       this.Column7.Name = "Column7";
@@ -2676,7 +2676,7 @@ namespace EvmeNia.CompoundControls
       this.Column8.DataPropertyName = "TOTAL";
       gridViewCellStyle4.Alignment = DataGridViewContentAlignment.MiddleRight;
       gridViewCellStyle4.Format = "N2";
-      gridViewCellStyle4.NullValue = (object) null;
+      gridViewCellStyle4.NullValue = null;
       this.Column8.DefaultCellStyle = gridViewCellStyle4;
       this.Column8.HeaderText = "Total";
       this.Column8.Name = "Column8";
@@ -2713,8 +2713,8 @@ namespace EvmeNia.CompoundControls
       this.cmbTimeAMOrPM.FormattingEnabled = true;
       this.cmbTimeAMOrPM.Items.AddRange(new object[2]
       {
-        (object) "AM",
-        (object) "PM"
+        "AM",
+        "PM"
       });
       this.cmbTimeAMOrPM.Location = new Point(306, 41);
       this.cmbTimeAMOrPM.Name = "cmbTimeAMOrPM";
@@ -2727,19 +2727,19 @@ namespace EvmeNia.CompoundControls
       this.cmbTimeMinutes.FormattingEnabled = true;
       this.cmbTimeMinutes.Items.AddRange(new object[13]
       {
-        (object) "00",
-        (object) "01",
-        (object) "05",
-        (object) "10",
-        (object) "15",
-        (object) "20",
-        (object) "25",
-        (object) "30",
-        (object) "35",
-        (object) "40",
-        (object) "45",
-        (object) "50",
-        (object) "55"
+        "00",
+        "01",
+        "05",
+        "10",
+        "15",
+        "20",
+        "25",
+        "30",
+        "35",
+        "40",
+        "45",
+        "50",
+        "55"
       });
       this.cmbTimeMinutes.Location = new Point(249, 41);
       this.cmbTimeMinutes.Name = "cmbTimeMinutes";
@@ -2752,18 +2752,18 @@ namespace EvmeNia.CompoundControls
       this.cmbTimeHours.FormattingEnabled = true;
       this.cmbTimeHours.Items.AddRange(new object[12]
       {
-        (object) "01",
-        (object) "02",
-        (object) "03",
-        (object) "04",
-        (object) "05",
-        (object) "06",
-        (object) "07",
-        (object) "08",
-        (object) "09",
-        (object) "10",
-        (object) "11",
-        (object) "12"
+        "01",
+        "02",
+        "03",
+        "04",
+        "05",
+        "06",
+        "07",
+        "08",
+        "09",
+        "10",
+        "11",
+        "12"
       });
       this.cmbTimeHours.Location = new Point(197, 41);
       this.cmbTimeHours.Name = "cmbTimeHours";

@@ -584,7 +584,7 @@ namespace EvmeNia.CompoundControls
       this.SelectDateTimePicker.ValueChanged += new EventHandler(this.SelectDateTimePicker_ValueChanged);
       this.cmbDateRange.DropDownStyle = ComboBoxStyle.DropDownList;
       this.cmbDateRange.FormattingEnabled = true;
-      this.cmbDateRange.Items.AddRange(new object[2]{ (object) "This Week", (object) "Last week" });
+      this.cmbDateRange.Items.AddRange(new object[2]{ "This Week", "Last week" });
       this.cmbDateRange.Location = new Point(199, 140);
       this.cmbDateRange.Name = "cmbDateRange";
       this.cmbDateRange.Size = new Size(121, 21);
