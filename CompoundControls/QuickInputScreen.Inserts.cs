@@ -39,9 +39,9 @@ namespace EvmeNia.CompoundControls
                 odbda.Fill(ds);
                 // Rows[0] assumes at least one match; an empty result throws here and the catch
                 // turns that into 0.
-                categoryid = Convert.ToInt32(ds.Tables[0].Rows[0][0].ToString());
+                supplier_contact_id = Convert.ToInt32(ds.Tables[0].Rows[0][0].ToString());
 
-                return categoryid;
+                return supplier_contact_id;
             }
             catch (Exception ex)
             {
@@ -207,7 +207,7 @@ namespace EvmeNia.CompoundControls
                 
                 // getsuppliercontacttypeid returns 0 when no contact matches, and that 0 is then
                 // stored as the supplier contact.
-                categoryid = getsuppliercontacttypeid();
+                supplier_contact_id = getsuppliercontacttypeid();
                 int supfirstname_flag = getsupfirstname(suppid);
                 if (supfirstname_flag == 0)
                 {
@@ -226,9 +226,7 @@ namespace EvmeNia.CompoundControls
                     con.Open();
                 }
                 odbcmd.Parameters.Add("@expenditure_date", System.Data.OleDb.OleDbType.Date).Value = finaldate;
-                // categoryid holds the supplier contact id from getsuppliercontacttypeid, while
-                // category_id is the expenditure category; the two names are easy to swap.
-                odbcmd.Parameters.Add("@supplier_contact_id", System.Data.OleDb.OleDbType.Numeric).Value = categoryid;
+                odbcmd.Parameters.Add("@supplier_contact_id", System.Data.OleDb.OleDbType.Numeric).Value = supplier_contact_id;
                 odbcmd.Parameters.Add("@expenditure_category_id", System.Data.OleDb.OleDbType.Numeric).Value = category_id;
                 odbcmd.Parameters.Add("@amound_payble", System.Data.OleDb.OleDbType.Numeric).Value = expamounts;
                 odbcmd.Parameters.Add("@narration", System.Data.OleDb.OleDbType.VarChar).Value = narration;

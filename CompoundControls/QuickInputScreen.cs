@@ -174,7 +174,7 @@ namespace EvmeNia.CompoundControls
         public static int invoice_id;
         public static int category_id;
         public static int contact_typeid;
-        public static int categoryid;
+        public static int supplier_contact_id;
         public static int common_id;
         public static int supplier_contact_typeid;
         public static int driver_contact_typeid;
@@ -759,7 +759,7 @@ namespace EvmeNia.CompoundControls
                 string sqlcount1 = "select ID from expenditure where  SUPPLIER_CONTACT_ID=? and cvdate(cdbl(datevalue(expenditure_date)))=cvdate(cdbl(datevalue(?) )) and EXPENDITURE_CATEGORY_ID=?";
             
                 this.odbda = new OleDbDataAdapter(sqlcount1, con);
-                this.odbda.SelectCommand.Parameters.AddWithValue("@SupplierContactId", categoryid);
+                this.odbda.SelectCommand.Parameters.AddWithValue("@SupplierContactId", supplier_contact_id);
                 this.odbda.SelectCommand.Parameters.AddWithValue("@ExpenditureDate", finaldate.ToString());
                 this.odbda.SelectCommand.Parameters.AddWithValue("@CategoryId", category_id);
                 ds = new DataSet();
@@ -929,7 +929,7 @@ namespace EvmeNia.CompoundControls
                 // The parameters are positional and must follow the ? order: amount, supplier
                 // contact, category, date.
                 odbcmd.Parameters.AddWithValue("@Amount", expamounts);
-                odbcmd.Parameters.AddWithValue("@SupplierContactId", categoryid);
+                odbcmd.Parameters.AddWithValue("@SupplierContactId", supplier_contact_id);
                 odbcmd.Parameters.AddWithValue("@CategoryId", category_id);
                 odbcmd.Parameters.AddWithValue("@ExpenditureDate", finaldate.ToString());
                 if (con.State == ConnectionState.Closed)
@@ -939,7 +939,7 @@ namespace EvmeNia.CompoundControls
 
                 String sqlcmdid = "select id from expenditure where SUPPLIER_CONTACT_ID=? AND EXPENDITURE_CATEGORY_ID=? AND cvdate(cdbl(datevalue(expenditure_date)))=cvdate(cdbl(datevalue(?)))";
                 odbcmd = new OleDbCommand(sqlcmdid, con);
-                odbcmd.Parameters.AddWithValue("@SupplierContactId", categoryid);
+                odbcmd.Parameters.AddWithValue("@SupplierContactId", supplier_contact_id);
                 odbcmd.Parameters.AddWithValue("@CategoryId", category_id);
                 odbcmd.Parameters.AddWithValue("@ExpenditureDate", finaldate.ToString());
                 if (con.State == ConnectionState.Closed)
