@@ -560,10 +560,7 @@ namespace EvmeNia.CompoundControls
         private static float ParsePrice(string text)
         {
             float value;
-            if (!float.TryParse(text, out value))
-            {
-                value = 0;
-            }
+            float.TryParse(text, out value);
             return value;
         }
 

@@ -602,22 +602,16 @@ namespace EvmeNia.Forms
             cn = new OleDbConnection(cstr.ToString());
             if (cn.State == System.Data.ConnectionState.Closed)
                 cn.Open();
-            try
+            OleDbCommand cmd = new OleDbCommand("SELECT ITEM_VALUE FROM COMMON_ITEMS WHERE NAME='Default Language'", cn);
+            OleDbDataReader data = cmd.ExecuteReader();
+            if (data.Read())
             {
-                using (OleDbCommand cmd = new OleDbCommand("SELECT ITEM_VALUE FROM COMMON_ITEMS WHERE NAME='Default Language'", cn))
-                using (OleDbDataReader data = cmd.ExecuteReader())
-                {
-                    if (data.Read())
-                    {
-                        Language_Query = data[0].ToString();
+                Language_Query = data[0].ToString();
 
-                    }
-                }
             }
-            finally
-            {
-                cn.Dispose();
-            }
+            data.Close();
+            cmd.Dispose();
+            cn.Close();
 
             return Language_Query;
         }
