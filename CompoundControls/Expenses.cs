@@ -542,9 +542,9 @@ namespace EvmeNia.CompoundControls
                         else
                         {
                             // Both boxes are parsed with the current culture. Text that is not a
-                            // number makes Convert.ToSingle throw.
-                            float paidAmount = Convert.ToSingle(txtAmountPaid.Text);
-                            float paybleAmount = Convert.ToSingle(txtAmountPayble.Text);
+                            // number makes Convert.ToDouble throw.
+                            double paidAmount = Convert.ToDouble(txtAmountPaid.Text);
+                            double paybleAmount = Convert.ToDouble(txtAmountPayble.Text);
                             // A partial payment must be strictly less than the amount payable. For
                             // example, paying 100.00 of 100.00 is rejected; that entry should use
                             // Fully Paid.
@@ -801,13 +801,15 @@ namespace EvmeNia.CompoundControls
         }
 
         /// <summary>
-        /// The save runs first, then the status goes back to Not Paid. Its CheckedChanged handler
-        /// hides the payment fields ready for the next entry.
+        /// The save runs first. Once the form is cleared, the status goes back to Not Paid. Its
+        /// CheckedChanged handler hides the payment fields ready for the next entry. A refused
+        /// or failed save keeps the chosen status.
         /// </summary>
         private void btnSaveAndNew_Click(object sender, EventArgs e)
         {
             OnDoActionType(UIControlFactory.ActionType.SaveAndNew);
-            rdNotPaid.Checked = true;
+            if (!IsModified)
+                rdNotPaid.Checked = true;
         }
 
         /// <summary>
@@ -867,14 +869,14 @@ namespace EvmeNia.CompoundControls
         /// <summary>
         /// Rewrites a non-empty amount to two decimals with group separators in the current
         /// culture, e.g. 1234.5 becomes "1,234.50". Text that is not a number makes
-        /// Convert.ToSingle throw.
+        /// Convert.ToDouble throw.
         /// </summary>
         private void AmountField_Leave(object sender, EventArgs e)
         {
             TextBox txtBox = sender as TextBox;
             if (txtBox != null && txtBox.Text.Trim().Length > 0)
             {
-                float amount = Convert.ToSingle(txtBox.Text);
+                double amount = Convert.ToDouble(txtBox.Text);
                 txtBox.Text = string.Format("{0:N2}", amount);
             }
             txtBox = null;
@@ -893,7 +895,7 @@ namespace EvmeNia.CompoundControls
 
         /// <summary>
         /// Copies the form into the expense row and the payment row before saving. In New mode, a
-        /// single leftover expense row is removed and fresh rows are added to both tables. Edit
+        /// single leftover row of each table is removed and fresh rows are added to both. Edit
         /// mode always writes into row 0 of each table, so both tables must already hold a row.
         /// </summary>
         private void Expenses_OnBeforeSave(object sender, CancelEventArgs e)
@@ -908,14 +910,16 @@ namespace EvmeNia.CompoundControls
 
                 if (this.InformationMode == CommonUtilities.Mode.New)
                 {
-                    // Only a lone leftover row is removed. If more rows are present, they all stay
-                    // and a new row is added after them.
+                    // Only a lone leftover row is removed, such as the one a failed save left. If
+                    // more rows are present, they all stay and a new row is added after them.
                     if (expensesTable.Rows.Count == 1)
                     {
                         expensesRow = expensesTable.Rows[0];
                         expensesTable.Rows.Remove(expensesRow);
                         expensesRow = null;
                     }
+                    if (paymentsTable.Rows.Count == 1)
+                        paymentsTable.Rows.RemoveAt(0);
                     expensesRow = expensesTable.NewRow();
                     expensesTable.Rows.Add(expensesRow);
 
@@ -952,8 +956,8 @@ namespace EvmeNia.CompoundControls
                 }
 
                 //Amount Payble
-                if (expensesRow["AMOUND_PAYBLE"] == DBNull.Value || Convert.ToSingle(expensesRow["AMOUND_PAYBLE"]) != Convert.ToSingle(txtAmountPayble.Text))
-                    expensesRow["AMOUND_PAYBLE"] = Convert.ToSingle(txtAmountPayble.Text);
+                if (expensesRow["AMOUND_PAYBLE"] == DBNull.Value || Convert.ToDouble(expensesRow["AMOUND_PAYBLE"]) != Convert.ToDouble(txtAmountPayble.Text))
+                    expensesRow["AMOUND_PAYBLE"] = Convert.ToDouble(txtAmountPayble.Text);
 
                 // FULLY_PAID is always overwritten. The other expense fields are assigned only
                 // when they differ from what is stored.
@@ -972,9 +976,9 @@ namespace EvmeNia.CompoundControls
                     // A fully paid expense records the whole amount payable as paid. The Amount
                     // Paid box is hidden in that state, so its text is not used.
                     if (rdFullyPaid.Checked)
-                        paymentsRow["AMOUNT_PAID"] = Convert.ToSingle(txtAmountPayble.Text);
+                        paymentsRow["AMOUNT_PAID"] = Convert.ToDouble(txtAmountPayble.Text);
                     else if (rdPartiallyPaid.Checked)
-                        paymentsRow["AMOUNT_PAID"] = Convert.ToSingle(txtAmountPaid.Text);
+                        paymentsRow["AMOUNT_PAID"] = Convert.ToDouble(txtAmountPaid.Text);
                     else if (rdNotPaid.Checked)
                     {
                         paymentsRow["PAYMENT_METHOD_ID"] = DBNull.Value;
@@ -1057,7 +1061,7 @@ namespace EvmeNia.CompoundControls
                                     else txtNarrative.Text = string.Empty;
                                     if (expensesTable.Rows[0]["AMOUND_PAYBLE"] != DBNull.Value)
                                     {
-                                        txtAmountPayble.Text = string.Format("{0:N2}", Convert.ToSingle(expensesTable.Rows[0]["AMOUND_PAYBLE"]));
+                                        txtAmountPayble.Text = string.Format("{0:N2}", Convert.ToDouble(expensesTable.Rows[0]["AMOUND_PAYBLE"]));
                                     }
                                     else txtAmountPayble.Text = string.Empty;
                                     if (paymentRow["PAYMENT_DATE"] != DBNull.Value)
@@ -1071,7 +1075,7 @@ namespace EvmeNia.CompoundControls
                                     else cmbPaymentMethod.SelectedIndex = -1;
                                     if (paymentRow["AMOUNT_PAID"] != DBNull.Value)
                                     {
-                                        txtAmountPaid.Text = string.Format("{0:N2}", Convert.ToSingle(paymentRow["AMOUNT_PAID"]));
+                                        txtAmountPaid.Text = string.Format("{0:N2}", Convert.ToDouble(paymentRow["AMOUNT_PAID"]));
                                     }
                                     else txtAmountPaid.Text = string.Empty;
 
@@ -1083,8 +1087,8 @@ namespace EvmeNia.CompoundControls
                                     }
                                     else if (expensesTable.Rows[0]["AMOUND_PAYBLE"] != DBNull.Value
                                         && paymentRow["AMOUNT_PAID"] != DBNull.Value
-                                        && ((Convert.ToSingle(paymentRow["AMOUNT_PAID"]) > 0)
-                                            && ((Convert.ToSingle(expensesTable.Rows[0]["AMOUND_PAYBLE"]) - Convert.ToSingle(paymentRow["AMOUNT_PAID"])) > 0)
+                                        && ((Convert.ToDouble(paymentRow["AMOUNT_PAID"]) > 0)
+                                            && ((Convert.ToDouble(expensesTable.Rows[0]["AMOUND_PAYBLE"]) - Convert.ToDouble(paymentRow["AMOUNT_PAID"])) > 0)
                                         )
                                     )
                                     {

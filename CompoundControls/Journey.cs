@@ -1656,7 +1656,7 @@ namespace EvmeNia.CompoundControls
         else
           this.chkaddreport.Checked = true;
         this.cmbPaymentMode.Text = this.dgvmemorized.Rows[e.RowIndex].Cells[5].Value.ToString();
-        this.cmbInvoiceTo.Text = this.dgvmemorized.Rows[e.RowIndex].Cells[1].Value.ToString();
+        this.cmbInvoiceTo.Text = this.dgvmemorized.Rows[e.RowIndex].Cells[0].Value.ToString();
         this.dgvmemorized.Rows[e.RowIndex].Selected = true;
       }
       this.dgvmemorized.Visible = true;

@@ -343,9 +343,10 @@ namespace EvmeNia.CompoundControls
 
         private void DGVExpense_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            // An edited cell left blank is set to "0.00". The write goes to the cell saved in
-            // DGVExpense_CellBeginEdit. cell_edit set to 1 turns this off.
-            if (e.RowIndex != -1 && cell_edit != 1)
+            // An edited cell left blank is set to "0.00". Only the cell saved in
+            // DGVExpense_CellBeginEdit is written, so a cell the code clears stays blank.
+            // cell_edit set to 1 turns this off.
+            if (e.RowIndex != -1 && cell_edit != 1 && e.RowIndex == Cell_RowIndex && e.ColumnIndex == Cell_ColumnIndex)
             {
                 if (DGVExpense.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString().Trim() == "")
                     DGVExpense.Rows[Cell_RowIndex].Cells[Cell_ColumnIndex].Value = "0.00";
@@ -375,15 +376,19 @@ namespace EvmeNia.CompoundControls
         {
             try
             {
-                // The cell is rewritten as two-decimal text and all totals are rebuilt. If the
-                // input is not numeric, the exception is swallowed and the raw text stays in the
-                // cell.
+                // The cell is rewritten as two-decimal text and all totals are rebuilt. An amount
+                // that is not numeric, such as a lone ".", becomes "0.00", as a blank cell does;
+                // a category name in column 0 stays as it is.
                 DGVExpense.Rows[Cell_RowIndex].Cells[Cell_ColumnIndex].Value = Convert.ToDouble(DGVExpense.Rows[Cell_RowIndex].Cells[Cell_ColumnIndex].Value.ToString()).ToString("N2");
                 total_expenses_amount();
             }
             catch (Exception)
             {
-
+                if (Cell_ColumnIndex > 0)
+                {
+                    DGVExpense.Rows[Cell_RowIndex].Cells[Cell_ColumnIndex].Value = "0.00";
+                    total_expenses_amount();
+                }
             }
         }
 
@@ -534,7 +539,7 @@ namespace EvmeNia.CompoundControls
             sun1 = txtSunday.Text;
             total1 = txtWeekTotal.Text;
             Weekly_Detailed_Total1 = txtTotal_Income.Text;
-            Weekly_Inc_Total_Report = txtWeekTotal.Text;
+            Weekly_Inc_Total_Report = txtWeeklyIncTotal.Text;
             // Only row 0, the "Detailed Expenses" row, goes to the report.
             me = Convert.ToString(DGVExpense.Rows[0].Cells[1].Value);
             te = Convert.ToString(DGVExpense.Rows[0].Cells[2].Value);

@@ -649,15 +649,10 @@ namespace EvmeNia.CompoundControls
                 case PROPERTY_ADD_TO_NET_BALANCE:                    
                     if (data != null)
                     {
-                        // A shown balance of zero or less leaves the label untouched, so adding 5
-                        // to "0.00" or to "-3.00" changes nothing, while adding 5 to "2.00" gives
-                        // "7.00".
+                        // Any shown balance is added to, so adding 5 to "-3.00" gives "2.00".
                         total = Convert.ToSingle(this.lblNetBalanceValue.Text);
-                        if (total > 0)
-                        {
-                            total += Convert.ToSingle(data);
-                            this.lblNetBalanceValue.Text = string.Format("{0:N2}", total);
-                        }
+                        total += Convert.ToSingle(data);
+                        this.lblNetBalanceValue.Text = string.Format("{0:N2}", total);
                     }
                     break;                
             }

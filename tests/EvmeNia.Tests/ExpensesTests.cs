@@ -103,6 +103,37 @@ namespace EvmeNia.Tests
         }
 
         [Test]
+        public void AFailedSaveTriedAgainWritesOnePaymentWithTheChosenStatusAndExactAmounts()
+        {
+            int supplier = Supplier("Coach Works", "Insurance");
+            CommonUtilities.ModeActionStatus status = CommonUtilities.ModeActionStatus.None;
+            using (Form host = new Form())
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                Expenses screen = NewExpense(host, supplier, "Fleet cover", "1234567.89");
+                screen.OnAfterSave += (sender, e) => status = e.SecondParamenter;
+                Get<RadioButton>(screen, "rdFullyPaid").Checked = true;
+                Get<ComboBox>(screen, "cmbPaymentMethod").SelectedValue = 44;
+                Value("CREATE TRIGGER REFUSE_PAYMENTS BEFORE INSERT ON PAYMENTS BEGIN SELECT RAISE(ABORT, 'refused'); END");
+                try
+                {
+                    StartTests.Call(screen, "btnSaveAndNew_Click", null, EventArgs.Empty);
+                }
+                finally
+                {
+                    Value("DROP TRIGGER REFUSE_PAYMENTS");
+                }
+                Assert.That(status, Is.EqualTo(CommonUtilities.ModeActionStatus.SaveFailed));
+                Assert.That(Get<RadioButton>(screen, "rdFullyPaid").Checked);
+
+                StartTests.Call(screen, "btnSaveAndNew_Click", null, EventArgs.Empty);
+                Assert.That(status, Is.EqualTo(CommonUtilities.ModeActionStatus.SavedSuccessfully));
+            }
+            Assert.That(Value("SELECT (SELECT COUNT(*) FROM PAYMENTS WHERE NARRATIVE = 'Fleet cover') || ' ' || E.AMOUND_PAYBLE || ' ' || E.PAYMENT_FULLY_PAID || ' ' || P.AMOUNT_PAID FROM EXPENDITURE E JOIN PAYMENTS P ON P.EXPENDITURE_ID = E.ID WHERE E.SUPPLIER_CONTACT_ID = ?", supplier),
+                Is.EqualTo("1 1234567.89 1 1234567.89"));
+        }
+
+        [Test]
         public void AnExpenseSentFromViewExpensesIsAmendedToFullyPaid()
         {
             int supplier = Supplier("Phone Shop", "Mobile Phone");

@@ -158,6 +158,15 @@ namespace EvmeNia.Tests
             Expense("Fuel", 3, "2");
             Expense("Parking", 2, "7.5");
             Assert.That(Text("txtTotal"), Is.EqualTo("22.00"));
+
+            // A lone decimal point, which the grid's key filter lets through, counts as nothing;
+            // a category name whose edit ends stays.
+            Expense("Fuel", 2, ".");
+            DataGridView grid = Get<DataGridView>("DGVExpense");
+            Assert.That(grid.CurrentCell.Value + " " + Text("txtTotal"), Is.EqualTo("0.00 22.00"));
+            StartTests.Call(m_Sheet, "DGVExpense_CellBeginEdit", grid, new DataGridViewCellCancelEventArgs(0, 0));
+            StartTests.Call(m_Sheet, "DGVExpense_CellEndEdit", grid, new DataGridViewCellEventArgs(0, 0));
+            Assert.That(grid.Rows[0].Cells[0].Value, Is.EqualTo("Detailed Expenses"));
         }
 
         [Test]
@@ -201,6 +210,19 @@ namespace EvmeNia.Tests
             Assert.That(Text("txtTuesday") + "|" + Text("txtThursday"), Is.EqualTo("30.00|"));
             Get<RadioButton>("rbCash").Checked = true;
             Assert.That(Text("txtTuesday") + "|" + Text("txtThursday"), Is.EqualTo("|30.00"));
+        }
+
+        [Test]
+        public void SwitchingTheFormatKeepsTheAmountTypedInTheGrid()
+        {
+            Scalar("INSERT INTO CONTACTS (COMPANY_NAME, CONTACT_TYPE_ID) VALUES ('Quick Garage', 43);"
+                + "INSERT INTO EXPENDITURE (EXPENDITURE_DATE, SUPPLIER_CONTACT_ID, EXPENDITURE_CATEGORY_ID, AMOUND_PAYBLE, PAYMENT_FULLY_PAID) VALUES ('2031-03-25 10:00:00', last_insert_rowid(), 60, 40, 1);"
+                + "INSERT INTO PAYMENTS (EXPENDITURE_ID, PAYMENT_METHOD_ID, PAYMENT_DATE, AMOUNT_PAID) VALUES (last_insert_rowid(), 44, '2031-03-25 10:00:00', 40)");
+            Week(3, 26);
+            Expense("Fuel", 1, "12.5");
+            Get<RadioButton>("rbAccural").Checked = true;
+            DataGridView grid = Get<DataGridView>("DGVExpense");
+            Assert.That(grid.Rows[0].Cells[2].Value + " " + grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells[0].Value == "Fuel").Cells[1].Value, Is.EqualTo("40.00 12.50"));
         }
 
         [Test]

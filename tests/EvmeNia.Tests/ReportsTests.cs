@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using EvmeNia.Common.CompoundControls;
@@ -226,7 +227,9 @@ INSERT INTO PAYMENTS (ID, EXPENDITURE_ID, NARRATIVE, PAYMENT_METHOD_ID, PAYMENT_
             Click(summary, "btnYearwisesummary");
             StartTests.Call(Top(), "OnLoad", EventArgs.Empty);
             Assert.That(Field<DateTimePicker>(Top(), "dtFrom").Value.Date, Is.EqualTo(DateTime.Today.AddDays(-30)));
-            Assert.That(Grid(Top()), Has.Count.EqualTo(3));
+            // One row a week (weeks begin on Monday) for the journeys and bills of days 0, 3, 5, 6 and 10.
+            int weeks = new[] { 0, 3, 5, 6, 10 }.Select(day => DateTime.Today.AddDays(-day)).Select(date => date.AddDays(-(((int)date.DayOfWeek + 6) % 7))).Distinct().Count();
+            Assert.That(Grid(Top()), Has.Count.EqualTo(weeks));
             Click(Top(), "btnClose");
             Click(summary, "btnPrint");
             Assert.That(Grid(Top()), Is.EqualTo(new[] { "Format|Cash", "Total Income|40.00", "Total Expenses|100.00", "Net|-60.00" }));
